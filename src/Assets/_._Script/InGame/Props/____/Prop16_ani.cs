@@ -1,0 +1,39 @@
+using UnityEngine;
+
+public class Prop16_ani : PropBase<Prop16_ani>
+{
+    public int _num;
+
+    private CircleCollider2D _collider;
+    private Animator _ani;
+    private Prop16 _parent;
+
+    //audio
+    private AudioBulbManager _audioMng;
+
+    void Awake()
+    {
+        _collider = transform.GetComponent<CircleCollider2D>();
+        _ani = this.gameObject.GetComponent<Animator>();
+        _parent = transform.parent.GetComponentInParent<Prop16>();
+        _audioMng = ControllerSingleton<AudioBulbManager>.Instance;
+    }
+
+    void OnTriggerEnter2D(Collider2D other)
+    {
+        if (_parent.mIsTrigger)
+            return;
+
+        if (other.tag == "PlayerHeadTrigger")
+        {
+            CameraShake();
+            SetScroe(1, 60);
+            AddSnakeBody(1);
+            PopupScore(transform.position, 60);
+            _ani.SetTrigger("hit");
+            DestoryCollider(_collider);
+            _parent.Event_chackLight(_num);
+            _audioMng.Play(AudioBulbManager.ID.Hit);
+        }
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Prop30_halo : MonoBehaviour
+{
+        
+}

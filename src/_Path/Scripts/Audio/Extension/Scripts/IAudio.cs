@@ -1,0 +1,7 @@
+using UnityEngine;
+
+namespace CALNELIA.Audio {
+    public interface IAudioSimple {
+        AudioSource source { get; }
+    }
+}
