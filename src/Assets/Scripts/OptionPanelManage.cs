@@ -174,6 +174,7 @@ public class OptionPanelManage : PanelBehaviour
     public void Btn_RestPurchase()
     {
         _loadingPanel.SetBool("IsOpen", true);
+        _purchase.Restore();
         _menuAudio.ButtonDown();
     }
     #endregion

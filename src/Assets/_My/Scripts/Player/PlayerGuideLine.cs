@@ -17,6 +17,7 @@ public class PlayerGuideLine : ManageTemplate<PlayerGuideLine> {
 
     public void mAwake()
     {
+        _pause = false;
         _gH = GameObject.Find("GameCanvas/Background/ScendCameraLayer/ArrowH").transform;
         _gV = GameObject.Find("GameCanvas/Background/ScendCameraLayer/ArrowV").transform;
     }

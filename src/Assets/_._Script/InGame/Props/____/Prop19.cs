@@ -52,6 +52,7 @@ public class Prop19 : PropBase<Prop19>
             {
                 DeleteInList(this.gameObject);
                 Event_Destroy(1f);
+                yield break;
             }
 
             yield return new WaitForSeconds(0.5f);

@@ -31,7 +31,7 @@ public class Prop30 : PropBase<Prop30>
         _audio_airborne = new CALNELIA.Audio.mAudio(gameObject, false, _audioData.UFO[1], false);
         _audio_die = new CALNELIA.Audio.mAudio(gameObject, false, _audioData.UFO[2], false);
         _audio_hit = new CALNELIA.Audio.mAudio(gameObject, false, _audioData.PowerWave, false);
-        new CALNELIA.Audio.mAudio(gameObject, false, _audioData.PropDrop);
+        new CALNELIA.Audio.mAudio(gameObject, false, _audioData.PropDrop).Play();
     }
 
     void Update()

@@ -11,7 +11,7 @@ public class Prop31 : PropBase<Prop31>
         _ani = gameObject.GetComponent<Animator>();
 
         _audioData = CALNELIA.Audio.AudioDatas.Instance;
-        new CALNELIA.Audio.mAudio(gameObject, false, _audioData.PropDrop);
+        new CALNELIA.Audio.mAudio(gameObject, false, _audioData.PropDrop).Play();
     }
 
     private void OnTriggerEnter2D(Collider2D other)
