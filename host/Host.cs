@@ -1,0 +1,464 @@
+// Host: boots the game on the engine stand-in and runs the typed commands of HOST.md.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public static class Host
+{
+    static int _soundsShown;
+    static Dictionary<Animator, int> _firedShown = new Dictionary<Animator, int>(ReferenceEqualityComparer.Instance);   // triggers shown so far
+    static readonly string[] _bools = { "IsOpen", "IsStart", "isStart", "Stop", "Unlock" };   // every bool src sets
+    static readonly CultureInfo _inv = CultureInfo.InvariantCulture;
+
+    #region Boot, Run, Repl
+    /// <summary>A fresh world: assets and scenes registered, scene 0 loaded and one frame run.</summary>
+    public static void Boot()
+    {
+        StandIn.Reset();
+        ResetSingletons();
+        _soundsShown = 0;
+        _firedShown.Clear();
+        Assets.RegisterAll();
+        Scenes.RegisterAll();
+        SceneManager.LoadScene(0);
+        StandIn.Frame();
+        RerunStaticConstructors();
+    }
+
+    /// <summary>Runs one typed command; returns what it printed and what the game logged meanwhile.</summary>
+    public static string Run(string line)
+    {
+        TextWriter console = Console.Out;
+        StringWriter captured = new StringWriter();
+        Console.SetOut(captured);
+        string result;
+        try { result = Command(line); }
+        catch (HostError e) { result = "error: " + e.Message; }
+        catch (TargetInvocationException e) { result = "error: " + e.InnerException; }
+        catch (Exception e) { result = "error: " + e; }
+        finally { Console.SetOut(console); }
+        string logged = captured.ToString();
+        if (string.IsNullOrEmpty(result)) return logged.TrimEnd('\n', '\r');
+        return (logged + result).TrimEnd('\n', '\r');
+    }
+
+    /// <summary>Reads commands until "quit" or the end of input, printing each one's output.</summary>
+    public static void Repl(TextReader input)
+    {
+        string line;
+        while ((line = input.ReadLine()) != null)
+        {
+            line = line.Trim();
+            if (line.Length == 0 || line.StartsWith("#")) continue;
+            if (line == "quit") break;
+            string output = Run(line);
+            if (output.Length > 0) Console.WriteLine(output);
+        }
+    }
+    #endregion
+
+    #region Commands
+    const string Usage = "wait SECONDS | tap PATH METHOD [ARG] | swipe up|down|left|right | down PATH | up PATH | click PATH"
+        + " | scroll PATH POSITION | mouse 0|1|2 | prefs KEY VALUE | show [PATH] | quit";
+
+    /// <summary>A wrong command or path: reported as one line.</summary>
+    public class HostError : Exception { public HostError(string message) : base(message) { } }
+
+    static string Command(string line)
+    {
+        string[] w = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+        if (w.Length == 0) return "";
+        if (Array.IndexOf(new[] { "wait", "swipe", "down", "up", "click", "mouse" }, w[0]) >= 0 && w.Length < 2
+            || Array.IndexOf(new[] { "tap", "scroll", "prefs" }, w[0]) >= 0 && w.Length < 3)
+            throw new HostError("usage: " + Usage);
+        switch (w[0])
+        {
+            case "wait":
+                StandIn.Run(Number(w[1]));
+                return "";
+            case "tap":
+                return Tap(Find(w[1]), w[2], w.Length > 3 ? string.Join(" ", w, 3, w.Length - 3) : null);
+            case "swipe":
+                return Swipe(w[1]);
+            case "down":
+                Down(Find(w[1]), StandIn.MousePosition);
+                return "";
+            case "up":
+                Up(Find(w[1]), StandIn.MousePosition, false);
+                return "";
+            case "click":
+                GameObject target = Find(w[1]);
+                Down(target, StandIn.MousePosition);
+                Up(target, StandIn.MousePosition, true);
+                return "";
+            case "scroll":
+                return Scroll(Find(w[1]), Number(w[2]));
+            case "mouse":
+                int button = (int)Number(w[1]);
+                if (button < 0 || button > 2) throw new HostError("mouse 0|1|2");
+                StandIn.PressMouse(button);
+                StandIn.Frame();
+                StandIn.ReleaseMouse(button);
+                StandIn.Frame();
+                return "";
+            case "prefs":
+                PlayerPrefs.SetInt(w[1], (int)Number(w[2]));
+                return "";
+            case "show":
+                return Show(w.Length > 1 ? Find(w[1]) : null);
+            default:
+                throw new HostError("usage: " + Usage);
+        }
+    }
+
+    static float Number(string text)
+    {
+        float f;
+        if (!float.TryParse(text, NumberStyles.Float, _inv, out f)) throw new HostError("not a number: " + text);
+        return f;
+    }
+
+    /// <summary>A button's OnClick or an animation event: METHOD on the first component that has it.</summary>
+    static string Tap(GameObject go, string method, string arg)
+    {
+        foreach (Component c in Components(go))
+        {
+            foreach (MethodInfo m in c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                if (m.Name != method) continue;
+                ParameterInfo[] ps = m.GetParameters();
+                object[] args;
+                if (arg == null)
+                {
+                    if (ps.Length != 0 && !ps[0].IsOptional) continue;
+                    args = new object[ps.Length];
+                    for (int i = 0; i < ps.Length; i++) args[i] = ps[i].DefaultValue;
+                }
+                else
+                {
+                    if (ps.Length == 0) continue;
+                    object value;
+                    if (!Convert(arg, ps[0].ParameterType, out value)) continue;
+                    args = new object[ps.Length];
+                    args[0] = value;
+                    for (int i = 1; i < ps.Length; i++) args[i] = ps[i].DefaultValue;
+                }
+                object ret = m.Invoke(c, args);
+                StandIn.Frame();
+                return ret == null ? "" : ret.ToString();
+            }
+        }
+        throw new HostError("no " + method + (arg == null ? "" : "(" + arg + ")") + " on " + go.name);
+    }
+
+    static bool Convert(string arg, Type type, out object value)
+    {
+        value = null;
+        if (type == typeof(int)) { int i; if (!int.TryParse(arg, NumberStyles.Integer, _inv, out i)) return false; value = i; return true; }
+        if (type == typeof(float)) { float f; if (!float.TryParse(arg, NumberStyles.Float, _inv, out f)) return false; value = f; return true; }
+        if (type == typeof(bool)) { bool b; if (!bool.TryParse(arg, out b)) return false; value = b; return true; }
+        if (type == typeof(string)) { value = arg; return true; }
+        if (type.IsEnum) { try { value = Enum.Parse(type, arg, true); return true; } catch (ArgumentException) { return false; } }
+        GameObject go = FindOrNull(arg);
+        if (go == null) return false;
+        if (type == typeof(GameObject)) { value = go; return true; }
+        if (typeof(Component).IsAssignableFrom(type))
+        {
+            foreach (Component c in Components(go))
+                if (type.IsInstanceOfType(c)) { value = c; return true; }
+        }
+        return false;
+    }
+
+    /// <summary>Pointer down on InputManage, a drag past its threshold, pointer up.</summary>
+    static string Swipe(string dir)
+    {
+        InputManage input = UnityEngine.Object.FindObjectOfType<InputManage>();
+        if (input == null) throw new HostError("no InputManage");
+        Vector2 step;
+        switch (dir)
+        {
+            case "up": step = new Vector2(0, 1); break;
+            case "down": step = new Vector2(0, -1); break;
+            case "left": step = new Vector2(-1, 0); break;
+            case "right": step = new Vector2(1, 0); break;
+            default: throw new HostError("swipe up|down|left|right");
+        }
+        Vector3 centre = new Vector3(Screen.width / 2f, Screen.height / 2f, 0);
+        // pixels per world unit, as InputManage measures the drag in world units
+        Camera cam = Camera.main;
+        float unitsPerPixel = cam == null ? 1f / 72f
+            : Mathf.Abs(cam.ScreenToWorldPoint(centre + new Vector3(100, 0, 0)).x - cam.ScreenToWorldPoint(centre).x) / 100f;
+        if (unitsPerPixel <= 0) unitsPerPixel = 1f / 72f;
+        float pixels = (input._threshold * 1.25f + 0.1f) / unitsPerPixel;
+        Vector3 end = centre + new Vector3(step.x, step.y, 0) * pixels;
+        Down(input.gameObject, centre);
+        PointerEventData e = Pointer(end, centre);
+        e.delta = (Vector2)(end - centre);
+        StandIn.MousePosition = end;
+        input.OnDrag(e);
+        StandIn.Frame();
+        Up(input.gameObject, end, false);
+        return "";
+    }
+
+    /// <summary>
+    /// A ScrollRect drag: down, move to POSITION over a few frames, up. POSITION is horizontalNormalizedPosition;
+    /// for a list laid out downwards (the shop's) it is the same fraction of the content's height, moved by the host.
+    /// </summary>
+    static string Scroll(GameObject go, float position)
+    {
+        ScrollRect sr = go.GetComponent<ScrollRect>();
+        if (sr == null) throw new HostError("no ScrollRect on " + go.name);
+        const int steps = 10;
+        bool vertical = Vertical(sr);
+        float range = vertical ? VerticalRange(sr) : 0f;
+        Vector3 start = new Vector3(Screen.width / 2f, Screen.height / 2f, 0);
+        float from = vertical ? (range == 0f ? 0f : sr.content.localPosition.y / range) : sr.horizontalNormalizedPosition;
+        float pixelsPerUnit = (vertical ? Screen.height : Screen.width) * 2f;   // a whole list's drag is two screens
+        Down(go, start);
+        Vector3 mouse = start;
+        float last = from;
+        for (int i = 1; i <= steps; i++)
+        {
+            float p = Mathf.Lerp(from, position, i / (float)steps);
+            float moved = (p - last) * pixelsPerUnit;
+            last = p;
+            Vector3 next;
+            if (vertical)
+            {
+                Vector3 lp = sr.content.localPosition;
+                sr.content.localPosition = new Vector3(lp.x, p * range, lp.z);
+                sr.velocity = new Vector2(0, moved * 60f);
+                next = mouse + new Vector3(0, moved, 0);
+            }
+            else
+            {
+                sr.horizontalNormalizedPosition = p;
+                sr.velocity = new Vector2(-moved * 60f, 0);   // content moves against the position
+                next = mouse - new Vector3(moved, 0, 0);
+            }
+            PointerEventData e = Pointer(next, start);
+            e.delta = (Vector2)(next - mouse);
+            mouse = next;
+            StandIn.MousePosition = mouse;
+            foreach (Component c in Components(go))
+                if (c is IDragHandler) ((IDragHandler)c).OnDrag(e);
+            StandIn.Frame();
+        }
+        sr.velocity = Vector2.zero;                       // the finger stops before it lifts
+        Up(go, mouse, false);
+        return "";
+    }
+
+    /// <summary>A list whose items go downwards (same x, falling y).</summary>
+    static bool Vertical(ScrollRect sr)
+    {
+        Transform c = sr.content;
+        if (c == null || c.childCount < 2) return false;
+        Vector3 a = c.GetChild(0).localPosition, b = c.GetChild(c.childCount - 1).localPosition;
+        return Mathf.Abs(a.x - b.x) < 0.001f && a.y > b.y;
+    }
+
+    static float VerticalRange(ScrollRect sr)
+    {
+        if (sr.contentWidth != 0f) return sr.contentWidth;
+        return sr.content.GetChild(0).localPosition.y - sr.content.GetChild(sr.content.childCount - 1).localPosition.y;
+    }
+
+    static PointerEventData Pointer(Vector3 position, Vector3 pressPosition)
+    {
+        PointerEventData e = new PointerEventData((EventSystem)null);
+        e.position = position;
+        e.pressPosition = pressPosition;
+        return e;
+    }
+
+    static void Down(GameObject go, Vector3 position)
+    {
+        StandIn.MousePosition = position;
+        StandIn.PressMouse(0);
+        PointerEventData e = Pointer(position, position);
+        foreach (Component c in Components(go))
+            if (c is IPointerDownHandler) ((IPointerDownHandler)c).OnPointerDown(e);
+        StandIn.Frame();
+    }
+
+    static void Up(GameObject go, Vector3 position, bool click)
+    {
+        StandIn.MousePosition = position;
+        StandIn.ReleaseMouse(0);
+        PointerEventData e = Pointer(position, position);
+        foreach (Component c in Components(go))
+            if (c is IPointerUpHandler) ((IPointerUpHandler)c).OnPointerUp(e);
+        if (click)
+            foreach (Component c in Components(go))
+                if (c is IPointerClickHandler) ((IPointerClickHandler)c).OnPointerClick(e);
+        StandIn.Frame();
+    }
+    #endregion
+
+    #region Show
+    static string Show(GameObject from)
+    {
+        StringBuilder sb = new StringBuilder();
+        foreach (Animator gone in new List<Animator>(_firedShown.Keys)) if (gone == null) _firedShown.Remove(gone);
+        if (from != null && !from.activeInHierarchy) sb.Append(from.name).AppendLine(" (inactive)");
+        else if (from != null) Tree(sb, from.transform, 0, true);
+        else foreach (GameObject root in Roots()) Tree(sb, root.transform, 0, false);
+
+        if (from == null)
+        {
+            sb.Append("scene ").Append(SceneManager.GetActiveScene().buildIndex).AppendLine();
+            PlayerManage player = SceneManager.GetActiveScene().buildIndex == 2 ? ManageTemplate<PlayerManage>.Instance : null;
+            if (player != null && player.mSnakeList != null
+                && player.mSnakeList.Count > 0 && player.mSnakeList[0] != null)
+            {
+                Vector3 head = player.mSnakeList[0].position;
+                sb.Append("snake head ").Append(F(head.x)).Append(',').Append(F(head.y))
+                  .Append(" length ").Append(player.mSnakeList.Count).AppendLine();
+            }
+            IPrefsManage prefs = ManageTemplate<IPrefsManage>.Instance;
+            StringBuilder heroes = new StringBuilder();
+            bool[] bought = prefs.mGetHeroAllPurchaseData();
+            int count = 0;
+            for (int i = 0; i < bought.Length; i++) if (bought[i]) count++;
+            if (count == bought.Length) heroes.Append("all");
+            else for (int i = 0; i < bought.Length; i++) if (bought[i]) heroes.Append(heroes.Length > 0 ? "," : "").Append(i);
+            sb.Append("saved gold ").Append(prefs.mGold).Append(" best ").Append(prefs.mBest)
+              .Append(" props ").Append(prefs.mPropUnlockData).Append(" propGold ").Append(prefs.mPropUnlockGold)
+              .Append(" hero ").Append(prefs.mCurrentHero).Append(" bought ").Append(heroes)
+              .Append(" x2 ").Append(prefs.mIsPermanent2X ? 1 : 0)
+              .Append(" music ").Append(prefs.mIsMusic ? 1 : 0).Append(" sound ").Append(prefs.mIsSound ? 1 : 0)
+              .Append(" logins ").Append(prefs.mLoginNum).AppendLine();
+        }
+        List<string> sounds = StandIn.Sounds;
+        if (_soundsShown > sounds.Count) _soundsShown = 0;
+        sb.Append("sounds:");
+        for (int i = _soundsShown; i < sounds.Count; i++) sb.Append(i > _soundsShown ? " | " : " ").Append(sounds[i]);
+        _soundsShown = sounds.Count;
+        return sb.ToString();
+    }
+
+    /// <summary>One line per active object; with positions (local, when not zero) when showing a PATH.</summary>
+    static void Tree(StringBuilder sb, Transform t, int depth, bool positions)
+    {
+        if (!t.gameObject.activeSelf) return;
+        sb.Append(' ', depth * 2).Append(t.name);
+        foreach (Component c in Components(t.gameObject))
+        {
+            if (c is Text) sb.Append(" \"").Append(((Text)c).text.Replace("\n", "\\n")).Append('"');
+            else if (c is Image)
+            {
+                Image img = (Image)c;
+                if (!img.enabled) sb.Append(" [image off]");
+                if (img.fillAmount < 1f) sb.Append(" fill=").Append(F(img.fillAmount));
+                if (img.material != null) sb.Append(" grey");
+            }
+            else if (c is CanvasGroup) sb.Append(" alpha=").Append(F(((CanvasGroup)c).alpha));
+            else if (c is AudioSource)
+            {
+                AudioSource a = (AudioSource)c;           // the music (a playing loop), muted or pitched sources
+                if (a.isPlaying && a.loop && a.clip != null) sb.Append(" playing=").Append(a.clip.name);
+                if (a.mute) sb.Append(" muted");
+                if (Mathf.Abs(a.pitch - 1f) > 0.001f) sb.Append(" pitch=").Append(F(a.pitch));
+            }
+            else if (c is Animator)
+            {
+                Animator a = (Animator)c;
+                foreach (string b in _bools) if (a.GetBool(b)) sb.Append(" ").Append(b);
+                int seen;
+                _firedShown.TryGetValue(a, out seen);
+                if (seen > a.Fired.Count) seen = 0;
+                if (a.Fired.Count > seen) sb.Append(" fired=").Append(string.Join(",", a.Fired.GetRange(seen, a.Fired.Count - seen)));
+                _firedShown[a] = a.Fired.Count;
+            }
+        }
+        Vector3 lp = t.localPosition;
+        if (positions && (lp.x != 0f || lp.y != 0f)) sb.Append(" pos=").Append(F(lp.x)).Append(',').Append(F(lp.y));
+        Vector3 s = t.localScale;
+        if (Mathf.Abs(s.x - 1f) > 0.001f) sb.Append(" scale=").Append(F(s.x));
+        sb.AppendLine();
+        for (int i = 0; i < t.childCount; i++) Tree(sb, t.GetChild(i), depth + 1, positions);
+    }
+
+    static string F(float f) { return f.ToString("0.##", _inv); }
+    #endregion
+
+    #region Objects
+    /// <summary>The object at PATH ("A/B/C"), active or not.</summary>
+    public static GameObject Find(string path)
+    {
+        GameObject go = FindOrNull(path);
+        if (go == null) throw new HostError("no object " + path);
+        return go;
+    }
+
+    public static GameObject FindOrNull(string path)
+    {
+        GameObject go = GameObject.Find(path);
+        if (go != null) return go;
+        string[] parts = path.Split('/');
+        foreach (GameObject root in Roots())
+        {
+            if (root.name != parts[0]) continue;
+            Transform t = root.transform;
+            for (int i = 1; i < parts.Length && t != null; i++) t = t.FindChild(parts[i]);
+            if (t != null) return t.gameObject;
+        }
+        return null;
+    }
+
+    /// <summary>The root objects of the world (the scene and DontDestroyOnLoad ones), in creation order.</summary>
+    public static IEnumerable<GameObject> Roots()
+    {
+        return StandIn.Roots();
+    }
+
+    static IEnumerable<Component> Components(GameObject go)
+    {
+        return go.GetComponents<Component>();
+    }
+    #endregion
+
+    #region Fresh statics
+    /// <summary>
+    /// Forgets the project's singletons (ManageTemplate/ControllerSingleton statics) so that each Boot starts
+    /// a fresh world in the same process, as a new run of the game would.
+    /// </summary>
+    static void ResetSingletons()
+    {
+        foreach (Type type in typeof(IPrefsManage).Assembly.GetTypes())
+        {
+            for (Type b = type.BaseType; b != null; b = b.BaseType)
+            {
+                if (!b.IsGenericType || b.ContainsGenericParameters) continue;
+                Type def = b.GetGenericTypeDefinition();
+                if (def.Name != "ManageTemplate`1" && def.Name != "ControllerSingleton`1") continue;
+                foreach (FieldInfo f in b.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                    if (!f.IsLiteral && !f.IsInitOnly && !f.FieldType.IsValueType) f.SetValue(null, null);
+            }
+            // plain singletons (PurchaseAndroidManager): a static field holding the type's own instance
+            if (!type.ContainsGenericParameters)
+                foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (!f.IsLiteral && !f.IsInitOnly && f.FieldType == type) f.SetValue(null, null);
+        }
+    }
+
+    static bool _booted;
+    /// <summary>Static classes that cache assets or saved settings read them again (only from the second Boot on).</summary>
+    static void RerunStaticConstructors()
+    {
+        if (!_booted) { _booted = true; return; }
+        foreach (Type t in new[] { typeof(AudioGlobal), typeof(PlayerGlobal), typeof(PropGlobal) })
+            if (t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
+    }
+    #endregion
+}
