@@ -29,7 +29,7 @@ public static class Host
         Scenes.RegisterAll();
         SceneManager.LoadScene(0);
         StandIn.Frame();
-        RerunStaticConstructors();
+        FreshStatics();
     }
 
     /// <summary>Runs one typed command; returns what it printed and what the game logged meanwhile.</summary>
@@ -452,13 +452,20 @@ public static class Host
         }
     }
 
-    static bool _booted;
-    /// <summary>Static classes that cache assets or saved settings read them again (only from the second Boot on).</summary>
-    static void RerunStaticConstructors()
+    /// <summary>
+    /// Static classes read their assets and settings in their static constructors, once per process (a type
+    /// initializer does not run again): point them at this world's, as a new run of the game would.
+    /// </summary>
+    static void FreshStatics()
     {
-        if (!_booted) { _booted = true; return; }
-        foreach (Type t in new[] { typeof(AudioGlobal), typeof(PlayerGlobal), typeof(PropGlobal) })
-            if (t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
+        IPrefsManage prefs = ManageTemplate<IPrefsManage>.Instance;
+        PropGlobal.props = IResources.Load<GameObject>("Prefabs/Props/Props", "prop", 32);
+        PropGlobal.sprites = IResources.Load<Sprite>("Props", "PropIcon_", 32);
+        PlayerGlobal.mRoleID = prefs.mCurrentHero;
+        PlayerGlobal.spriteHeads = IResources.Load<Sprite>("Hero", "head", 32);
+        PlayerGlobal.spriteBodys = IResources.Load<Sprite>("Hero", "body", 32);
+        AudioGlobal.IsPlayMusic = prefs.mIsMusic;
+        AudioGlobal.IsPlaySound = prefs.mIsSound;
     }
     #endregion
 }
