@@ -46,7 +46,7 @@ public static class GameScene
     static void BuildWalls()
     {
         GameObject walls = global::Build.Go("Walls");
-        float at = Board + 1;                      // inner faces at +-8.5: cells -8..8 inside
+        float at = 12.5f;                          // inner faces at +-12: frogs and chuzzles land at +-11 and crawl in
         float len = 2 * at + 1;
         Wall("WallTop", walls.transform, new Vector2(0f, at), new Vector2(len, 1f));
         Wall("WallBottom", walls.transform, new Vector2(0f, -at), new Vector2(len, 1f));

@@ -118,7 +118,8 @@ namespace UnityEngine.UI
         public Sprite sprite;
         public Color color = Color.white;
         public Material material;
-        public float fillAmount = 1f;
+        float _fill = 1f;
+        public float fillAmount { get { return _fill; } set { _fill = Mathf.Clamp01(value); } }
     }
 
     // Moves its content horizontally with horizontalNormalizedPosition: position p puts the point

@@ -52,7 +52,7 @@ public class BuyPrizeBase : ManageTemplate<BuyPrizeBase>
             }
             else
             {
-                if(_currentGold<=0)
+                if(_currentGold<0)
                 {
                     return;
                 }
