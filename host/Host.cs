@@ -65,7 +65,7 @@ public static class Host
     #endregion
 
     #region Commands
-    const string Usage = "wait SECONDS | tap PATH METHOD [ARG] | swipe up|down|left|right | down PATH | up PATH | click PATH"
+    const string Usage = "wait SECONDS | tap PATH METHOD [ARG] | swipe up|down|left|right [...] | down PATH | up PATH | click PATH"
         + " | scroll PATH POSITION | mouse 0|1|2 | prefs KEY VALUE | show [PATH] | quit";
 
     /// <summary>A wrong command or path: reported as one line.</summary>
@@ -86,7 +86,7 @@ public static class Host
             case "tap":
                 return Tap(Find(w[1]), w[2], w.Length > 3 ? string.Join(" ", w, 3, w.Length - 3) : null);
             case "swipe":
-                return Swipe(w[1]);
+                return Swipe(w);
             case "down":
                 Down(Find(w[1]), StandIn.MousePosition);
                 return "";
@@ -177,20 +177,11 @@ public static class Host
         return false;
     }
 
-    /// <summary>Pointer down on InputManage, a drag past its threshold, pointer up.</summary>
-    static string Swipe(string dir)
+    /// <summary>Pointer down on InputManage, a drag past its threshold for each direction (two queue two turns), pointer up.</summary>
+    static string Swipe(string[] w)
     {
         InputManage input = UnityEngine.Object.FindObjectOfType<InputManage>();
         if (input == null) throw new HostError("no InputManage");
-        Vector2 step;
-        switch (dir)
-        {
-            case "up": step = new Vector2(0, 1); break;
-            case "down": step = new Vector2(0, -1); break;
-            case "left": step = new Vector2(-1, 0); break;
-            case "right": step = new Vector2(1, 0); break;
-            default: throw new HostError("swipe up|down|left|right");
-        }
         Vector3 centre = new Vector3(Screen.width / 2f, Screen.height / 2f, 0);
         // pixels per world unit, as InputManage measures the drag in world units
         Camera cam = Camera.main;
@@ -198,13 +189,27 @@ public static class Host
             : Mathf.Abs(cam.ScreenToWorldPoint(centre + new Vector3(100, 0, 0)).x - cam.ScreenToWorldPoint(centre).x) / 100f;
         if (unitsPerPixel <= 0) unitsPerPixel = 1f / 72f;
         float pixels = (input._threshold * 1.25f + 0.1f) / unitsPerPixel;
-        Vector3 end = centre + new Vector3(step.x, step.y, 0) * pixels;
         Down(input.gameObject, centre);
-        PointerEventData e = Pointer(end, centre);
-        e.delta = (Vector2)(end - centre);
-        StandIn.MousePosition = end;
-        input.OnDrag(e);
-        StandIn.Frame();
+        Vector3 end = centre;
+        for (int i = 1; i < w.Length; i++)
+        {
+            Vector2 step;
+            switch (w[i])
+            {
+                case "up": step = new Vector2(0, 1); break;
+                case "down": step = new Vector2(0, -1); break;
+                case "left": step = new Vector2(-1, 0); break;
+                case "right": step = new Vector2(1, 0); break;
+                default: throw new HostError("swipe up|down|left|right ...");
+            }
+            Vector3 from = end;
+            end = from + new Vector3(step.x, step.y, 0) * pixels;
+            PointerEventData e = Pointer(end, centre);
+            e.delta = (Vector2)(end - from);
+            StandIn.MousePosition = end;
+            input.OnDrag(e);
+            StandIn.Frame();
+        }
         Up(input.gameObject, end, false);
         return "";
     }
