@@ -257,11 +257,7 @@ public static partial class Props
     static GameObject ChuzzleProp()
     {
         GameObject root = Go("prop08");
-        GameObject c = Eaten(Go("chuzzle", root));
-        c.AddComponent<Animator>();
-        c.AddComponent<SpriteRenderer>().sprite = Art("chuzzle");
-        Circle(c);
-        c.AddComponent<Prop08>();
+        ChuzzleBody(root).AddComponent<Prop08>();
         return root;
     }
 

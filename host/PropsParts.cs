@@ -75,12 +75,18 @@ public static partial class Props
     static GameObject Chuzzle()
     {
         GameObject root = Go("z_prop10_chuzzle");
+        ChuzzleBody(root).AddComponent<Prop10_trigger>();
+        return root;
+    }
+
+    /// <summary>The crawling chuzzle child (Prop08's and Prop10's): animator, sprite, collider.</summary>
+    static GameObject ChuzzleBody(GameObject root)
+    {
         GameObject c = Eaten(Go("chuzzle", root));
         c.AddComponent<Animator>();
         c.AddComponent<SpriteRenderer>().sprite = Art("chuzzle");
         Circle(c);
-        c.AddComponent<Prop10_trigger>();
-        return root;
+        return c;
     }
 
     /// <summary>Prop11's "protective wall": sponges (Prop11_trigger: slows the snake) round the board.</summary>
