@@ -80,6 +80,9 @@ public class RuleTests
         Prefs.mPropUnlockGold = 60;
         prize.Purchase_Gold(300);                            // 410: props 4, 5, 6 (100+110+125), 165 is too dear
         Assert.Equal("gold 0 propGold 75 props 7 heroes 1 x2 False allHeroes False allProps False", Saved());
+        Prefs.mGold = 90;
+        prize.Purchase_Gold(0);                              // 165 pays prop 7 exactly: all spent
+        Assert.Equal("gold 0 propGold 0 props 8 heroes 1 x2 False allHeroes False allProps False", Saved());
 
         prize.Purchase_Gold(2200000);                        // props 7..31 cost 2,104,025
         Assert.Equal("gold -1 propGold -1 props 32 heroes 1 x2 False allHeroes False allProps True", Saved());
@@ -310,6 +313,18 @@ public class RuleTests
         Drag(input, 0, -250);                                // its reversal
         Drag(input, 250, 0);
         Assert.Equal(new[] { Dir.Up, Dir.Right }, input.mDirList);
+    }
+
+    [Fact]
+    public void Shake_FollowsTheSnakesHeading_LeavesQueuedTurns()
+    {
+        TestWorld.GameScene();                               // the snake heads right
+        InputManage input = TouchDown();
+        Drag(input, 0, 250);
+        input.OnPointerUp(new PointerEventData((EventSystem)null));
+        ManageTemplate<CameraShakeManage>.Instance.mShaking();
+        Assert.Contains("right", GameObject.Find("Camera").GetComponent<Animator>().Fired);
+        Assert.Equal(new[] { Dir.Up }, input.mDirList);
     }
 
     /// <summary>The game scene after its countdown, with GameMain frozen so that only the test drives the generator.</summary>

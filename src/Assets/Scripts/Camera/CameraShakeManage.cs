@@ -32,7 +32,7 @@ public class CameraShakeManage : ManageTemplate<CameraShakeManage>
 
     public void mShaking()
     {
-        _heroDir = InputManage.Instance.GetInputDir();
+        _heroDir = ManageTemplate<PlayerManage>.Instance.PlayerDir;
         switch (_heroDir)
         {
             case Dir.Up:
