@@ -6,8 +6,7 @@ namespace UnityEngine
 {
     public class AudioClip : Object
     {
-        internal float seconds = 1f;
-        public float length { get { return seconds; } }
+        public float length { get { return 1f; } }
     }
 
     public class AudioSource : Behaviour
@@ -23,7 +22,7 @@ namespace UnityEngine
         [NonSerialized] bool playing, paused;
         [NonSerialized] double startedAt, pausedAt;
 
-        internal override void StandInAwake() { if (playOnAwake && enabled && clip != null) Play(); }
+        internal override void StandInAwake() { if (playOnAwake && enabled) Play(); }
 
         public void Play()
         {

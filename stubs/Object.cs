@@ -10,16 +10,17 @@ namespace UnityEngine
         internal bool destroyed, dying;
         string _name = "";
 
-        public string name { get { return GetName(); } set { SetName(value); } }
-        internal virtual string GetName() { return _name; }
-        internal virtual void SetName(string value) { _name = value; }
-        internal Object ShallowCopy() { return (Object)MemberwiseClone(); }
+        // A component's name is its GameObject's.
+        public string name
+        {
+            get { return this is Component c ? (c.gameObject == null ? "" : c.gameObject.name) : _name; }
+            set { if (!(this is Component c)) _name = value; else if (c.gameObject != null) c.gameObject.name = value; }
+        }
 
-        public override string ToString() { return name + " (" + GetType().FullName + ")"; }
         public override bool Equals(object other) { return other is Object o ? this == o : other == null && destroyed; }
-        public override int GetHashCode() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
+        public override int GetHashCode() { return base.GetHashCode(); }
 
-        // As in Unity: a destroyed object compares equal to null and converts to false.
+        // As in Unity: a destroyed object compares equal to null.
         public static bool operator ==(Object a, Object b)
         {
             bool an = a is null, bn = b is null;
@@ -29,34 +30,27 @@ namespace UnityEngine
             return ReferenceEquals(a, b);
         }
         public static bool operator !=(Object a, Object b) { return !(a == b); }
-        public static implicit operator bool(Object o) { return !(o is null) && !o.destroyed; }
 
-        public static Object Instantiate(Object original) { return World.Clone(original, null, null); }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return World.Clone(original, position, rotation); }
         public static T Instantiate<T>(T original) where T : Object { return (T)World.Clone(original, null, null); }
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)World.Clone(original, position, rotation); }
 
-        public static void Destroy(Object obj) { World.Destroy(obj, 0f); }
-        public static void Destroy(Object obj, float t) { World.Destroy(obj, t); }
+        public static void Destroy(Object obj, float t = 0f) { World.Destroy(obj, t); }
 
         public static void DontDestroyOnLoad(Object target)
         {
-            GameObject g = target as GameObject ?? (target as Component)?.gameObject;
-            if (g == null) return;
-            Transform t = g.transform;
+            Transform t = ((Component)target).transform;
             while (t.parent != null) t = t.parent;
             t.gameObject.persistent = true;
         }
 
-        public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-        public static Object FindObjectOfType(Type type)
+        public static T FindObjectOfType<T>() where T : Object
         {
             foreach (GameObject g in World.objects.ToArray())
             {
                 if (g.destroyed || !g.activeInHierarchy) continue;
-                if (type.IsInstanceOfType(g)) return g;
+                if (g is T found) return found;
                 foreach (Component c in g.components)
-                    if (!c.destroyed && type.IsInstanceOfType(c)) return c;
+                    if (!c.destroyed && c is T t) return t;
             }
             return null;
         }
@@ -66,25 +60,21 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool activeFlag = true, persistent, inert;
-        string _tag = "Untagged";
-        readonly Transform _transform;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
-            _transform = new Transform();
-            Attach(_transform);
+            transform = new Transform();
+            Attach(transform);
             World.objects.Add(this);
         }
 
-        public Transform transform { get { return _transform; } }
-        public GameObject gameObject { get { return this; } }
-        public string tag { get { return _tag; } set { _tag = value; } }
+        public Transform transform { get; }
+        public string tag { get; set; } = "Untagged";
         public bool activeSelf { get { return activeFlag; } }
         public bool activeInHierarchy
         {
-            get { return activeFlag && (_transform.parent == null || _transform.parent.gameObject.activeInHierarchy); }
+            get { return activeFlag && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
         }
 
         public void SetActive(bool value)
@@ -116,17 +106,16 @@ namespace UnityEngine
             return list.ToArray();
         }
 
-        public Component GetComponent(Type type)
+        internal Component GetComponent(Type type)
         {
             foreach (Component c in components)
                 if (!c.destroyed && type.IsInstanceOfType(c)) return c;
             return null;
         }
 
-        public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-        public Component AddComponent(Type type)
+        public T AddComponent<T>() where T : Component
         {
-            Component c = (Component)Activator.CreateInstance(type, true);
+            T c = (T)Activator.CreateInstance(typeof(T), true);
             Attach(c);
             World.Added(c);
             return c;
@@ -163,12 +152,9 @@ namespace UnityEngine
 
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
-        internal override string GetName() { return gameObject == null ? "" : gameObject.name; }
-        internal override void SetName(string value) { if (gameObject != null) gameObject.name = value; }
+        public string tag { get { return gameObject.tag; } }
 
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 
         public T GetComponentInParent<T>()
         {
@@ -186,8 +172,7 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        bool _enabled = true;
-        public bool enabled { get { return _enabled; } set { _enabled = value; } }
+        public bool enabled { get; set; } = true;
     }
 
     public class MonoBehaviour : Behaviour
@@ -213,15 +198,13 @@ namespace UnityEngine
         public static void print(object message) { Debug.Log(message); }
     }
 
-    public class YieldInstruction { }
-
-    public class WaitForSeconds : YieldInstruction
+    public class WaitForSeconds
     {
         internal float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public sealed class Coroutine : YieldInstruction
+    public sealed class Coroutine
     {
         internal readonly MonoBehaviour owner;
         readonly IEnumerator routine;
@@ -238,7 +221,6 @@ namespace UnityEngine
             {
                 if (waitFor is WaitForSeconds) return World.time >= readyTime - 1e-5;
                 if (waitFor is AsyncOperation op) return op.isDone;
-                if (waitFor is Coroutine co) return co.done;
                 return World.frame >= readyFrame;
             }
         }
@@ -252,7 +234,6 @@ namespace UnityEngine
             waitFor = routine.Current;
             readyFrame = World.frame + 1;
             if (waitFor is WaitForSeconds w) readyTime = World.time + w.seconds;
-            else if (waitFor is IEnumerator nested) waitFor = owner.StartCoroutine(nested);
         }
     }
 

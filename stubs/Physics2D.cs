@@ -4,34 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Collider2D : Behaviour
-    {
-        internal Rigidbody2D attachedRigidbody
-        {
-            get
-            {
-                for (Transform t = transform; t != null; t = t.parent)
-                {
-                    Rigidbody2D rb = t.gameObject.GetComponent<Rigidbody2D>();
-                    if (rb != null) return rb;
-                }
-                return null;
-            }
-        }
-
-        // World bounds (for box and polygon shapes).
-        internal void Bounds(Vector2 min, Vector2 max, out Vector2 lo, out Vector2 hi)
-        {
-            lo = new Vector2(float.MaxValue, float.MaxValue);
-            hi = new Vector2(float.MinValue, float.MinValue);
-            foreach (Vector2 c in new[] { min, max, new Vector2(min.x, max.y), new Vector2(max.x, min.y) })
-            {
-                Vector3 w = transform.TransformPoint(c);
-                lo = new Vector2(Math.Min(lo.x, w.x), Math.Min(lo.y, w.y));
-                hi = new Vector2(Math.Max(hi.x, w.x), Math.Max(hi.y, w.y));
-            }
-        }
-    }
+    public class Collider2D : Behaviour { }
 
     public class CircleCollider2D : Collider2D
     {
@@ -52,15 +25,14 @@ namespace UnityEngine
     {
         public bool isKinematic;
         public float gravityScale = 1f;
-        public float mass = 1f;
-        public Vector2 velocity;
-        public float angularVelocity;   // degrees per second
+        internal Vector2 velocity;
+        internal float angularVelocity;   // degrees per second (mass 1)
 
-        public void AddTorque(float torque) { angularVelocity += torque / mass * World.FrameTime * Mathf.Rad2Deg; }
+        public void AddTorque(float torque) { angularVelocity += torque * World.FrameTime * Mathf.Rad2Deg; }
 
         public void AddForceAtPosition(Vector2 force, Vector2 position)
         {
-            velocity += force / mass * World.FrameTime;
+            velocity += force * World.FrameTime;
             Vector2 r = position - (Vector2)transform.position;
             AddTorque(r.x * force.y - r.y * force.x);
         }
@@ -71,8 +43,6 @@ namespace UnityEngine
         static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
 
         internal static void Reset() { touching = new HashSet<(Collider2D, Collider2D)>(); }
-
-        static bool Live(Component c) { return !c.destroyed && !c.gameObject.inert && c.gameObject.activeInHierarchy; }
 
         internal static void Step(float dt)
         {
@@ -95,7 +65,7 @@ namespace UnityEngine
 
             var now = new HashSet<(Collider2D, Collider2D)>();
             var bodies = new Dictionary<Collider2D, Rigidbody2D>();
-            foreach (Collider2D c in colliders) bodies[c] = c.attachedRigidbody;
+            foreach (Collider2D c in colliders) bodies[c] = c.GetComponentInParent<Rigidbody2D>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
@@ -117,7 +87,7 @@ namespace UnityEngine
         static void Tell(Collider2D to, Collider2D other, string message)
         {
             if (to.destroyed || to.gameObject.destroyed) return;
-            Rigidbody2D rb = to.attachedRigidbody;
+            Rigidbody2D rb = to.GetComponentInParent<Rigidbody2D>();
             var targets = new List<GameObject> { to.gameObject };
             if (rb != null && rb.gameObject != to.gameObject) targets.Add(rb.gameObject);
             foreach (GameObject g in targets)
@@ -152,19 +122,20 @@ namespace UnityEngine
             r = c.radius * Math.Max(Math.Abs(s.x), Math.Abs(s.y));
         }
 
+        // World bounds of a box, or of a polygon's points' bounds.
         static void Box(Collider2D c, out Vector2 lo, out Vector2 hi)
         {
-            Vector2 min, max;
-            if (c is BoxCollider2D box) { min = box.size * -0.5f; max = box.size * 0.5f; }
-            else
+            Vector2[] pts = c is BoxCollider2D box ? new[] { box.size * -0.5f, box.size * 0.5f } : ((PolygonCollider2D)c).points;
+            Vector2 min = pts.Length == 0 ? Vector2.zero : pts[0], max = min;
+            foreach (Vector2 p in pts) { min = new Vector2(Math.Min(min.x, p.x), Math.Min(min.y, p.y)); max = new Vector2(Math.Max(max.x, p.x), Math.Max(max.y, p.y)); }
+            lo = new Vector2(float.MaxValue, float.MaxValue);
+            hi = new Vector2(float.MinValue, float.MinValue);
+            foreach (Vector2 p in new[] { min, max, new Vector2(min.x, max.y), new Vector2(max.x, min.y) })
             {
-                Vector2[] pts = (c as PolygonCollider2D)?.points ?? new Vector2[0];
-                min = new Vector2(float.MaxValue, float.MaxValue);
-                max = new Vector2(float.MinValue, float.MinValue);
-                foreach (Vector2 p in pts) { min = new Vector2(Math.Min(min.x, p.x), Math.Min(min.y, p.y)); max = new Vector2(Math.Max(max.x, p.x), Math.Max(max.y, p.y)); }
-                if (pts.Length == 0) min = max = Vector2.zero;
+                Vector3 w = c.transform.TransformPoint(p);
+                lo = new Vector2(Math.Min(lo.x, w.x), Math.Min(lo.y, w.y));
+                hi = new Vector2(Math.Max(hi.x, w.x), Math.Max(hi.y, w.y));
             }
-            c.Bounds(min, max, out lo, out hi);
         }
     }
 }

@@ -16,14 +16,14 @@ namespace UnityEngine
         internal static List<Component> held = new List<Component>();
         internal static int holdDepth;
         internal static long seq, frame;
-        internal static double time, realTime, fixedAccum;
-        internal static float deltaTime, timeScale = 1f;
+        internal static double time, fixedAccum;
         internal static Dictionary<int, Action> scenes = new Dictionary<int, Action>();
         internal static Dictionary<string, Object> resources = new Dictionary<string, Object>();
         internal static int activeScene;
         internal static int? pendingLoad;
         internal static AsyncOperation pendingAsync;
         internal const float FrameTime = 1f / 60f;
+        internal static double realTime { get { return frame * (double)FrameTime; } }
 
         // ---- messages: found by name on the class or its bases, any access, most derived first ----
         static readonly Dictionary<Type, Dictionary<string, MethodInfo>> cache = new Dictionary<Type, Dictionary<string, MethodInfo>>();
@@ -134,13 +134,12 @@ namespace UnityEngine
         {
             frame++;
             Input.BeginFrame();
-            deltaTime = FrameTime * timeScale;
-            time += deltaTime;
-            realTime += FrameTime;
+            Time.deltaTime = FrameTime * Time.timeScale;
+            time += Time.deltaTime;
 
             DoPendingLoad();
             Starts();
-            fixedAccum += deltaTime;
+            fixedAccum += Time.deltaTime;
             while (fixedAccum >= FrameTime - 1e-6)
             {
                 fixedAccum -= FrameTime;
@@ -189,7 +188,7 @@ namespace UnityEngine
             }
         }
 
-        internal static void LoadNow(int index)
+        static void LoadNow(int index)
         {
             foreach (GameObject g in objects.ToArray())
                 if (!g.destroyed && g.transform.parent == null && !g.persistent) DestroyNow(g);
@@ -204,13 +203,12 @@ namespace UnityEngine
         internal static void Destroy(Object o, float t)
         {
             if (o is null || o.destroyed || o.dying) return;
-            if (o is Transform) { Debug.LogError("Destroying the transform component is not permitted. Destroy the GameObject instead."); return; }
             destroys.Add(new KeyValuePair<Object, double>(o, time + t));
         }
 
         internal static void DestroyNow(Object o)
         {
-            if (o is null || o.destroyed || o.dying) return;
+            if (o.destroyed || o.dying) return;
             if (o is GameObject g)
             {
                 g.dying = true;
@@ -221,8 +219,7 @@ namespace UnityEngine
                 objects.Remove(g);
                 if (g.transform.parentT != null) g.transform.parentT.children.Remove(g.transform);
             }
-            else if (o is Component c) DestroyComponent(c);
-            else o.destroyed = true;
+            else DestroyComponent((Component)o);
         }
 
         static void DestroyComponent(Component c)
@@ -239,13 +236,7 @@ namespace UnityEngine
         internal static Object Clone(Object original, Vector3? pos, Quaternion? rot)
         {
             if (original is null || original.destroyed) throw new ArgumentException("The Object you want to instantiate is null.");
-            GameObject src = original as GameObject ?? (original as Component)?.gameObject;
-            if (src == null)
-            {
-                Object copy = original.ShallowCopy();
-                copy.name = original.name + "(Clone)";
-                return copy;
-            }
+            GameObject src = original as GameObject ?? ((Component)original).gameObject;
             var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
             var pairs = new List<KeyValuePair<Component, Component>>();
             Hold();
@@ -253,8 +244,8 @@ namespace UnityEngine
             {
                 GameObject root = CopyTree(src, null, map, pairs);
                 root.name = src.name + "(Clone)";
-                root.transform.lp = pos ?? src.transform.position;
-                root.transform.lr = rot ?? src.transform.rotation;
+                root.transform.localPosition = pos ?? src.transform.position;
+                root.transform.localRotation = rot ?? src.transform.rotation;
                 foreach (var p in pairs) CopyFields(p.Key, p.Value, map);
             }
             finally { Release(); }
@@ -268,9 +259,9 @@ namespace UnityEngine
             g.activeFlag = src.activeFlag;
             map[src] = g;
             map[src.transform] = g.transform;
-            g.transform.lp = src.transform.lp;
-            g.transform.lr = src.transform.lr;
-            g.transform.ls = src.transform.ls;
+            g.transform.localPosition = src.transform.localPosition;
+            g.transform.localRotation = src.transform.localRotation;
+            g.transform.localScale = src.transform.localScale;
             if (parent != null) { g.transform.parentT = parent; parent.children.Add(g.transform); }
             foreach (Component c in src.components.ToArray())
             {
@@ -315,13 +306,6 @@ namespace UnityEngine
                     for (int i = 0; i < copy.Length; i++) copy.SetValue(Remap(copy.GetValue(i), map), i);
                 return copy;
             }
-            if (value is IList list && value.GetType().IsGenericType && value.GetType().GetGenericTypeDefinition() == typeof(List<>)
-                && typeof(Object).IsAssignableFrom(value.GetType().GetGenericArguments()[0]))
-            {
-                IList copy = (IList)Activator.CreateInstance(value.GetType());
-                foreach (object item in list) copy.Add(Remap(item, map));
-                return copy;
-            }
             return value;
         }
 
@@ -351,9 +335,9 @@ namespace UnityEngine
             held = new List<Component>();
             holdDepth = 0;
             frame = 0;
-            time = realTime = fixedAccum = 0;
-            deltaTime = 0f;
-            timeScale = 1f;
+            time = fixedAccum = 0;
+            Time.deltaTime = 0f;
+            Time.timeScale = 1f;
             scenes = new Dictionary<int, Action>();
             resources = new Dictionary<string, Object>();
             activeScene = 0;
@@ -371,7 +355,7 @@ namespace UnityEngine
         }
     }
 
-    public class AsyncOperation : YieldInstruction
+    public class AsyncOperation
     {
         internal int scene;
         public bool isDone { get; internal set; }

@@ -21,13 +21,12 @@ namespace UnityEngine
         public static void ShowLeaderboardUI()
         {
             Debug.Log("Leaderboard:" + (StandIn.Scores.Count == 0 ? " (empty)" : ""));
-            foreach (var kv in StandIn.Scores) Debug.Log("  " + kv.Key + ": " + user.userName + " " + kv.Value);
+            foreach (var kv in StandIn.Scores) Debug.Log("  " + kv.Key + ": Player " + kv.Value);
         }
 
         internal class LocalUser : ILocalUser
         {
             public bool authenticated { get; internal set; }
-            public string userName { get { return "Player"; } }
             public IUserProfile[] friends { get { return new IUserProfile[0]; } }
             public void Authenticate(Action<bool> callback) { authenticated = true; callback?.Invoke(true); }
             public void LoadFriends(Action<bool> callback) { callback?.Invoke(authenticated); }
@@ -37,12 +36,9 @@ namespace UnityEngine
 
 namespace UnityEngine.SocialPlatforms
 {
-    public interface IUserProfile
-    {
-        string userName { get; }
-    }
+    public interface IUserProfile { }
 
-    public interface ILocalUser : IUserProfile
+    public interface ILocalUser
     {
         bool authenticated { get; }
         IUserProfile[] friends { get; }

@@ -60,41 +60,33 @@ namespace UnityEngine
             foreach (Transform c in t.children) MakeInert(c);
         }
 
-        public static void Register(string path, Object asset) { World.resources[path] = asset; }
-
-        // Sends OnApplicationPause(paused) to every active script (the player leaving / coming back).
-        public static void ApplicationPause(bool paused)
-        {
-            foreach (MonoBehaviour mb in World.Scripts()) World.Send(mb, "OnApplicationPause", paused);
-        }
-
         // The root objects of the world (scene and DontDestroyOnLoad ones, no prefabs), in creation order.
         public static List<GameObject> Roots()
         {
             return World.objects.FindAll(g => !g.destroyed && g.transform.parent == null);
         }
 
-        public static Vector3 MousePosition { get { return Input.position; } set { Input.position = value; } }
+        public static Vector3 MousePosition { get { return Input.mousePosition; } set { Input.mousePosition = value; } }
         public static void PressMouse(int button) { Input.pendingDown[button] = true; }
         public static void ReleaseMouse(int button) { Input.pendingUp[button] = true; }
     }
 
     public static class Time
     {
-        public static float deltaTime { get { return World.deltaTime; } }
+        public static float deltaTime { get; internal set; }
         public static float time { get { return (float)World.time; } }
-        public static float timeScale { get { return World.timeScale; } set { World.timeScale = value; } }
+        public static float timeScale { get; set; } = 1f;
     }
 
     public static class Screen
     {
-        public static int width { get { return Input.ScreenWidth; } }
-        public static int height { get { return Input.ScreenHeight; } }
+        public static int width { get { return 1280; } }
+        public static int height { get { return 720; } }
     }
 
     public static class Application
     {
-        public static int targetFrameRate { get; set; } = -1;
+        public static int targetFrameRate { set { } }
     }
 
     public static class Debug
@@ -107,8 +99,7 @@ namespace UnityEngine
     public static class PlayerPrefs
     {
         static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
-        public static int GetInt(string key) { return GetInt(key, 0); }
-        public static int GetInt(string key, int defaultValue) { return ints.TryGetValue(key, out int v) ? v : defaultValue; }
+        public static int GetInt(string key) { return ints.TryGetValue(key, out int v) ? v : 0; }
         public static void SetInt(string key, int value) { ints[key] = value; }
         public static void DeleteAll() { ints.Clear(); }
     }

@@ -4,33 +4,29 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
-        internal Vector3 lp = Vector3.zero, ls = Vector3.one;
-        internal Quaternion lr = Quaternion.identity;
         internal Transform parentT;
         internal readonly List<Transform> children = new List<Transform>();
 
         internal Transform() { }
 
-        public Vector3 localPosition { get { return lp; } set { lp = value; } }
-        public Quaternion localRotation { get { return lr; } set { lr = value; } }
-        public Vector3 localScale { get { return ls; } set { ls = value; } }
-        internal Vector3 lossyScale { get { return parentT == null ? ls : Vector3.Scale(parentT.lossyScale, ls); } }
+        public Vector3 localPosition { get; set; } = Vector3.zero;
+        public Quaternion localRotation { get; set; } = Quaternion.identity;
+        public Vector3 localScale { get; set; } = Vector3.one;
+        internal Vector3 lossyScale { get { return parentT == null ? localScale : Vector3.Scale(parentT.lossyScale, localScale); } }
 
         public Vector3 position
         {
-            get { return parentT == null ? lp : parentT.TransformPoint(lp); }
-            set { lp = parentT == null ? value : parentT.InverseTransformPoint(value); }
+            get { return parentT == null ? localPosition : parentT.TransformPoint(localPosition); }
+            set { localPosition = parentT == null ? value : parentT.InverseTransformPoint(value); }
         }
 
         public Quaternion rotation
         {
-            get { return parentT == null ? lr : parentT.rotation * lr; }
-            set { lr = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value; }
+            get { return parentT == null ? localRotation : parentT.rotation * localRotation; }
+            set { localRotation = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value; }
         }
-
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 
         internal Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
         internal Vector3 InverseTransformPoint(Vector3 w)
@@ -41,7 +37,6 @@ namespace UnityEngine
         static float Div(float a, float b) { return b == 0f ? 0f : a / b; }
 
         public Transform parent { get { return parentT; } set { SetParent(value, true); } }
-        public void SetParent(Transform p) { SetParent(p, true); }
         public void SetParent(Transform p, bool worldPositionStays)
         {
             Vector3 wp = position, ws = lossyScale;
@@ -55,7 +50,7 @@ namespace UnityEngine
                 position = wp;
                 rotation = wr;
                 Vector3 ps = p == null ? Vector3.one : p.lossyScale;
-                ls = new Vector3(Div(ws.x, ps.x), Div(ws.y, ps.y), Div(ws.z, ps.z));
+                localScale = new Vector3(Div(ws.x, ps.x), Div(ws.y, ps.y), Div(ws.z, ps.z));
             }
             World.ActiveMaybeChanged(gameObject, was);
         }
@@ -64,7 +59,7 @@ namespace UnityEngine
         public Transform GetChild(int index) { return children[index]; }
 
         // A child by name, or a path of names ("a/b"); inactive children too.
-        public Transform Find(string n)
+        public Transform FindChild(string n)
         {
             Transform t = this;
             foreach (string part in n.Split('/'))
@@ -76,7 +71,6 @@ namespace UnityEngine
             }
             return t;
         }
-        public Transform FindChild(string n) { return Find(n); }
 
         public IEnumerator GetEnumerator() { return new List<Transform>(children).GetEnumerator(); }
     }

@@ -30,7 +30,7 @@ namespace UnityEngine
     // A plain default state: no clips play. Bools are kept; fired triggers are recorded in Fired.
     public class Animator : Behaviour
     {
-        [NonSerialized] readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
+        readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
         [NonSerialized] public List<string> Fired = new List<string>();
 
         public void SetBool(string name, bool value) { bools[name] = value; }
@@ -38,7 +38,6 @@ namespace UnityEngine
         public void SetTrigger(string name) { Fired.Add(name); }
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(); }
         public bool IsInTransition(int layerIndex) { return false; }
-        internal IEnumerable<KeyValuePair<string, bool>> Bools { get { return bools; } }
     }
 
     public class Camera : Behaviour
@@ -62,22 +61,19 @@ namespace UnityEngine
         // Orthographic: screen pixels (1280 x 720) around the camera's position.
         public Vector3 ScreenToWorldPoint(Vector3 p)
         {
-            float unit = orthographicSize / (Input.ScreenHeight / 2f);
+            float unit = orthographicSize / (Screen.height / 2f);
             Vector3 c = transform.position;
-            return new Vector3(c.x + (p.x - Input.ScreenWidth / 2f) * unit, c.y + (p.y - Input.ScreenHeight / 2f) * unit, c.z + p.z);
+            return new Vector3(c.x + (p.x - Screen.width / 2f) * unit, c.y + (p.y - Screen.height / 2f) * unit, c.z + p.z);
         }
     }
 
     public static class Input
     {
-        internal const int ScreenWidth = 1280, ScreenHeight = 720;
-        internal static Vector3 position;
-        internal static readonly bool[] pendingDown = new bool[3], pendingUp = new bool[3], down = new bool[3], up = new bool[3], held = new bool[3];
+        internal static readonly bool[] pendingDown = new bool[3], pendingUp = new bool[3], down = new bool[3], up = new bool[3];
 
-        public static Vector3 mousePosition { get { return position; } }
+        public static Vector3 mousePosition { get; internal set; }
         public static bool GetMouseButtonDown(int button) { return down[button]; }
         public static bool GetMouseButtonUp(int button) { return up[button]; }
-        public static bool GetMouseButton(int button) { return held[button] || down[button]; }
 
         internal static void BeginFrame()
         {
@@ -86,8 +82,6 @@ namespace UnityEngine
                 down[i] = pendingDown[i];
                 up[i] = pendingUp[i];
                 pendingDown[i] = pendingUp[i] = false;
-                if (down[i]) held[i] = true;
-                if (up[i]) held[i] = false;
             }
         }
 
@@ -98,8 +92,8 @@ namespace UnityEngine
 
         internal static void Reset()
         {
-            position = Vector3.zero;
-            for (int i = 0; i < 3; i++) pendingDown[i] = pendingUp[i] = down[i] = up[i] = held[i] = false;
+            mousePosition = Vector3.zero;
+            for (int i = 0; i < 3; i++) pendingDown[i] = pendingUp[i] = down[i] = up[i] = false;
         }
     }
 }
@@ -110,7 +104,6 @@ namespace UnityEngine.UI
     {
         public string text = "";
         public int fontSize = 14;
-        public Color color = Color.white;
     }
 
     public class Image : Behaviour
@@ -154,27 +147,16 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.EventSystems
 {
-    public class EventSystem : Behaviour
+    public class EventSystem : Behaviour { }
+
+    public class PointerEventData
     {
-        public static EventSystem current { get { return Object.FindObjectOfType<EventSystem>(); } }
+        public PointerEventData(EventSystem eventSystem) { }
+        public Vector2 position, delta, pressPosition;
     }
 
-    public class BaseEventData
-    {
-        public BaseEventData(EventSystem eventSystem) { }
-    }
-
-    public class PointerEventData : BaseEventData
-    {
-        public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
-        public Vector2 position { get; set; }
-        public Vector2 delta { get; set; }
-        public Vector2 pressPosition { get; set; }
-    }
-
-    public interface IEventSystemHandler { }
-    public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
-    public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
-    public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
-    public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
+    public interface IPointerDownHandler { void OnPointerDown(PointerEventData eventData); }
+    public interface IPointerUpHandler { void OnPointerUp(PointerEventData eventData); }
+    public interface IPointerClickHandler { void OnPointerClick(PointerEventData eventData); }
+    public interface IDragHandler { void OnDrag(PointerEventData eventData); }
 }
