@@ -5,41 +5,25 @@ using UnityEngine;
 
 public static class Assets
 {
-    #region paths (SnakeDatas and PopupScoreManage choose them; the props' scripts name the effects)
-    public const string SnakeSets = "Prefabs/Snake/SnakeSets";
-    public const string HeadFolder = "Prefabs/Snake/Heads";
-    public const string BodyFolder = "Prefabs/Snake/Bodys";
-    public const string HeadPrefix = "head";
-    public const string BodyPrefix = "body";
-    public const string Popup = "Prefabs/UI/PopupScore";
-    public const string EffXiaoshi = "Prefabs/Effects/eff_xiaoshi1";
-    public const string EffBaozha = "Prefabs/Effects/eff_baozha4";
-    public const string Flower = "Prefabs/Effects/Partical_flower";
-    public const string ParticleGold = "Prefabs/Props/ParticleGold";
-    public const int Heroes = 32;
-    #endregion
+    /// <summary>The snake's collider radius (head, its trigger, bodies): parts sit one unit apart, and mid-turn
+    /// the head is sqrt(0.5) from its neighbour; two radii stay under that, so only a real self-collision touches.</summary>
+    const float PartRadius = 0.3f;
 
-    #region collider radii: parts sit one unit apart, and mid-turn the head is sqrt(0.5) from its
-    // neighbour; head + body stay under that, so only a real self-collision touches.
-    public const float HeadRadius = 0.3f;
-    public const float TriggerRadius = 0.3f;
-    public const float BodyRadius = 0.3f;
-    #endregion
-
+    /// <summary>At the paths SnakeDatas and PopupScoreManage choose and the props' scripts name.</summary>
     public static void RegisterAll()
     {
-        StandIn.Prefab(SnakeSets, SnakeSet);
-        for (int i = 0; i < Heroes; i++)
+        StandIn.Prefab("Prefabs/Snake/SnakeSets", SnakeSet);
+        for (int i = 0; i < 32; i++)
         {
-            int id = i;
-            StandIn.Prefab(HeadFolder + "/" + HeadPrefix + id.ToString("00"), () => HeroHead(id));
-            StandIn.Prefab(BodyFolder + "/" + BodyPrefix + id.ToString("00"), () => HeroBody(id));
+            string id = i.ToString("00");
+            StandIn.Prefab("Prefabs/Snake/Heads/head" + id, () => HeroHead(id));
+            StandIn.Prefab("Prefabs/Snake/Bodys/body" + id, () => HeroBody(id));
         }
-        StandIn.Prefab(Popup, PopupScore);
-        StandIn.Prefab(EffXiaoshi, () => Effect<EffectsBase>("eff_xiaoshi1"));
-        StandIn.Prefab(EffBaozha, () => Effect<Eff_ziPaoBoom>("eff_baozha4"));
-        StandIn.Prefab(Flower, () => Particles("Partical_flower", 1.5f));
-        StandIn.Prefab(ParticleGold, () => Particles("ParticleGold", 2f));
+        StandIn.Prefab("Prefabs/UI/PopupScore", PopupScore);
+        StandIn.Prefab("Prefabs/Effects/eff_xiaoshi1", () => Props.Effect<EffectsBase>("eff_xiaoshi1"));
+        StandIn.Prefab("Prefabs/Effects/eff_baozha4", () => Props.Effect<Eff_ziPaoBoom>("eff_baozha4"));
+        StandIn.Prefab("Prefabs/Effects/Partical_flower", () => Particles("Partical_flower", 1.5f));
+        StandIn.Prefab("Prefabs/Props/ParticleGold", () => Particles("ParticleGold", 2f));
 
         Props.RegisterAll();
     }
@@ -58,26 +42,22 @@ public static class Assets
     {
         GameObject root = Build.Go("SnakeSets");
 
-        GameObject head = Build.Go("Head", root.transform);
+        GameObject head = Build.Go("Head", root);
         head.tag = "Player";
-        Rigidbody2D rb = head.AddComponent<Rigidbody2D>();
-        rb.isKinematic = true;
-        rb.gravityScale = 0f;
-        head.AddComponent<CircleCollider2D>().radius = HeadRadius;
+        Build.Kinematic(head);
+        head.AddComponent<CircleCollider2D>().radius = PartRadius;
         head.AddComponent<PlayerHeadCollider>();
-        GameObject skin = Build.Go("Skin", head.transform);
-        Build.Go<SpriteRenderer>("Ring", skin.transform);
-        GameObject trigger = Build.Go("HeadTrigger", head.transform);
+        Build.Go<SpriteRenderer>("Ring", Build.Go("Skin", head));
+        GameObject trigger = Build.Go("HeadTrigger", head);
         trigger.tag = "PlayerHeadTrigger";
-        trigger.AddComponent<CircleCollider2D>().radius = TriggerRadius;
+        trigger.AddComponent<CircleCollider2D>().radius = PartRadius;
 
-        Build.Go("BodyGroup", root.transform);
+        Build.Go("BodyGroup", root);
 
-        GameObject bodies = Build.Go("Bodies", root.transform);
-        for (int i = 0; i < 3; i++)
-            Build.Go("Body" + i, bodies.transform).transform.localPosition = new Vector3(-(i + 1), 0f, 0f);
+        GameObject bodies = Build.Go("Bodies", root);
+        for (int i = 0; i < 3; i++) Build.Go("Body" + i, bodies, -(i + 1));
 
-        GameObject pointers = Build.Go("PointerSets", root.transform);
+        GameObject pointers = Build.Go("PointerSets", root);
         string[] sets = { "Up", "Down", "Left", "Right" };
         string[][] arrows = {
             new[] { "ArrowU", "CornerUL", "CornerUR" },
@@ -87,54 +67,43 @@ public static class Assets
         };
         for (int i = 0; i < 4; i++)
         {
-            GameObject set = Build.Go(sets[i], pointers.transform);
-            foreach (string a in arrows[i])
-                Build.Go<SpriteRenderer>(a, set.transform);
+            GameObject set = Build.Go(sets[i], pointers);
+            foreach (string a in arrows[i]) Build.Go<SpriteRenderer>(a, set);
         }
         return root;
     }
 
     /// <summary>A hero's head skin: its sprite, the pendant that pulses red, the inside glow.</summary>
-    static GameObject HeroHead(int id)
+    static GameObject HeroHead(string id)
     {
-        GameObject head = Build.Go(HeadPrefix + id.ToString("00"));
-        head.AddComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Hero/head" + id.ToString("00"));
-        GameObject pendant = Build.Go("Pendant", head.transform);
+        GameObject head = Build.Go("head" + id);
+        head.AddComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Hero/head" + id);
+        GameObject pendant = Build.Go("Pendant", head);
         pendant.AddComponent<SpriteRenderer>();
         pendant.AddComponent<HeadPendant>()._head = head.transform;
-        GameObject inside = Build.Go("Inside", head.transform);
+        GameObject inside = Build.Go("Inside", head);
         inside.AddComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
         inside.AddComponent<InsideEffect>();
         return head;
     }
 
     /// <summary>A hero's body part: sprite and a small collider tagged PlayerBody.</summary>
-    static GameObject HeroBody(int id)
+    static GameObject HeroBody(string id)
     {
-        GameObject body = Build.Go(BodyPrefix + id.ToString("00"));
+        GameObject body = Build.Go("body" + id);
         body.tag = "PlayerBody";
-        body.AddComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Hero/body" + id.ToString("00"));
-        body.AddComponent<CircleCollider2D>().radius = BodyRadius;
+        body.AddComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Hero/body" + id);
+        body.AddComponent<CircleCollider2D>().radius = PartRadius;
         return body;
     }
     #endregion
 
-    #region popup and effects
+    #region popup and particles
     static GameObject PopupScore()
     {
         GameObject popup = Build.Go("PopupScore");
-        Build.Text("Text", popup.transform, "+0");
+        Build.Text("Text", popup, "+0");
         return popup;
-    }
-
-    /// <summary>An effect the props play (EffectsBase: SetScale, SetColor, PlayAnimation).</summary>
-    static GameObject Effect<T>(string name) where T : Component
-    {
-        GameObject eff = Build.Go(name);
-        eff.AddComponent<SpriteRenderer>();
-        eff.AddComponent<Animator>();
-        eff.AddComponent<T>();
-        return eff;
     }
 
     /// <summary>A particle burst that removes itself (Partical_destroy) after seconds.</summary>

@@ -1,52 +1,52 @@
-// Host: tiny builders for hand-made scenes and prefabs (used by every host file and the tests).
+// Host: tiny builders for the hand-made scenes and prefabs (used by every host file).
 using UnityEngine;
 using UnityEngine.UI;
 
 public static class Build
 {
-    /// <summary>A new GameObject, under parent when given.</summary>
-    public static GameObject Go(string name, Transform parent = null)
+    /// <summary>A new GameObject, under parent when given, at local (x, y).</summary>
+    public static GameObject Go(string name, GameObject parent = null, float x = 0f, float y = 0f)
     {
         GameObject go = new GameObject(name);
-        if (parent != null) go.transform.SetParent(parent, false);
+        if (parent != null) go.transform.SetParent(parent.transform, false);
+        go.transform.localPosition = new Vector3(x, y, 0f);
         return go;
     }
 
     /// <summary>A new GameObject with a T on it; returns the T.</summary>
-    public static T Go<T>(string name, Transform parent = null) where T : Component
+    public static T Go<T>(string name, GameObject parent = null) where T : Component
     {
         return Go(name, parent).AddComponent<T>();
     }
 
-    public static T Add<T>(GameObject go) where T : Component
-    {
-        return go.AddComponent<T>();
-    }
-
-    /// <summary>A panel: a GameObject with an Animator (bool "IsOpen" etc.).</summary>
-    public static GameObject Panel(string name, Transform parent = null)
+    /// <summary>A panel: a GameObject with an Animator (bool "IsOpen" etc.), and a child Text "Text" when text is given.</summary>
+    public static GameObject Panel(string name, GameObject parent = null, string text = null)
     {
         GameObject go = Go(name, parent);
         go.AddComponent<Animator>();
+        if (text != null) Text("Text", go, text);
         return go;
     }
 
-    public static Text Text(string name, Transform parent = null, string text = "")
+    public static Text Text(string name, GameObject parent = null, string text = "")
     {
-        Text t = Go(name, parent).AddComponent<Text>();
+        Text t = Go<Text>(name, parent);
         t.text = text;
         return t;
     }
 
-    public static Image Image(string name, Transform parent = null)
+    public static Image Image(string name, GameObject parent = null)
     {
-        return Go(name, parent).AddComponent<Image>();
+        return Go<Image>(name, parent);
     }
 
-    public static GameObject Inactive(GameObject go)
+    /// <summary>A kinematic Rigidbody2D without gravity: the snake's head, and what is put on it (balloon, big
+    /// head), whose touches are then its own, not handed to PlayerHeadCollider as the head's self-collisions.</summary>
+    public static void Kinematic(GameObject go)
     {
-        go.SetActive(false);
-        return go;
+        Rigidbody2D rb = go.AddComponent<Rigidbody2D>();
+        rb.isKinematic = true;
+        rb.gravityScale = 0f;
     }
 
     /// <summary>A linear AnimationCurve through the points (t0, v0, t1, v1, ...).</summary>

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using UnityEngine;
@@ -41,12 +42,9 @@ public static class Host
         string result;
         try { result = Command(line); }
         catch (HostError e) { result = "error: " + e.Message; }
-        catch (TargetInvocationException e) { result = "error: " + e.InnerException; }
-        catch (Exception e) { result = "error: " + e; }
+        catch (Exception e) { result = "error: " + (e is TargetInvocationException ? e.InnerException : e); }
         finally { Console.SetOut(console); }
-        string logged = captured.ToString();
-        if (string.IsNullOrEmpty(result)) return logged.TrimEnd('\n', '\r');
-        return (logged + result).TrimEnd('\n', '\r');
+        return (captured + result).TrimEnd('\n', '\r');
     }
 
     /// <summary>Reads commands until "quit" or the end of input, printing each one's output.</summary>
@@ -65,41 +63,35 @@ public static class Host
     #endregion
 
     #region Commands
-    const string Usage = "wait SECONDS | tap PATH METHOD [ARG] | swipe up|down|left|right [...] | down PATH | up PATH | click PATH"
-        + " | scroll PATH POSITION | mouse 0|1|2 | prefs KEY VALUE | show [PATH] | quit";
-
     /// <summary>A wrong command or path: reported as one line.</summary>
-    public class HostError : Exception { public HostError(string message) : base(message) { } }
+    class HostError : Exception { public HostError(string message) : base(message) { } }
+
+    /// <summary>Each command and how many words it needs after its name.</summary>
+    static readonly Dictionary<string, int> Needs = new Dictionary<string, int>
+    {
+        { "wait", 1 }, { "tap", 2 }, { "swipe", 1 }, { "down", 1 }, { "up", 1 }, { "click", 1 },
+        { "scroll", 2 }, { "mouse", 1 }, { "prefs", 2 }, { "show", 0 },
+    };
 
     static string Command(string line)
     {
         string[] w = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-        if (w.Length == 0) return "";
-        if (Array.IndexOf(new[] { "wait", "swipe", "down", "up", "click", "mouse" }, w[0]) >= 0 && w.Length < 2
-            || Array.IndexOf(new[] { "tap", "scroll", "prefs" }, w[0]) >= 0 && w.Length < 3)
-            throw new HostError("usage: " + Usage);
+        if (w.Length == 0 || !Needs.TryGetValue(w[0], out int needs) || w.Length <= needs)
+            throw new HostError("usage: wait SECONDS | tap PATH METHOD [ARG] | swipe up|down|left|right [...] | down PATH"
+                + " | up PATH | click PATH | scroll PATH POSITION | mouse 0|1|2 | prefs KEY VALUE | show [PATH] | quit");
         switch (w[0])
         {
-            case "wait":
-                StandIn.Run(Number(w[1]));
-                return "";
-            case "tap":
-                return Tap(Find(w[1]), w[2], w.Length > 3 ? string.Join(" ", w, 3, w.Length - 3) : null);
-            case "swipe":
-                return Swipe(w);
-            case "down":
-                Down(Find(w[1]), StandIn.MousePosition);
-                return "";
-            case "up":
-                Up(Find(w[1]), StandIn.MousePosition, false);
-                return "";
+            case "wait": StandIn.Run(Number(w[1])); break;
+            case "tap": Tap(Find(w[1]), w[2], w.Length > 3 ? string.Join(" ", w, 3, w.Length - 3) : null); break;
+            case "swipe": Swipe(w); break;
+            case "down": Down(Find(w[1]), StandIn.MousePosition); break;
+            case "up": Up(Find(w[1]), StandIn.MousePosition, false); break;
             case "click":
                 GameObject target = Find(w[1]);
                 Down(target, StandIn.MousePosition);
                 Up(target, StandIn.MousePosition, true);
-                return "";
-            case "scroll":
-                return Scroll(Find(w[1]), Number(w[2]));
+                break;
+            case "scroll": Scroll(Find(w[1]), Number(w[2])); break;
             case "mouse":
                 int button = (int)Number(w[1]);
                 if (button < 0 || button > 2) throw new HostError("mouse 0|1|2");
@@ -107,26 +99,21 @@ public static class Host
                 StandIn.Frame();
                 StandIn.ReleaseMouse(button);
                 StandIn.Frame();
-                return "";
-            case "prefs":
-                PlayerPrefs.SetInt(w[1], (int)Number(w[2]));
-                return "";
-            case "show":
-                return Show(w.Length > 1 ? Find(w[1]) : null);
-            default:
-                throw new HostError("usage: " + Usage);
+                break;
+            case "prefs": PlayerPrefs.SetInt(w[1], (int)Number(w[2])); break;
+            case "show": return Show(w.Length > 1 ? Find(w[1]) : null);
         }
+        return "";
     }
 
     static float Number(string text)
     {
-        float f;
-        if (!float.TryParse(text, NumberStyles.Float, _inv, out f)) throw new HostError("not a number: " + text);
+        if (!float.TryParse(text, NumberStyles.Float, _inv, out float f)) throw new HostError("not a number: " + text);
         return f;
     }
 
     /// <summary>A button's OnClick or an animation event: METHOD on the first component that has it.</summary>
-    static string Tap(GameObject go, string method, string arg)
+    static void Tap(GameObject go, string method, string arg)
     {
         foreach (Component c in Components(go))
         {
@@ -134,76 +121,58 @@ public static class Host
             {
                 if (m.Name != method) continue;
                 ParameterInfo[] ps = m.GetParameters();
-                object[] args;
-                if (arg == null)
-                {
-                    if (ps.Length != 0 && !ps[0].IsOptional) continue;
-                    args = new object[ps.Length];
-                    for (int i = 0; i < ps.Length; i++) args[i] = ps[i].DefaultValue;
-                }
-                else
-                {
-                    if (ps.Length == 0) continue;
-                    object value;
-                    if (!Convert(arg, ps[0].ParameterType, out value)) continue;
-                    args = new object[ps.Length];
-                    args[0] = value;
-                    for (int i = 1; i < ps.Length; i++) args[i] = ps[i].DefaultValue;
-                }
-                object ret = m.Invoke(c, args);
+                if (arg == null ? ps.Length != 0 && !ps[0].IsOptional : ps.Length == 0) continue;
+                object[] args = new object[ps.Length];
+                for (int i = 0; i < ps.Length; i++) args[i] = ps[i].DefaultValue;
+                if (arg != null && !Convert(arg, ps[0].ParameterType, out args[0])) continue;
+                m.Invoke(c, args);
                 StandIn.Frame();
-                return ret == null ? "" : ret.ToString();
+                return;
             }
         }
         throw new HostError("no " + method + (arg == null ? "" : "(" + arg + ")") + " on " + go.name);
     }
 
+    /// <summary>ARG as a number, text, enum, or the object at that PATH (or its component of that type).</summary>
     static bool Convert(string arg, Type type, out object value)
     {
         value = null;
-        if (type == typeof(int)) { int i; if (!int.TryParse(arg, NumberStyles.Integer, _inv, out i)) return false; value = i; return true; }
-        if (type == typeof(float)) { float f; if (!float.TryParse(arg, NumberStyles.Float, _inv, out f)) return false; value = f; return true; }
-        if (type == typeof(bool)) { bool b; if (!bool.TryParse(arg, out b)) return false; value = b; return true; }
-        if (type == typeof(string)) { value = arg; return true; }
-        if (type.IsEnum) { try { value = Enum.Parse(type, arg, true); return true; } catch (ArgumentException) { return false; } }
-        GameObject go = FindOrNull(arg);
-        if (go == null) return false;
-        if (type == typeof(GameObject)) { value = go; return true; }
-        if (typeof(Component).IsAssignableFrom(type))
-        {
-            foreach (Component c in Components(go))
-                if (type.IsInstanceOfType(c)) { value = c; return true; }
-        }
-        return false;
+        if (type == typeof(int) && int.TryParse(arg, NumberStyles.Integer, _inv, out int i)) value = i;
+        else if (type == typeof(float) && float.TryParse(arg, NumberStyles.Float, _inv, out float f)) value = f;
+        else if (type == typeof(bool) && bool.TryParse(arg, out bool b)) value = b;
+        else if (type == typeof(string)) value = arg;
+        else if (type.IsEnum && Enum.TryParse(type, arg, true, out object e)) value = e;
+        else if (type == typeof(GameObject)) value = FindOrNull(arg);
+        else if (typeof(Component).IsAssignableFrom(type) && FindOrNull(arg) is GameObject go)
+            value = Components(go).FirstOrDefault(type.IsInstanceOfType);
+        return value != null;
     }
 
     /// <summary>Pointer down on InputManage, a drag past its threshold for each direction (two queue two turns), pointer up.</summary>
-    static string Swipe(string[] w)
+    static void Swipe(string[] w)
     {
         InputManage input = UnityEngine.Object.FindObjectOfType<InputManage>();
         if (input == null) throw new HostError("no InputManage");
         Vector3 centre = new Vector3(Screen.width / 2f, Screen.height / 2f, 0);
-        // pixels per world unit, as InputManage measures the drag in world units
+        // InputManage measures the drag in world units: a step a little past its threshold, in pixels
         Camera cam = Camera.main;
-        float unitsPerPixel = cam == null ? 1f / 72f
-            : Mathf.Abs(cam.ScreenToWorldPoint(centre + new Vector3(100, 0, 0)).x - cam.ScreenToWorldPoint(centre).x) / 100f;
-        if (unitsPerPixel <= 0) unitsPerPixel = 1f / 72f;
+        float unitsPerPixel = Mathf.Abs(cam.ScreenToWorldPoint(centre + new Vector3(100, 0, 0)).x - cam.ScreenToWorldPoint(centre).x) / 100f;
         float pixels = (input._threshold * 1.25f + 0.1f) / unitsPerPixel;
         Down(input.gameObject, centre);
         Vector3 end = centre;
         for (int i = 1; i < w.Length; i++)
         {
-            Vector2 step;
+            Vector3 step;
             switch (w[i])
             {
-                case "up": step = new Vector2(0, 1); break;
-                case "down": step = new Vector2(0, -1); break;
-                case "left": step = new Vector2(-1, 0); break;
-                case "right": step = new Vector2(1, 0); break;
+                case "up": step = Vector3.up; break;
+                case "down": step = Vector3.down; break;
+                case "left": step = Vector3.left; break;
+                case "right": step = Vector3.right; break;
                 default: throw new HostError("swipe up|down|left|right ...");
             }
             Vector3 from = end;
-            end = from + new Vector3(step.x, step.y, 0) * pixels;
+            end += step * pixels;
             PointerEventData e = Pointer(end, centre);
             e.delta = (Vector2)(end - from);
             StandIn.MousePosition = end;
@@ -211,22 +180,20 @@ public static class Host
             StandIn.Frame();
         }
         Up(input.gameObject, end, false);
-        return "";
     }
 
     /// <summary>
     /// A ScrollRect drag: down, move to POSITION over a few frames, up. POSITION is horizontalNormalizedPosition;
     /// for a list laid out downwards (the shop's) it is the same fraction of the content's height, moved by the host.
     /// </summary>
-    static string Scroll(GameObject go, float position)
+    static void Scroll(GameObject go, float position)
     {
         ScrollRect sr = go.GetComponent<ScrollRect>();
         if (sr == null) throw new HostError("no ScrollRect on " + go.name);
         const int steps = 10;
         bool vertical = Vertical(sr);
-        float range = vertical ? VerticalRange(sr) : 0f;
         Vector3 start = new Vector3(Screen.width / 2f, Screen.height / 2f, 0);
-        float from = vertical ? (range == 0f ? 0f : sr.content.localPosition.y / range) : sr.horizontalNormalizedPosition;
+        float from = vertical ? sr.content.localPosition.y / sr.contentWidth : sr.horizontalNormalizedPosition;
         float pixelsPerUnit = (vertical ? Screen.height : Screen.width) * 2f;   // a whole list's drag is two screens
         Down(go, start);
         Vector3 mouse = start;
@@ -240,7 +207,7 @@ public static class Host
             if (vertical)
             {
                 Vector3 lp = sr.content.localPosition;
-                sr.content.localPosition = new Vector3(lp.x, p * range, lp.z);
+                sr.content.localPosition = new Vector3(lp.x, p * sr.contentWidth, lp.z);
                 sr.velocity = new Vector2(0, moved * 60f);
                 next = mouse + new Vector3(0, moved, 0);
             }
@@ -255,27 +222,20 @@ public static class Host
             mouse = next;
             StandIn.MousePosition = mouse;
             foreach (Component c in Components(go))
-                if (c is IDragHandler) ((IDragHandler)c).OnDrag(e);
+                if (c is IDragHandler h) h.OnDrag(e);
             StandIn.Frame();
         }
         sr.velocity = Vector2.zero;                       // the finger stops before it lifts
         Up(go, mouse, false);
-        return "";
     }
 
-    /// <summary>A list whose items go downwards (same x, falling y).</summary>
+    /// <summary>A list whose items go downwards (same x, falling y); its contentWidth is its height.</summary>
     static bool Vertical(ScrollRect sr)
     {
         Transform c = sr.content;
         if (c == null || c.childCount < 2) return false;
         Vector3 a = c.GetChild(0).localPosition, b = c.GetChild(c.childCount - 1).localPosition;
         return Mathf.Abs(a.x - b.x) < 0.001f && a.y > b.y;
-    }
-
-    static float VerticalRange(ScrollRect sr)
-    {
-        if (sr.contentWidth != 0f) return sr.contentWidth;
-        return sr.content.GetChild(0).localPosition.y - sr.content.GetChild(sr.content.childCount - 1).localPosition.y;
     }
 
     static PointerEventData Pointer(Vector3 position, Vector3 pressPosition)
@@ -292,7 +252,7 @@ public static class Host
         StandIn.PressMouse(0);
         PointerEventData e = Pointer(position, position);
         foreach (Component c in Components(go))
-            if (c is IPointerDownHandler) ((IPointerDownHandler)c).OnPointerDown(e);
+            if (c is IPointerDownHandler h) h.OnPointerDown(e);
         StandIn.Frame();
     }
 
@@ -302,10 +262,10 @@ public static class Host
         StandIn.ReleaseMouse(0);
         PointerEventData e = Pointer(position, position);
         foreach (Component c in Components(go))
-            if (c is IPointerUpHandler) ((IPointerUpHandler)c).OnPointerUp(e);
+            if (c is IPointerUpHandler h) h.OnPointerUp(e);
         if (click)
             foreach (Component c in Components(go))
-                if (c is IPointerClickHandler) ((IPointerClickHandler)c).OnPointerClick(e);
+                if (c is IPointerClickHandler h) h.OnPointerClick(e);
         StandIn.Frame();
     }
     #endregion
@@ -314,15 +274,15 @@ public static class Host
     static string Show(GameObject from)
     {
         StringBuilder sb = new StringBuilder();
-        foreach (Animator gone in new List<Animator>(_firedShown.Keys)) if (gone == null) _firedShown.Remove(gone);
         if (from != null && !from.activeInHierarchy) sb.Append(from.name).AppendLine(" (inactive)");
         else if (from != null) Tree(sb, from.transform, 0, true);
         else foreach (GameObject root in Roots()) Tree(sb, root.transform, 0, false);
 
         if (from == null)
         {
-            sb.Append("scene ").Append(SceneManager.GetActiveScene().buildIndex).AppendLine();
-            PlayerManage player = SceneManager.GetActiveScene().buildIndex == 2 ? ManageTemplate<PlayerManage>.Instance : null;
+            int scene = SceneManager.GetActiveScene().buildIndex;
+            sb.Append("scene ").Append(scene).AppendLine();
+            PlayerManage player = scene == 2 ? ManageTemplate<PlayerManage>.Instance : null;
             if (player != null && player.mSnakeList != null
                 && player.mSnakeList.Count > 0 && player.mSnakeList[0] != null)
             {
@@ -331,12 +291,8 @@ public static class Host
                   .Append(" length ").Append(player.mSnakeList.Count).AppendLine();
             }
             IPrefsManage prefs = ManageTemplate<IPrefsManage>.Instance;
-            StringBuilder heroes = new StringBuilder();
             bool[] bought = prefs.mGetHeroAllPurchaseData();
-            int count = 0;
-            for (int i = 0; i < bought.Length; i++) if (bought[i]) count++;
-            if (count == bought.Length) heroes.Append("all");
-            else for (int i = 0; i < bought.Length; i++) if (bought[i]) heroes.Append(heroes.Length > 0 ? "," : "").Append(i);
+            string heroes = Array.TrueForAll(bought, b => b) ? "all" : string.Join(",", Enumerable.Range(0, bought.Length).Where(i => bought[i]));
             sb.Append("saved gold ").Append(prefs.mGold).Append(" best ").Append(prefs.mBest)
               .Append(" props ").Append(prefs.mPropUnlockData).Append(" propGold ").Append(prefs.mPropUnlockGold)
               .Append(" hero ").Append(prefs.mCurrentHero).Append(" bought ").Append(heroes)
@@ -345,7 +301,6 @@ public static class Host
               .Append(" logins ").Append(prefs.mLoginNum).AppendLine();
         }
         List<string> sounds = StandIn.Sounds;
-        if (_soundsShown > sounds.Count) _soundsShown = 0;
         sb.Append("sounds:");
         for (int i = _soundsShown; i < sounds.Count; i++) sb.Append(i > _soundsShown ? " | " : " ").Append(sounds[i]);
         _soundsShown = sounds.Count;
@@ -359,31 +314,26 @@ public static class Host
         sb.Append(' ', depth * 2).Append(t.name);
         foreach (Component c in Components(t.gameObject))
         {
-            if (c is Text) sb.Append(" \"").Append(((Text)c).text.Replace("\n", "\\n")).Append('"');
-            else if (c is Image)
+            if (c is Text text) sb.Append(" \"").Append(text.text.Replace("\n", "\\n")).Append('"');
+            else if (c is Image img)
             {
-                Image img = (Image)c;
                 if (!img.enabled) sb.Append(" [image off]");
                 if (img.fillAmount < 1f) sb.Append(" fill=").Append(F(img.fillAmount));
                 if (img.material != null) sb.Append(" grey");
             }
-            else if (c is CanvasGroup) sb.Append(" alpha=").Append(F(((CanvasGroup)c).alpha));
-            else if (c is AudioSource)
-            {
-                AudioSource a = (AudioSource)c;           // the music (a playing loop), muted or pitched sources
+            else if (c is CanvasGroup cg) sb.Append(" alpha=").Append(F(cg.alpha));
+            else if (c is AudioSource a)
+            {                                             // the music (a playing loop), muted or pitched sources
                 if (a.isPlaying && a.loop && a.clip != null) sb.Append(" playing=").Append(a.clip.name);
                 if (a.mute) sb.Append(" muted");
                 if (Mathf.Abs(a.pitch - 1f) > 0.001f) sb.Append(" pitch=").Append(F(a.pitch));
             }
-            else if (c is Animator)
+            else if (c is Animator ani)
             {
-                Animator a = (Animator)c;
-                foreach (string b in _bools) if (a.GetBool(b)) sb.Append(" ").Append(b);
-                int seen;
-                _firedShown.TryGetValue(a, out seen);
-                if (seen > a.Fired.Count) seen = 0;
-                if (a.Fired.Count > seen) sb.Append(" fired=").Append(string.Join(",", a.Fired.GetRange(seen, a.Fired.Count - seen)));
-                _firedShown[a] = a.Fired.Count;
+                foreach (string b in _bools) if (ani.GetBool(b)) sb.Append(" ").Append(b);
+                _firedShown.TryGetValue(ani, out int seen);
+                if (ani.Fired.Count > seen) sb.Append(" fired=").Append(string.Join(",", ani.Fired.GetRange(seen, ani.Fired.Count - seen)));
+                _firedShown[ani] = ani.Fired.Count;
             }
         }
         Vector3 lp = t.localPosition;

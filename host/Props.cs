@@ -13,110 +13,89 @@
 //   and the root is what the generator lists; elsewhere the script sits on the root and its own
 //   "_ob"/"_father" field points back at the root.
 using System;
-using System.Collections.Generic;
 using UnityEngine;
+using static Build;
 
 public static partial class Props
 {
-    #region Constants
-    public const string Folder = "Prefabs/Props/Props/";
-    public const string ParaCurvePath = "Prefabs/Props/PropParaCurve";
-    public const string PropTag = "Prop";
-    public const string HeadTag = "PlayerHeadTrigger";
     /// <summary>Collider radius of one prop (a grid cell is 1 unit).</summary>
-    public const float R = 0.4f;
+    const float R = 0.4f;
     /// <summary>The "protective walls" (sponges 11, blue arrows 23) run round the board on these lines.</summary>
-    public const float Edge = 9f;
-    #endregion
-
-    /// <summary>The prefabs by name (path's last part), for the tests.</summary>
-    public static readonly Dictionary<string, GameObject> Prefabs = new Dictionary<string, GameObject>();
+    const float Edge = 9f;
 
     public static void RegisterAll()
     {
-        Prefabs.Clear();
-
         // parts first: props' fields point at them
-        if (Resources.Load<GameObject>(ParaCurvePath) == null)
-            StandIn.Prefab(ParaCurvePath, ParaCurve);
+        StandIn.Prefab("Prefabs/Props/PropParaCurve", ParaCurve);
 
-        GameObject coin = Reg("prop00", () => Coin("prop00", 5));
-        Reg("z_prop13_lollipop", () => Coin("z_prop13_lollipop", 15));
+        GameObject coin = Reg("prop00", n => Coin(n, 5));
+        Reg("z_prop13_lollipop", n => Coin(n, 15));
         Reg("z_prop23_blueArrow", BlueArrows);
 
         GameObject lockMark = Reg("z_prop01_lock", LockMark);
         GameObject balloon = Reg("z_prop05_balloon", Balloon);
-        GameObject jarFrog = Reg("z_prop06_frog", () => Frog("z_prop06_frog", 40));
-        GameObject chuzzle = Reg("z_prop10_chuzzle", Chuzzle);
+        GameObject jarFrog = Reg("z_prop06_frog", n => Frog(n, 40));
+        GameObject chuzzle = Reg("z_prop10_chuzzle", Chuzzle<Prop10_trigger>);
         GameObject sponges = Reg("z_prop11_sponge", Sponges);
-        GameObject cupEffect = Reg("z_prop12_effect", CupEffect);
+        GameObject cupEffect = Reg("z_prop12_effect", Effect<EffectsBase>);   // the cups' sparkle
         GameObject floor13 = Reg("z_prop13_gridFloor", Floor13);
         GameObject pop = Reg("z_prop17_pop", Pop);
-        GameObject wave = Reg("z_prop17_lightwave", () => LightWave(pop));
-        GameObject eye = Reg("z_prop17_eye", () => Eye(wave));
-        GameObject line21 = Reg("z_prop21_line", () => Effect("z_prop21_line"));
-        GameObject boom21 = Reg("z_prop21_boom", () => Effect("z_prop21_boom"));
-        GameObject head21 = Reg("z_prop21_head", () => AeroHead(line21, boom21));
+        GameObject wave = Reg("z_prop17_lightwave", n => LightWave(n, pop));
+        GameObject eye = Reg("z_prop17_eye", n => Eye(n, wave));
+        GameObject line21 = Reg("z_prop21_line", n => Animated(n, n));      // the aerocraft's shot: its line
+        GameObject boom21 = Reg("z_prop21_boom", n => Animated(n, n));      // and its burst
+        GameObject head21 = Reg("z_prop21_head", n => AeroHead(n, line21, boom21));
         GameObject floor25 = Reg("z_prop25_gridFloor", Floor25);
-        GameObject alien26 = Reg("z_prop26_alien", () => Alien("z_prop26_alien", 0.8f));
+        GameObject alien26 = Reg("z_prop26_alien", n => Alien(n, 0.8f));
         GameObject trigger29 = Reg("z_prop29_trigger", BigHead);
         GameObject halo = Reg("z_prop30_halo", Halo);
         GameObject laserGun = Reg("z_prop31_laserGun", LaserGun);
 
         // the 32 props, in BaseDatas' order
-        Reg("prop01", () => Mushroom("prop01", lockMark));          // SafeLock
-        Reg("prop02", () => Cup("prop02", cupEffect, 100, 5));       // Piggybank
-        Reg("prop03", () => Food("prop03", 0.3f));                   // Cheese
-        Reg("prop04", () => Frog("prop04", 100));                    // Frog
-        Reg("prop05", () => BalloonProp("prop05", balloon));         // Balloon
-        Reg("prop06", () => FrogJar(jarFrog));                       // FrogJar
-        Reg("prop07", Bomb);                                         // Bomb
-        Reg("prop08", ChuzzleProp);                                  // Chuzzle
-        Reg("prop09", () => Mushroom("prop09", balloon));            // Mushroom
-        Reg("prop10", () => FluffyBall(chuzzle));                    // FluffyBall
-        Reg("prop11", () => Sponge(sponges));                        // ColorSponge
-        Reg("prop12", () => Cup("prop12", cupEffect, 400, 1));       // SilverCup
-        Reg("prop13", () => Lollipop("prop13", floor13));            // Lollipop
-        Reg("prop14", () => Cup("prop14", cupEffect, 800, 1));       // GoldenCup
-        Reg("prop15", () => Food("prop15", 0.6f));                   // Mousse
-        Reg("prop16", Bulbs);                                        // Bulb
-        Reg("prop17", () => BatHat(eye));                            // BatHat
-        Reg("prop18", Battery);                                      // Battery
-        Reg("prop19", Thunder);                                      // Thunder
-        Reg("prop20", Bandit);                                       // Bandit
-        Reg("prop21", () => Aerocraft(head21));                      // Aerocraft
-        Reg("prop22", Octopus);                                      // Octopus
-        Reg("prop23", BlueArrowProp);                                // BlueArrow
-        Reg("prop24", () => Egg(coin));                              // Egg
-        Reg("prop25", () => Lollipop("prop25", floor25));            // Violet
-        Reg("prop26", () => Mummy(alien26));                         // Mummy
-        Reg("prop27", () => Food("prop27", 1f));                     // Hamburger
-        Reg("prop28", () => Alien("prop28", 1f));                    // Alien
-        Reg("prop29", () => Catalyzer(trigger29));                   // Catalyzer
-        Reg("prop30", () => Ufo(halo));                              // UFO
-        Reg("prop31", () => LaserGunProp(laserGun));                 // LaserGun
+        Reg("prop01", n => BalloonProp<Prop09>(n, lockMark));       // SafeLock
+        Reg("prop02", n => Cup(n, cupEffect, 100, 5));              // Piggybank
+        Reg("prop03", n => Food(n, 0.3f));                          // Cheese
+        Reg("prop04", n => Frog(n, 100));                           // Frog
+        Reg("prop05", n => BalloonProp<Prop05>(n, balloon));        // Balloon
+        Reg("prop06", n => FrogJar(n, jarFrog));                    // FrogJar
+        Reg("prop07", Bomb);                                        // Bomb
+        Reg("prop08", Chuzzle<Prop08>);                             // Chuzzle
+        Reg("prop09", n => BalloonProp<Prop09>(n, balloon));        // Mushroom
+        Reg("prop10", n => FluffyBall(n, chuzzle));                 // FluffyBall
+        Reg("prop11", n => Sponge(n, sponges));                     // ColorSponge
+        Reg("prop12", n => Cup(n, cupEffect, 400, 1));              // SilverCup
+        Reg("prop13", n => Lollipop(n, floor13));                   // Lollipop
+        Reg("prop14", n => Cup(n, cupEffect, 800, 1));              // GoldenCup
+        Reg("prop15", n => Food(n, 0.6f));                          // Mousse
+        Reg("prop16", Bulbs);                                       // Bulb
+        Reg("prop17", n => BatHat(n, eye));                         // BatHat
+        Reg("prop18", Battery);                                     // Battery
+        Reg("prop19", Thunder);                                     // Thunder
+        Reg("prop20", n => Slot<Prop20>(n, 100, 300));              // Bandit
+        Reg("prop21", n => Aerocraft(n, head21));                   // Aerocraft
+        Reg("prop22", n => Slot<Prop22>(n, 300, 600));              // Octopus
+        Reg("prop23", BlueArrowProp);                               // BlueArrow
+        Reg("prop24", n => Egg(n, coin));                           // Egg
+        Reg("prop25", n => Lollipop(n, floor25));                   // Violet
+        Reg("prop26", n => Mummy(n, alien26));                      // Mummy
+        Reg("prop27", n => Food(n, 1f));                            // Hamburger
+        Reg("prop28", n => Alien(n, 1f));                           // Alien
+        Reg("prop29", n => Catalyzer(n, trigger29));                // Catalyzer
+        Reg("prop30", n => Ufo(n, halo));                           // UFO
+        Reg("prop31", n => LaserGunProp(n, laserGun));              // LaserGun
     }
 
     #region Builders: helpers
-    static GameObject Reg(string name, Func<GameObject> build)
+    /// <summary>Registers the prefab "Prefabs/Props/Props/NAME", built with NAME as its root's name.</summary>
+    static GameObject Reg(string name, Func<string, GameObject> build)
     {
-        GameObject go = StandIn.Prefab(Folder + name, build);
-        Prefabs[name] = go;
-        return go;
+        return StandIn.Prefab("Prefabs/Props/Props/" + name, () => build(name));
     }
 
     /// <summary>The stand-in's blank sprite (nobody registers art).</summary>
     static Sprite Art(string name)
     {
         return Resources.Load<Sprite>("Props/Art/" + name);
-    }
-
-    static GameObject Go(string name, GameObject parent = null, float x = 0f, float y = 0f)
-    {
-        GameObject go = new GameObject(name);
-        if (parent != null) go.transform.SetParent(parent.transform, false);
-        go.transform.localPosition = new Vector3(x, y, 0f);
-        return go;
     }
 
     /// <summary>An object with a placeholder sprite.</summary>
@@ -127,72 +106,70 @@ public static partial class Props
         return sr;
     }
 
+    /// <summary>An object with an Animator and the placeholder sprite art.</summary>
+    internal static GameObject Animated(string name, string art, GameObject parent = null, float x = 0f, float y = 0f)
+    {
+        GameObject go = Go(name, parent, x, y);
+        go.AddComponent<Animator>();
+        go.AddComponent<SpriteRenderer>().sprite = Art(art);
+        return go;
+    }
+
+    /// <summary>An effect (EffectsBase: SetScale, SetColor, PlayAnimation: its Animator's trigger "Do").</summary>
+    internal static GameObject Effect<T>(string name) where T : EffectsBase
+    {
+        GameObject go = Animated(name, name);
+        go.AddComponent<T>();
+        return go;
+    }
+
     /// <summary>A prop's root: Animator and its picture as child 0.</summary>
     static GameObject Root(string name)
     {
-        GameObject go = Go(name);
-        go.AddComponent<Animator>();
+        GameObject go = Panel(name);
         Sprite("sprite", go);
         return go;
     }
 
-    static CircleCollider2D Circle(GameObject go, float radius = R)
+    static void Circle(GameObject go, float radius = R)
     {
-        CircleCollider2D c = go.AddComponent<CircleCollider2D>();
-        c.radius = radius;
-        return c;
+        go.AddComponent<CircleCollider2D>().radius = radius;
     }
 
-    static BoxCollider2D Box(GameObject go, float w, float h)
+    static void Box(GameObject go, float w, float h)
     {
-        BoxCollider2D c = go.AddComponent<BoxCollider2D>();
-        c.size = new Vector2(w, h);
-        return c;
+        go.AddComponent<BoxCollider2D>().size = new Vector2(w, h);
     }
 
-    /// <summary>A square polygon of half-side r (the cups', food's, jar's and hat's outline).</summary>
-    static PolygonCollider2D Poly(GameObject go, float r = R)
+    /// <summary>A square polygon of half-side R (the cups', food's, jar's and hat's outline).</summary>
+    static void Poly(GameObject go)
     {
-        PolygonCollider2D c = go.AddComponent<PolygonCollider2D>();
-        c.points = new Vector2[] { new Vector2(-r, -r), new Vector2(r, -r), new Vector2(r, r), new Vector2(-r, r) };
-        return c;
-    }
-
-    /// <summary>A kinematic Rigidbody2D of its own for what is put on the head (balloon, big head):
-    /// its touches are its own, not the head's (the head's Rigidbody2D would hand its touches of the
-    /// body to PlayerHeadCollider as self-collisions).</summary>
-    static void OwnBody(GameObject go)
-    {
-        Rigidbody2D rb = go.AddComponent<Rigidbody2D>();
-        rb.isKinematic = true;
-        rb.gravityScale = 0f;
+        go.AddComponent<PolygonCollider2D>().points = new Vector2[] { new Vector2(-R, -R), new Vector2(R, -R), new Vector2(R, R), new Vector2(-R, R) };
     }
 
     static GameObject Eaten(GameObject go)
     {
-        go.tag = PropTag;
+        go.tag = "Prop";
+        return go;
+    }
+
+    /// <summary>A prop's root that the snake eats, with a round collider.</summary>
+    static GameObject RoundProp(string name)
+    {
+        GameObject go = Eaten(Root(name));
+        Circle(go);
         return go;
     }
     #endregion
 
     #region Builders: the props
-    /// <summary>Prop05 (Balloon): puts the balloon on the head.</summary>
-    static GameObject BalloonProp(string name, GameObject balloon)
+    /// <summary>Prop05 (Balloon) puts the balloon on the head; Prop09 (Mushroom) also starts the injury-free
+    /// lock. prop01 (SafeLock, "Injury Free: 20s") has no script of its own: it runs on Prop09, the nearest
+    /// whose effect includes the lock, with the self-removing marker instead of a balloon.</summary>
+    static GameObject BalloonProp<T>(string name, GameObject balloon) where T : Prop05
     {
-        GameObject go = Eaten(Root(name));
-        Circle(go);
-        go.AddComponent<Prop05>()._balloon = balloon.transform;
-        return go;
-    }
-
-    /// <summary>Prop09 (Mushroom: balloon and injury-free lock). prop01 (SafeLock, "Injury Free: 20s")
-    /// has no script of its own: it runs on Prop09, the nearest whose effect includes the lock, with
-    /// the self-removing marker instead of a balloon.</summary>
-    static GameObject Mushroom(string name, GameObject balloon)
-    {
-        GameObject go = Eaten(Root(name));
-        Circle(go);
-        go.AddComponent<Prop09>()._balloon = balloon.transform;
+        GameObject go = RoundProp(name);
+        go.AddComponent<T>()._balloon = balloon.transform;
         return go;
     }
 
@@ -206,7 +183,6 @@ public static partial class Props
         p._effect = effect;
         p._increaseGoldNumber = gold;
         p._increaseScore = score;
-        p._increaseBody = 1;
         return go;
     }
 
@@ -225,14 +201,13 @@ public static partial class Props
             Sprite("bite2", go, 0f, 0.2f).gameObject
         };
         p._hpr = hp / 3f;
-        p._cd = 0.38f;
         return go;
     }
 
     /// <summary>Prop06 (FrogJar): ten frogs thrown below the board, jumping up through it.</summary>
-    static GameObject FrogJar(GameObject frog)
+    static GameObject FrogJar(string name, GameObject frog)
     {
-        GameObject go = Eaten(Root("prop06"));
+        GameObject go = Eaten(Root(name));
         Poly(go);
         Prop06 p = go.AddComponent<Prop06>();
         p._frog = frog;
@@ -242,30 +217,19 @@ public static partial class Props
     }
 
     /// <summary>Prop07 (Bomb, "Body -10").</summary>
-    static GameObject Bomb()
+    static GameObject Bomb(string name)
     {
-        GameObject go = Eaten(Root("prop07"));
-        Circle(go);
+        GameObject go = RoundProp(name);
         Prop07 p = go.AddComponent<Prop07>();
         p._num = 10;
         p._eff_Point = Go("effPoint", go).transform;
         return go;
     }
 
-    /// <summary>Prop08 (Chuzzle): crawls a widening square round the middle of the board; the script
-    /// removes its parent, so it sits on a child.</summary>
-    static GameObject ChuzzleProp()
-    {
-        GameObject root = Go("prop08");
-        ChuzzleBody(root).AddComponent<Prop08>();
-        return root;
-    }
-
     /// <summary>Prop10 (FluffyBall): on "PlayOther" throws 16 chuzzles round the board.</summary>
-    static GameObject FluffyBall(GameObject chuzzle)
+    static GameObject FluffyBall(string name, GameObject chuzzle)
     {
-        GameObject go = Eaten(Root("prop10"));
-        Circle(go);
+        GameObject go = RoundProp(name);
         Prop10 p = go.AddComponent<Prop10>();
         p._chuzzle = chuzzle;
         p._chuzzleSprite = Art("chuzzle");
@@ -273,10 +237,9 @@ public static partial class Props
     }
 
     /// <summary>Prop11 (ColorSponge): the sponge wall.</summary>
-    static GameObject Sponge(GameObject sponges)
+    static GameObject Sponge(string name, GameObject sponges)
     {
-        GameObject go = Eaten(Root("prop11"));
-        Circle(go);
+        GameObject go = RoundProp(name);
         Prop11 p = go.AddComponent<Prop11>();
         p._arrow = sponges;
         p._ani = go.GetComponent<Animator>();
@@ -288,8 +251,7 @@ public static partial class Props
     /// floor (Prop25_gridFloor).</summary>
     static GameObject Lollipop(string name, GameObject floor)
     {
-        GameObject go = Eaten(Root(name));
-        Circle(go);
+        GameObject go = RoundProp(name);
         Prop13 p = go.AddComponent<Prop13>();
         p._gridFloors = floor.transform;
         p._ob = go;
@@ -298,9 +260,9 @@ public static partial class Props
 
     /// <summary>Prop16 (Bulb): five bulbs (Prop16_ani) in a row, numbered 1–5 from the left, two
     /// units apart: in order they pay 500 more, out of order they fail.</summary>
-    static GameObject Bulbs()
+    static GameObject Bulbs(string name)
     {
-        GameObject go = Root("prop16");
+        GameObject go = Root(name);
         Prop16 p = go.AddComponent<Prop16>();
         GameObject line = Sprite("line", go, 0f, -0.6f).gameObject;
         line.transform.localScale = new Vector3(0f, 1f, 1f);
@@ -308,9 +270,7 @@ public static partial class Props
         GameObject bulbs = Go("bulbs", go);
         for (int i = 1; i <= 5; i++)
         {
-            GameObject b = Eaten(Go("bulb" + i, bulbs, 2f * (i - 3), 0f));
-            b.AddComponent<Animator>();
-            b.AddComponent<SpriteRenderer>().sprite = Art("bulb");
+            GameObject b = Eaten(Animated("bulb" + i, "bulb", bulbs, 2f * (i - 3)));
             Circle(b);
             b.AddComponent<Prop16_ani>()._num = i;
         }
@@ -318,9 +278,9 @@ public static partial class Props
     }
 
     /// <summary>Prop17 (BatHat): lock and the eye.</summary>
-    static GameObject BatHat(GameObject eye)
+    static GameObject BatHat(string name, GameObject eye)
     {
-        GameObject go = Eaten(Root("prop17"));
+        GameObject go = Eaten(Root(name));
         Poly(go);
         go.AddComponent<Prop17>()._eyeRs = eye.transform;
         return go;
@@ -328,9 +288,9 @@ public static partial class Props
 
     /// <summary>Prop18 (Battery): the battery and eight cells (Prop18_ani, three levels down) round it
     /// on a square of side 6, numbered 1–8 clockwise from the top left.</summary>
-    static GameObject Battery()
+    static GameObject Battery(string name)
     {
-        GameObject go = Eaten(Root("prop18"));
+        GameObject go = Eaten(Root(name));
         Box(go, 2f * R, 2f * R);
         Prop18 p = go.AddComponent<Prop18>();
         p._batteryIn = Sprite("batteryIn", go).transform;
@@ -342,9 +302,7 @@ public static partial class Props
         int[,] at = { { -3, 3 }, { 0, 3 }, { 3, 3 }, { 3, 0 }, { 3, -3 }, { 0, -3 }, { -3, -3 }, { -3, 0 } };
         for (int i = 0; i < 8; i++)
         {
-            GameObject c = Eaten(Go("cell" + (i + 1), ring, at[i, 0], at[i, 1]));
-            c.AddComponent<Animator>();
-            c.AddComponent<SpriteRenderer>().sprite = Art("cell");
+            GameObject c = Eaten(Animated("cell" + (i + 1), "cell", ring, at[i, 0], at[i, 1]));
             Circle(c);
             c.AddComponent<Prop18_ani>()._num = i + 1;
         }
@@ -352,22 +310,22 @@ public static partial class Props
     }
 
     /// <summary>Prop19 (Thunder, "Body -30": three strikes of ten).</summary>
-    static GameObject Thunder()
+    static GameObject Thunder(string name)
     {
-        GameObject go = Eaten(Root("prop19"));
-        Circle(go);
+        GameObject go = RoundProp(name);
         Prop19 p = go.AddComponent<Prop19>();
         p._num = 3;
-        GameObject eff = Go("lightning", go);
-        eff.AddComponent<Animator>();
-        eff.AddComponent<SpriteRenderer>().sprite = Art("lightning");
-        p._effect = eff.transform;
+        p._effect = Animated("lightning", "lightning", go).transform;
         return go;
     }
 
-    /// <summary>The bandit's and octopus's common parts (Prop20's fields) and their reels (z_number).</summary>
-    static void Slot(GameObject go, Prop20 p)
+    /// <summary>Prop20 (Bandit, "Gold +500~1,500") and Prop22 (Octopus, "Gold +1,500~3,000": pays, jumps
+    /// away): five payouts of the three reels' number (z_number), each of minGold to maxGold.</summary>
+    static GameObject Slot<T>(string name, int minGold, int maxGold) where T : Prop20
     {
+        GameObject go = Eaten(Root(name));
+        if (typeof(T) == typeof(Prop22)) Circle(go); else Box(go, 2f * R, 2f * R);   // a round octopus, a square bandit
+        T p = go.AddComponent<T>();
         p._color = new Color(1f, 0.85f, 0.3f);
         p._father = go;
         p._ani = go.GetComponent<Animator>();
@@ -377,99 +335,60 @@ public static partial class Props
             go.transform.GetChild(0).GetComponent<SpriteRenderer>(),
             Sprite("handle", go, 0.4f, 0f)
         };
-        Reels(go);
-    }
-
-    /// <summary>The three reels (z_number) the Prop20/Prop22 scripts find; gold of each of the five
-    /// payouts: Bandit 100–300 ("+500~1,500"), Octopus 300–600 ("+1,500~3,000").</summary>
-    static void Reels(GameObject go)
-    {
         GameObject reels = Go("reels", go, 0f, 0.3f);
         z_number z = reels.AddComponent<z_number>();
-        bool octopus = go.GetComponent<Prop22>() != null;
-        z._minGold = octopus ? 300 : 100;
-        z._maxGold = octopus ? 600 : 300;
+        z._minGold = minGold;
+        z._maxGold = maxGold;
         z._reels = new UnityEngine.UI.Text[3];
         for (int i = 0; i < 3; i++)
         {
-            UnityEngine.UI.Text t = Go("reel" + i, reels, 0.25f * (1 - i), 0f).AddComponent<UnityEngine.UI.Text>();
-            t.text = "0";
-            z._reels[i] = t;
+            z._reels[i] = Text("reel" + i, reels, "0");
+            z._reels[i].transform.localPosition = new Vector3(0.25f * (1 - i), 0f, 0f);
         }
-    }
-
-    /// <summary>Prop20 (Bandit, "Gold +500~1,500": five payouts of the reels' number).</summary>
-    static GameObject Bandit()
-    {
-        GameObject go = Eaten(Root("prop20"));
-        Box(go, 2f * R, 2f * R);
-        Slot(go, go.AddComponent<Prop20>());
-        return go;
-    }
-
-    /// <summary>Prop22 (Octopus, "Gold +1,500~3,000": pays, jumps away, five times).</summary>
-    static GameObject Octopus()
-    {
-        GameObject go = Eaten(Root("prop22"));
-        Circle(go);
-        Slot(go, go.AddComponent<Prop22>());
         return go;
     }
 
     /// <summary>Prop21 (Aerocraft): lock and the aerocraft.</summary>
-    static GameObject Aerocraft(GameObject head)
+    static GameObject Aerocraft(string name, GameObject head)
     {
-        GameObject go = Eaten(Root("prop21"));
-        Circle(go);
+        GameObject go = RoundProp(name);
         go.AddComponent<Prop21>()._eyeRs = head.transform;
         return go;
     }
 
     /// <summary>Prop23 (BlueArrow): lays the arrow wall (Resources z_prop23_blueArrow).</summary>
-    static GameObject BlueArrowProp()
+    static GameObject BlueArrowProp(string name)
     {
-        GameObject go = Eaten(Root("prop23"));
-        Circle(go);
+        GameObject go = RoundProp(name);
         go.AddComponent<Prop23>();
         return go;
     }
 
     /// <summary>z_prop23_blueArrow: arrows (Prop23_trigger) round the board that turn the snake along
     /// the edge, clockwise: left side up (2), top right (0), right side down (3), bottom left (1).</summary>
-    static GameObject BlueArrows()
+    static GameObject BlueArrows(string name)
     {
-        GameObject root = Go("z_prop23_blueArrow");
+        GameObject root = Go(name);
         int[] dirs = { 2, 0, 3, 1 };
-        EdgeRing(root, "arrow", (go, side) =>
-        {
-            Prop23_trigger t = go.AddComponent<Prop23_trigger>();
-            t._dir = dirs[side];
-            t._destroyTime = 30f;
-        });
+        EdgeRing(root, "arrow", (go, side) => go.AddComponent<Prop23_trigger>()._dir = dirs[side]);
         return root;
     }
 
     /// <summary>Prop24 (Egg): hops round; eaten, on "Event_Die" it leaves eight coins of 300.</summary>
-    static GameObject Egg(GameObject coin)
+    static GameObject Egg(string name, GameObject coin)
     {
-        GameObject go = Eaten(Root("prop24"));
-        Circle(go);
+        GameObject go = RoundProp(name);
         Prop24 p = go.AddComponent<Prop24>();
         p._ob = go.transform;
         p._sub = go.transform.GetChild(0).gameObject;
         p._rs = coin;
-        p._gold = 300;
-        p._goldDistance = 2f;
-        p._speed = 5f;
-        p._jumpGrid = 2;
         return go;
     }
 
     /// <summary>Prop26 (Mummy): three pushes, then five aliens (scale 0.8: eight pieces of 300 each).</summary>
-    static GameObject Mummy(GameObject alien)
+    static GameObject Mummy(string name, GameObject alien)
     {
-        GameObject go = Eaten(Root("prop26"));
-        Circle(go);
+        GameObject go = RoundProp(name);
         Prop26 p = go.AddComponent<Prop26>();
         p._ob = go;
         p._mouth = Go("mouth", go, 0f, 0.5f).transform;
@@ -479,35 +398,29 @@ public static partial class Props
     }
 
     /// <summary>Prop29 (Catalyzer): the big head and the lock; the script removes its parent.</summary>
-    static GameObject Catalyzer(GameObject trigger)
+    static GameObject Catalyzer(string name, GameObject trigger)
     {
-        GameObject root = Go("prop29");
-        GameObject b = Eaten(Go("bottle", root));
-        b.AddComponent<Animator>();
-        b.AddComponent<SpriteRenderer>().sprite = Art("bottle");
+        GameObject root = Go(name);
+        GameObject b = Eaten(Animated("bottle", "bottle", root));
         Circle(b);
         b.AddComponent<Prop29>()._propTrigger = trigger.transform;
         return root;
     }
 
     /// <summary>Prop30 (UFO): on StartMove flies, on GiveOut drops a halo of coins, five times.</summary>
-    static GameObject Ufo(GameObject halo)
+    static GameObject Ufo(string name, GameObject halo)
     {
-        GameObject go = Eaten(Root("prop30"));
-        Circle(go);
+        GameObject go = RoundProp(name);
         Prop30 p = go.AddComponent<Prop30>();
-        p._maxNum = 5;
-        p._speed = 1f;
         p._ob = halo;
         p._point = Go("point", go, 0f, -0.5f).transform;
         return go;
     }
 
     /// <summary>Prop31 (LaserGun): calls the laser gun.</summary>
-    static GameObject LaserGunProp(GameObject gun)
+    static GameObject LaserGunProp(string name, GameObject gun)
     {
-        GameObject go = Eaten(Root("prop31"));
-        Circle(go);
+        GameObject go = RoundProp(name);
         go.AddComponent<Prop31>()._laserGun = gun;
         return go;
     }
