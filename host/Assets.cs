@@ -33,7 +33,8 @@ public static class Assets
     /// The snake set (SnakeInit.mInitSnakeSets reads it by index):
     /// 0 Head (Rigidbody2D kinematic, collider, PlayerHeadCollider):
     ///     0 Skin (the hero head goes under it; PlayerHeadCollider/Prop29 scale it): 0 Ring;
-    ///     1 HeadTrigger (tag PlayerHeadTrigger: what the props answer);
+    ///     1 HeadTrigger (tag PlayerHeadTrigger: what the props answer; its own kinematic body, so that a bite
+    ///       reaches PlayerHeadCollider once, through the head's collider);
     /// 1 BodyGroup (the bodies PlayerManage.mAddBody adds);
     /// 2 Bodies: three holders one unit apart behind the head (a hero body goes under each);
     /// 3 PointerSets: four sets (up, down, left, right) of three arrows (straight, two corners).
@@ -51,6 +52,7 @@ public static class Assets
         GameObject trigger = Build.Go("HeadTrigger", head);
         trigger.tag = "PlayerHeadTrigger";
         trigger.AddComponent<CircleCollider2D>().radius = PartRadius;
+        Build.Kinematic(trigger);
 
         Build.Go("BodyGroup", root);
 

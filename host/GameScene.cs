@@ -114,7 +114,7 @@ public static partial class Scenes
         Animator guide = GuidePanel(help);
         Animator loading = Build.Panel("LoadingPanel", gift, "Loading...").GetComponent<Animator>();
         Animator failed = Build.Panel("FailedPanel", menu, "Restore failed").GetComponent<Animator>();
-        GameObject credits = OptionPanel(menu, guide, loading, failed);
+        GameObject credits = OptionPanel(menu, guide, loading, failed, "ExitButton", "BackButton");
         GameObject names = Build.Go("Names", credits);   // the scrolling names fade by height
         names.AddComponent<CanvasGroup>();
         names.AddComponent<Effect_UIPosToAlpha>()._curve = Build.Curve(0f, 1f, 1f, 0f);

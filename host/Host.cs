@@ -73,12 +73,14 @@ public static class Host
         { "scroll", 2 }, { "mouse", 1 }, { "prefs", 2 }, { "show", 0 },
     };
 
+    const string Usage = "usage: wait SECONDS | tap PATH METHOD [ARG] | swipe up|down|left|right [...] | down PATH"
+        + " | up PATH | click PATH | scroll PATH POSITION | mouse 0|1|2 | prefs KEY VALUE | show [PATH] | quit";
+
     static string Command(string line)
     {
         string[] w = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
         if (w.Length == 0 || !Needs.TryGetValue(w[0], out int needs) || w.Length <= needs)
-            throw new HostError("usage: wait SECONDS | tap PATH METHOD [ARG] | swipe up|down|left|right [...] | down PATH"
-                + " | up PATH | click PATH | scroll PATH POSITION | mouse 0|1|2 | prefs KEY VALUE | show [PATH] | quit");
+            throw new HostError(Usage);
         switch (w[0])
         {
             case "wait": StandIn.Run(Number(w[1])); break;
@@ -100,7 +102,10 @@ public static class Host
                 StandIn.ReleaseMouse(button);
                 StandIn.Frame();
                 break;
-            case "prefs": PlayerPrefs.SetInt(w[1], (int)Number(w[2])); break;
+            case "prefs":
+                if (!int.TryParse(w[2], NumberStyles.Integer, _inv, out int value)) throw new HostError(Usage);
+                PlayerPrefs.SetInt(w[1], value);
+                break;
             case "show": return Show(w.Length > 1 ? Find(w[1]) : null);
         }
         return "";

@@ -57,9 +57,9 @@ public static partial class Scenes
     /// <summary>
     /// The credits panel (CreditsPanelManage: a click closes it) and the option panel (OptionPanelManage) with
     /// its buttons' texts, under parent, wired to each other and to the guide and the "restore purchases"
-    /// loading and failed panels; returns the credits panel.
+    /// loading and failed panels; the game's panel also holds its own buttons (exit, back). Returns the credits panel.
     /// </summary>
-    static GameObject OptionPanel(GameObject parent, Animator guide, Animator loading, Animator failed)
+    static GameObject OptionPanel(GameObject parent, Animator guide, Animator loading, Animator failed, params string[] gameButtons)
     {
         GameObject credits = Build.Panel("CreditsPanel", parent, "Crawling Worm");
         CreditsPanelManage cpm = credits.AddComponent<CreditsPanelManage>();
@@ -72,7 +72,9 @@ public static partial class Scenes
         opm._Failedpanel = failed;
         opm.mMusicText = Build.Text("Text", Build.Go("MusicButton", option));
         opm.mSoundText = Build.Text("Text", Build.Go("SoundButton", option));
-        foreach (string b in new[] { "InstructionsButton", "CreditsButton", "RestoreButton", "ExitButton", "BackButton" })
+        foreach (string b in new[] { "InstructionsButton", "CreditsButton", "RestoreButton" })
+            Build.Go(b, option);
+        foreach (string b in gameButtons)
             Build.Go(b, option);
         cpm._ani_optionPanel = option.GetComponent<Animator>();
         return credits;

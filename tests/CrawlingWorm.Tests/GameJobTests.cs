@@ -204,7 +204,7 @@ public class GameJobTests
         Assert.Equal(0f, mask.alpha);
 
         Hit();
-        Assert.InRange(HP, 0.9f, 0.99f);
+        Assert.Equal(0.98f, HP, 4);                              // one bite: one report, -0.02
         Assert.Equal(5, Player.mSnakeList.Count);
         Assert.Contains(camera.Fired.GetRange(fired, camera.Fired.Count - fired), t => t == "up" || t == "down" || t == "left" || t == "right");
         Assert.True(mask.alpha > 0.5f, "mask " + mask.alpha);
@@ -257,6 +257,7 @@ public class GameJobTests
         Assert.Contains("die", camera.Fired);
         Assert.Contains("AudioGameManager: death", StandIn.Sounds);
         Assert.False(Board.GetBool("IsOpen"));
+        Assert.True(ControllerSingleton<SceneUIManage>.Instance.mPause);   // no pause while the snake falls
         Transform head = Head;
 
         Until(() => Board.GetBool("IsOpen"), 10f, "score board open");
@@ -305,6 +306,25 @@ public class GameJobTests
         Run("tap MenuGameCanvas/ScorePanel Btn_Share");
         Run("wait 0.5");
         Assert.Equal(3, SceneManager.GetActiveScene().buildIndex);
+    }
+
+    [Fact]
+    public void ScoreBoard_LeavingMidCount_SavesWhatTheFinishedCountSaves()
+    {
+        // 60 gold toward the frog (100) and 300 more: the frog, the balloon (110), the jar (125), 25 toward the bomb
+        string[] prefs = { "PropBuyData 4", "UnlockPropGold 60", "Gold 300" };
+        const string saved = "gold 0 props 7 propGold 25";
+        System.Func<string> sums = () => "gold " + Prefs.mGold + " props " + Prefs.mPropUnlockData + " propGold " + Prefs.mPropUnlockGold;
+        Play(prefs);
+        DieFast();
+        Until(() => sums() == saved, 15f, "the count over");
+
+        Run("tap MenuGameCanvas/ScorePanel Btn_Play 2");
+        Run("wait 3.4");
+        foreach (string p in prefs) Run("prefs " + p);
+        DieFast();
+        Run("tap MenuGameCanvas/ScorePanel Btn_Share");          // leaves the count before it starts
+        Assert.Equal(saved, sums());
     }
 
     [Fact]

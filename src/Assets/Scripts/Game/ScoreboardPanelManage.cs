@@ -302,6 +302,7 @@ public class ScoreboardPanelManage : ControllerSingleton<ScoreboardPanelManage>
                 {
                     _prefs.mPropUnlockData += 1;
                     _prefs.mGold = _prefs.mGold + _prefs.mPropUnlockGold - _propPrice;
+                    _prefs.mPropUnlockGold = 0;
 
                     _unlockPropID = _prefs.mPropUnlockData;
                     _propPrice = _baseData.mPropPriceArray[_unlockPropID];
