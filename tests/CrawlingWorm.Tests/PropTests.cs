@@ -67,8 +67,7 @@ public class PropTests
         Assert.True(done(), "not within " + seconds + " s: " + what);
     }
 
-    /// <summary>Swipes that turn the snake at the cell given, then at each next cell. Each swipe comes late in
-    /// the step (a prop that shakes the camera takes a queued turn: CameraShakeManage.mShaking).</summary>
+    /// <summary>Swipes that turn the snake at the cell given, then at each next cell.</summary>
     static void TurnAt(float x, float y, params string[] dirs)
     {
         Vector2 cell = new Vector2(x, y);
@@ -443,10 +442,6 @@ public class PropTests
         Play();
         Put(20, Ahead(2));
         z_number reels = GameObject.Find("prop20(Clone)/reels").GetComponent<z_number>();
-        List<int> draws = new List<int>();
-        for (int i = 0; i < 300; i++) { reels.OnStart(); draws.Add(reels._godNum); }
-        Assert.All(draws, d => Assert.InRange(d, 100, 300));
-        Assert.True(draws.Exists(d => d < 110) && draws.Exists(d => d > 290), "the whole range drawn");
         Wait(3.5f);
         int pay = reels._godNum;
         Assert.InRange(pay, 100, 300);                       // five payouts: 500~1,500

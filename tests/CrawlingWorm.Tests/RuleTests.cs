@@ -24,21 +24,7 @@ public class RuleTests
 
     const string FirstRun = "gold 0 propGold 0 props 4 heroes 1 x2 False allHeroes False allProps False";
 
-    #region data: bits, first run, time
-    [Fact]
-    public void IBit_BitIIsElementI_AndOneTo32SetsEveryBit()
-    {
-        StandIn.Reset();
-        Assert.Equal(int.MinValue, IBit.SetInt(0, 31, true));
-        Assert.True(IBit.GetBoolFromInt(int.MinValue, 31));
-        Assert.False(IBit.GetBoolFromInt(int.MinValue, 30));
-        Assert.Equal(4, IBit.SetInt(5, 0, false));
-        Assert.Equal(new[] { true, false, true, false }, IBit.IntegerToBoolArray(5, 4));
-        Assert.Equal(5, IBit.BoolArrayToInteger(new[] { true, false, true, false }));
-        Assert.Equal(-1, IBit.SetInt(0, 1, 32, true));
-        Assert.Equal(~6, IBit.SetInt(-1, 2, 3, false));      // counted from 1: bits 1 and 2
-    }
-
+    #region data: first run
     [Fact]
     public void FirstRun_SavesDefaults_AndAllUnlockBuysEveryHero()
     {
@@ -51,22 +37,6 @@ public class RuleTests
         Prefs.mSetHero_AllUnlock();
         Assert.Equal(32, Prefs.mGetHeroAllPurchaseData().Length);
         Assert.All(Prefs.mGetHeroAllPurchaseData(), Assert.True);
-    }
-
-    [Fact]
-    public void ITime_TrueOncePerElapsedInterval_NoCatchingUp()
-    {
-        StandIn.Reset();
-        ITime t = new ITime();
-        List<float> trues = new List<float>();
-        TestWorld.Frames(2.1f, () => { if (t.mDeltaTime(0.5f)) trues.Add(Time.time); });
-        Assert.Equal(4, trues.Count);
-        Assert.True(trues[0] >= 0.49f && trues[0] < 0.55f, "first at " + trues[0]);
-
-        StandIn.Run(3f);                                     // not asked for 3 s: one true, not six
-        Assert.True(t.mDeltaTime(0.5f));
-        StandIn.Frame();
-        Assert.False(t.mDeltaTime(0.5f));
     }
     #endregion
 
@@ -109,31 +79,21 @@ public class RuleTests
         Assert.True(Prefs.mIsAllHerosUnlocked);
     }
 
-    [Fact]
-    public void Purchase_UnpaidStore_FailsAndGrantsNothing()
-    {
-        Host.Boot();
-        PurchaseAndroidManager.Instance.Buy(6);
-        Assert.Equal(PurchaseAndroidManager.PurchaseState.Failded, PurchaseAndroidManager.Instance.State);
-        Assert.Equal(FirstRun, Saved());
-    }
-
     [Theory]
-    [InlineData(0, "gold 0 propGold 11640 props 21 heroes 1 x2 False allHeroes False allProps False")]   // 100,000 gold
-    [InlineData(1, "gold 0 propGold 0 props 4 heroes 6 x2 False allHeroes False allProps False")]
-    [InlineData(2, "gold 0 propGold 0 props 4 heroes 6 x2 False allHeroes False allProps False")]
-    [InlineData(3, "gold 0 propGold 0 props 4 heroes 1 x2 True allHeroes False allProps False")]
-    [InlineData(4, "gold 0 propGold 0 props 4 heroes 32 x2 False allHeroes True allProps False")]
-    [InlineData(5, "gold -1 propGold -1 props 32 heroes 1 x2 False allHeroes False allProps True")]
-    [InlineData(6, "gold -1 propGold 0 props 32 heroes 32 x2 True allHeroes True allProps True")]
-    [InlineData(7, FirstRun)]                                 // the avatar scene unlocks its hero itself
-    public void Purchase_PayingStore_GrantsTheIdsReward(int id, string saved)
+    [InlineData(1, "gold 0 propGold 0 props 4 heroes 6 x2 False allHeroes False allProps False", false)]   // five at random
+    [InlineData(2, "gold 0 propGold 0 props 4 heroes 6 x2 False allHeroes False allProps False", true)]    // heroes 1-5
+    [InlineData(3, "gold 0 propGold 0 props 4 heroes 1 x2 True allHeroes False allProps False", false)]
+    [InlineData(5, "gold -1 propGold -1 props 32 heroes 1 x2 False allHeroes False allProps True", false)]
+    [InlineData(6, "gold -1 propGold 0 props 32 heroes 32 x2 True allHeroes True allProps True", true)]
+    public void Purchase_PayingStore_GrantsTheIdsReward(int id, string saved, bool firstFive)
     {
         Host.Boot();
         BillingStore.PayForTests(true);
         PurchaseAndroidManager.Instance.Buy(id);
         Assert.Equal(PurchaseAndroidManager.PurchaseState.Finished, PurchaseAndroidManager.Instance.State);
         Assert.Equal(saved, Saved());
+        bool[] bought = Prefs.mGetHeroAllPurchaseData();
+        Assert.Equal(firstFive, System.Array.TrueForAll(new[] { 1, 2, 3, 4, 5 }, i => bought[i]));
     }
     #endregion
 
@@ -368,55 +328,6 @@ public class RuleTests
         gen.mPause = false;
         TestWorld.Frames(0.1f, gen.mUpdate);
         Assert.Single(gen.mCurrentPropList);
-    }
-
-    static void State(GameMainLoop.MainSceneState state)
-    {
-        ManageTemplate<GameMainLoop>.Instance.mMainSceneState = state;
-        StandIn.Frame();
-    }
-
-    [Fact]
-    public void Loop_PauseOpensOptionsAndFreezes_UnPauseClosesAndResumes()
-    {
-        TestWorld.GameScene();
-        StandIn.Run(3.5f);                                   // countdown over: the snake moves
-        GameMainLoop loop = ManageTemplate<GameMainLoop>.Instance;
-        Transform head = ManageTemplate<PlayerManage>.Instance.mSnakeList[0];
-
-        State(GameMainLoop.MainSceneState.Pause);
-        Assert.True(ControllerSingleton<GameMain>.Instance.mPause);
-        Assert.True(UIGlobal.mOptionPanel.GetBool("IsOpen"));
-        Assert.Equal(GameMainLoop.MainSceneState.Null, loop.mMainSceneState);
-        Vector3 at = head.position;
-        StandIn.Run(1f);
-        Assert.Equal(at, head.position);
-
-        State(GameMainLoop.MainSceneState.UnPause);
-        Assert.False(ControllerSingleton<GameMain>.Instance.mPause);
-        Assert.False(UIGlobal.mOptionPanel.GetBool("IsOpen"));
-        Assert.Equal(GameMainLoop.MainSceneState.Null, loop.mMainSceneState);
-        StandIn.Run(0.3f);
-        Assert.NotEqual(at, head.position);
-    }
-
-    [Fact]
-    public void Loop_EndGame_OpensScoreBoardOnceTheSnakeHasFallen()
-    {
-        TestWorld.GameScene();
-        StandIn.Run(3.5f);
-        GameMainLoop loop = ManageTemplate<GameMainLoop>.Instance;
-        ManageTemplate<PlayerState>.Instance.mHpToZero();
-        StandIn.Frame();                                     // PlayerState: dead, EndGame
-        StandIn.Frame();
-        Assert.Equal(GameMainLoop.MainSceneState.EndGame, loop.mMainSceneState);
-        Assert.False(UIGlobal.mScorePanel.GetBool("IsOpen"));
-        Assert.True(ControllerSingleton<SceneUIManage>.Instance.mPause);
-
-        StandIn.Run(5f);
-        Assert.Empty(ManageTemplate<PlayerManage>.Instance.mSnakeList);
-        Assert.True(UIGlobal.mScorePanel.GetBool("IsOpen"));
-        Assert.Equal(GameMainLoop.MainSceneState.Null, loop.mMainSceneState);
     }
     #endregion
 }

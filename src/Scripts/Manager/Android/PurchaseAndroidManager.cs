@@ -63,7 +63,7 @@ namespace MK.Purchase
         /// </summary>
         public void Buy(int id)
         {
-            if (id < 0 || id >= _products.Length || !BillingStore.Buy(_products[id]))
+            if (!BillingStore.Buy(_products[id]))
             {
                 _state = PurchaseState.Failded;
                 return;

@@ -65,7 +65,6 @@ public class PropEmitter : MonoBehaviour
     private void Landing()
     {
         _isFly = false;
-        transform.position = _to;
 
         GameObject ob = Instantiate(_prop, _to, ManageTemplate<mGetQuaternion>.Instance.mDirToAngle(_dir)) as GameObject;
         ManageTemplate<PropGenerator>.Instance.mCurrentPropList.Add(ob);

@@ -3,16 +3,9 @@
 /// </summary>
 public static class IBit
 {
-    #region Constantian
-    private const int _maximum = 32;    // bits of an int
-    #endregion
-
     #region Public Function
     public static bool GetBoolFromInt(int value, int index)
     {
-        if (index < 0 || index >= _maximum)
-            return false;
-
         return (value & (1 << index)) != 0;
     }
 
@@ -27,9 +20,6 @@ public static class IBit
 
     public static int SetInt(int value, int index, bool isTrue)
     {
-        if (index < 0 || index >= _maximum)
-            return value;
-
         if (isTrue)
             return value | (1 << index);
 
@@ -50,7 +40,7 @@ public static class IBit
     public static int BoolArrayToInteger(bool[] barray)
     {
         int value = 0;
-        for (int i = 0; i < barray.Length && i < _maximum; i++)
+        for (int i = 0; i < barray.Length; i++)
         {
             if (barray[i])
                 value |= 1 << i;

@@ -47,10 +47,6 @@ public class z_number : ControllerSingleton<z_number>
     public void OnStart()
     {
         int gold = Random.Range(_minGold, _maxGold + 1);
-        if (gold > 999)
-            gold = 999;
-        if (gold < 0)
-            gold = 0;
         _digits[0] = gold % 10;
         _digits[1] = gold / 10 % 10;
         _digits[2] = gold / 100 % 10;
@@ -83,9 +79,6 @@ public class z_number : ControllerSingleton<z_number>
     #region Private Function
     private void ShowDigit(int index, int digit)
     {
-        if (_reels == null || index >= _reels.Length || _reels[index] == null)
-            return;
-
         _reels[index].text = digit.ToString();
     }
     #endregion
