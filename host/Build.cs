@@ -1,4 +1,5 @@
 // Host: tiny builders for the hand-made scenes and prefabs (used by every host file).
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -47,6 +48,22 @@ public static class Build
         Rigidbody2D rb = go.AddComponent<Rigidbody2D>();
         rb.isKinematic = true;
         rb.gravityScale = 0f;
+    }
+
+    /// <summary>
+    /// A clip event of go's Animator (AnimationEvents): METHOD (with ARG) after seconds from the start of the clip that
+    /// state starts (null: the first clip; a trigger; a bool turned true, "!bool" false), then every `every` seconds
+    /// while the clip plays (0: once).
+    /// </summary>
+    public static void Clip(GameObject go, string state, float after, string method, object arg = null, float every = 0f)
+    {
+        AnimationEvents events = go.GetComponent<AnimationEvents>();
+        if (events == null) events = go.AddComponent<AnimationEvents>();
+        events.clips.Add(new AnimationEvents.Clip
+        {
+            state = state, after = after, method = method, every = every,
+            arg = arg == null ? null : System.Convert.ToString(arg, CultureInfo.InvariantCulture),
+        });
     }
 
     /// <summary>A linear AnimationCurve through the points (t0, v0, t1, v1, ...).</summary>

@@ -131,9 +131,9 @@ public static partial class Scenes
         // the double-gold box: its open clip calls Event_OpenX2 (x2 icon, gold counted twice)
         GameObject dbl = Build.Panel("DoubleGoldsBox", menu, "Double gold!");
         dbl.AddComponent<CanvasGroup>();
-        DoubleGoldsBoxManage x2 = dbl.AddComponent<DoubleGoldsBoxManage>();
+        dbl.AddComponent<DoubleGoldsBoxManage>();
         dbl.AddComponent<MessageBoxManage>();
-        dbl.AddComponent<AnimationEvents>().onOpen = x2.Event_OpenX2;
+        Build.Clip(dbl, "IsOpen", 0f, "Event_OpenX2");
 
         GameObject adsFailed = Build.Panel("AdsFailedBox", menu, "No ad available");
         adsFailed.AddComponent<CanvasGroup>().blocksRaycasts = false;
@@ -149,11 +149,15 @@ public static partial class Scenes
         GameObject giftPanel = Build.Panel("GiftPanel", gift);
         GiftPanelManage gp = giftPanel.AddComponent<GiftPanelManage>();
         Build.Image("Gift", giftPanel);
+        Build.Clip(giftPanel, "IsOpen", 0f, "Event_PlayAudio", 0);       // the gift comes in,
+        Build.Clip(giftPanel, "IsOpen", 1f, "Event_PlayAudio", 1);       // waits to be opened,
+        Build.Clip(giftPanel, "!IsOpen", 0f, "Event_PlayAudio", 2);      // goes
 
         GameObject freeGold = Build.Panel("FreeGoldPanel", gift);
         freeGold.AddComponent<FreeGoldPanelManage>().text = Build.Text("Text", freeGold, "+0");
         GameObject freeHero = Build.Panel("FreeHeroPanel", gift);
         freeHero.AddComponent<FreeHeroPanelManage>().img = Build.Image("Hero", freeHero);
+        Build.Clip(freeHero, "IsOpen", 0.5f, "Event_AvatarFlash");
         gp._aniFreeGoldPanel = freeGold.GetComponent<Animator>();
         gp._aniFreeHeroPanel = freeHero.GetComponent<Animator>();
         sb._aniFreeGoldPanel = gp._aniFreeGoldPanel;
@@ -214,47 +218,8 @@ public static partial class Scenes
         cp._txt = Build.Text("Count", lockPanel, "20");
         cp._img = Build.Image("Fill", lockPanel);
 
-        // the lock panel's open clip calls Event_Countdown once a second while it is open
-        lockPanel.AddComponent<AnimationEvents>().tick = cp.Event_Countdown;
+        // the lock panel's open clip calls Event_Countdown as it opens, then once a second while it is open
+        Build.Clip(lockPanel, "IsOpen", 0f, "Event_Countdown", null, 1f);
     }
     #endregion
-}
-
-/// <summary>
-/// Host: what an Animator clip's animation events do, where the game depends on them firing by
-/// themselves (the stand-in Animator plays no clips). While its object's Animator has "IsOpen" true,
-/// tick runs every second of game time (the first after one second); onOpen runs when it turns true.
-/// </summary>
-public class AnimationEvents : MonoBehaviour
-{
-    public System.Action tick;
-    public System.Action onOpen;
-
-    Animator _ani;
-    float _t;
-    bool _was;
-
-    void Awake()
-    {
-        _ani = GetComponent<Animator>();
-    }
-
-    void Update()
-    {
-        bool open = _ani.GetBool("IsOpen");
-        if (open && !_was)
-        {
-            _t = 0f;
-            if (onOpen != null) onOpen();
-        }
-        _was = open;
-        if (!open || tick == null)
-            return;
-        _t += Time.deltaTime;
-        while (_t >= 1f && _ani.GetBool("IsOpen"))
-        {
-            _t -= 1f;
-            tick();
-        }
-    }
 }

@@ -84,7 +84,10 @@ public static class Host
         switch (w[0])
         {
             case "wait": StandIn.Run(Number(w[1])); break;
-            case "tap": Tap(Find(w[1]), w[2], w.Length > 3 ? string.Join(" ", w, 3, w.Length - 3) : null); break;
+            case "tap":
+                Call(Find(w[1]), w[2], w.Length > 3 ? string.Join(" ", w, 3, w.Length - 3) : null);
+                StandIn.Frame();
+                break;
             case "swipe": Swipe(w); break;
             case "down": Down(Find(w[1]), StandIn.MousePosition); break;
             case "up": Up(Find(w[1]), StandIn.MousePosition, false); break;
@@ -117,8 +120,8 @@ public static class Host
         return f;
     }
 
-    /// <summary>A button's OnClick or an animation event: METHOD on the first component that has it.</summary>
-    static void Tap(GameObject go, string method, string arg)
+    /// <summary>A button's OnClick (tap) or a clip's event (AnimationEvents): METHOD on the first component that has it.</summary>
+    public static void Call(GameObject go, string method, string arg)
     {
         foreach (Component c in Components(go))
         {
@@ -131,7 +134,6 @@ public static class Host
                 for (int i = 0; i < ps.Length; i++) args[i] = ps[i].DefaultValue;
                 if (arg != null && !Convert(arg, ps[0].ParameterType, out args[0])) continue;
                 m.Invoke(c, args);
-                StandIn.Frame();
                 return;
             }
         }

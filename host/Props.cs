@@ -2,8 +2,9 @@
 // Resources.Load: prop00–prop31 (PropGlobal: "Prefabs/Props/Props/propNN"), the two prefabs the props
 // load by path (z_prop13_lollipop, z_prop23_blueArrow) and every prefab a prop's public field points at
 // (frogs, chuzzles, aliens, balloon, eye, light wave, arrows, sponges, laser gun, floors, halo ...).
-// Art is the stand-in's blank placeholder. Animation events (PlayOther, Event_Die, Event_Deleted, StartMove,
-// GiveOut, StartLaser, Event_Destroy ...) are not sent by anything here: the host's `tap PATH METHOD` sends them.
+// Art is the stand-in's blank placeholder. The events of each prefab's clips (PlayOther, Event_Die, Event_Deleted,
+// StartMove, GiveOut, StartLaser, Event_Destroy ...) are named beside it with Clip: they fire by themselves after the
+// trigger that starts their clip (AnimationEvents), as Unity's clips do; `tap` is only for buttons.
 //
 // Layout conventions:
 // - A prop's root is named after its path's last part, so its copy is "propNN(Clone)".
@@ -183,6 +184,8 @@ public static partial class Props
         p._effect = effect;
         p._increaseGoldNumber = gold;
         p._increaseScore = score;
+        Clip(go, "Die", 0.3f, "Event_PlayEffect");                 // the sparkle, then gone
+        Clip(go, "Die", 0.6f, "Event_Destroy", 0);
         return go;
     }
 
@@ -201,6 +204,7 @@ public static partial class Props
             Sprite("bite2", go, 0f, 0.2f).gameObject
         };
         p._hpr = hp / 3f;
+        Clip(go, "die", 0.5f, "Event_Destroy", 0);
         return go;
     }
 
@@ -213,6 +217,7 @@ public static partial class Props
         p._frog = frog;
         p._frogSprite = Art("frog");
         p._frogEmitter = Go("emitter", go, 0f, 0.5f).transform;
+        Clip(go, "state", 1f, "Event_Destroy", 0);
         return go;
     }
 
@@ -233,6 +238,7 @@ public static partial class Props
         Prop10 p = go.AddComponent<Prop10>();
         p._chuzzle = chuzzle;
         p._chuzzleSprite = Art("chuzzle");
+        Clip(go, "zoomout", 0.5f, "PlayOther");
         return go;
     }
 
@@ -243,6 +249,7 @@ public static partial class Props
         Prop11 p = go.AddComponent<Prop11>();
         p._arrow = sponges;
         p._ani = go.GetComponent<Animator>();
+        Clip(go, "zoomin", 0.5f, "PlayOther");
         return go;
     }
 
@@ -255,6 +262,7 @@ public static partial class Props
         Prop13 p = go.AddComponent<Prop13>();
         p._gridFloors = floor.transform;
         p._ob = go;
+        Clip(go, "state", 0.5f, "Event_Delete");
         return go;
     }
 
@@ -274,6 +282,9 @@ public static partial class Props
             Circle(b);
             b.AddComponent<Prop16_ani>()._num = i;
         }
+        Clip(go, null, 0.3f, "Audio_Drop");
+        Clip(go, "Die", 0.3f, "Audio_Die");
+        Clip(go, "Die", 0.6f, "Event_Destroy", 0);
         return go;
     }
 
@@ -283,6 +294,7 @@ public static partial class Props
         GameObject go = Eaten(Root(name));
         Poly(go);
         go.AddComponent<Prop17>()._eyeRs = eye.transform;
+        Clip(go, "zoomout", 0.5f, "PlayOther");
         return go;
     }
 
@@ -306,6 +318,9 @@ public static partial class Props
             Circle(c);
             c.AddComponent<Prop18_ani>()._num = i + 1;
         }
+        for (int i = 1; i <= 8; i++) Clip(go, "hit", 0.1f * i, "Hit", i);   // hit: the battery drains
+        Clip(go, "die", 0.3f, "Audio_Die");
+        Clip(go, "die", 0.6f, "Event_Destroy", 0);
         return go;
     }
 
@@ -361,6 +376,7 @@ public static partial class Props
     {
         GameObject go = RoundProp(name);
         go.AddComponent<Prop23>();
+        Clip(go, "zoomin", 0.5f, "PlayOther");
         return go;
     }
 
@@ -382,6 +398,7 @@ public static partial class Props
         p._ob = go.transform;
         p._sub = go.transform.GetChild(0).gameObject;
         p._rs = coin;
+        Clip(go, "die", 0.5f, "Event_Die");
         return go;
     }
 
@@ -394,6 +411,8 @@ public static partial class Props
         p._mouth = Go("mouth", go, 0f, 0.5f).transform;
         p._alien = alien;
         p._alienTex = Art("alien");
+        Clip(go, null, 2f, "Audio_Idle", null, 2f);
+        Clip(go, "die", 0.5f, "Event_Die");
         return go;
     }
 
@@ -404,6 +423,7 @@ public static partial class Props
         GameObject b = Eaten(Animated("bottle", "bottle", root));
         Circle(b);
         b.AddComponent<Prop29>()._propTrigger = trigger.transform;
+        Clip(b, "end", 0.5f, "Event_Destroy", 0);                   // the bottle goes, its parent with it
         return root;
     }
 
@@ -414,6 +434,10 @@ public static partial class Props
         Prop30 p = go.AddComponent<Prop30>();
         p._ob = halo;
         p._point = Go("point", go, 0f, -0.5f).transform;
+        Clip(go, "start", 0.5f, "StartMove");                      // it flies (as many seconds as units)
+        Clip(go, "halo", 0.5f, "GiveOut");                         // drops a ring and flies again
+        Clip(go, "halo", 1f, "StartMove");
+        Clip(go, "end", 0.5f, "End");
         return go;
     }
 
@@ -422,6 +446,7 @@ public static partial class Props
     {
         GameObject go = RoundProp(name);
         go.AddComponent<Prop31>()._laserGun = gun;
+        Clip(go, "end", 0.5f, "Event_Destroy", 0);
         return go;
     }
     #endregion

@@ -46,6 +46,7 @@ public static partial class Props
         Circle(go, 3f * R);
         Kinematic(go);
         go.AddComponent<Prop05_balloon>();
+        Clip(go, "die", 0.5f, "Event_Destroy");
         return go;
     }
 
@@ -60,6 +61,7 @@ public static partial class Props
         Circle(frog);
         frog.AddComponent<Prop06_frogJump>()._ani = frog.GetComponent<Animator>();
         frog.AddComponent<Prop06_frogTrigger>()._increaseGoldNumber = gold;
+        Clip(frog, "die", 0.5f, "Event_Destroy", 0);
         return root;
     }
 
@@ -117,6 +119,7 @@ public static partial class Props
     {
         GameObject go = RoundProp(name);
         go.AddComponent<Prop17_pop>();
+        Clip(go, "state", 0.5f, "Event_Destroy", 0);
         return go;
     }
 
@@ -126,6 +129,7 @@ public static partial class Props
         GameObject go = Animated(name, "lightwave");
         Circle(go, 3.5f * R);
         go.AddComponent<Prop17_lightwave>()._rs = pop;
+        Clip(go, "Do", 0f, "SetPosition", null, 1f);                // each wave starts on the eye
         return go;
     }
 
@@ -158,6 +162,9 @@ public static partial class Props
         GameObject go = RoundProp(name);
         go.transform.localScale = new Vector3(scale, scale, 1f);
         go.AddComponent<Prop28>();
+        Clip(go, null, 0.5f, "StartMove");
+        Clip(go, null, 2f, "Audio_Idle", null, 2f);
+        Clip(go, "end", 0.3f, "Event_Deleted");
         return go;
     }
 
@@ -206,6 +213,8 @@ public static partial class Props
         g._endPoint = Sprite("endPoint", root).transform;
         g._line = Sprite("line", head, 1.5f, 0f).transform;
         g._glow = Sprite("glow", head, 1f, 0f).transform;
+        Clip(root, null, 0.5f, "ShowLaser");                         // it aims, then fires
+        Clip(root, null, 1f, "StartLaser");
         return root;
     }
     #endregion

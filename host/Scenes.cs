@@ -44,6 +44,7 @@ public static partial class Scenes
         // login panel: Play, Shop, Avatar, Option
         GameObject login = Build.Panel("LoginPanel", canvas);
         login.AddComponent<LoginPanelManage>()._ani_GuidePanel = guide;
+        Build.Clip(login, null, 1f, "Event_StartWind");                   // its opening clip: the first login's guide
         GameObject play = Build.Go("PlayButton", login);
         Build.Image("Image", play);
         Jingle(play)._isOnAwake = true;     // the start button's jingle as the menu opens
@@ -63,6 +64,7 @@ public static partial class Scenes
     {
         GameObject credits = Build.Panel("CreditsPanel", parent, "Crawling Worm");
         CreditsPanelManage cpm = credits.AddComponent<CreditsPanelManage>();
+        Build.Clip(credits, "start", 0.5f, "Event_CloseOptionPanel");
 
         GameObject option = Build.Panel("OptionPanel", parent);
         OptionPanelManage opm = option.AddComponent<OptionPanelManage>();
@@ -89,6 +91,7 @@ public static partial class Scenes
         GameObject panel = Build.Panel("GuidePanel", parent);
         GuidePanelManage gpm = panel.AddComponent<GuidePanelManage>();
         gpm._ani = panel.GetComponent<Animator>();
+        Build.Clip(panel, "IsOpen", 0.5f, "Event_Start");                 // page 0 starts as the guide opens
         GameObject pages = Build.Go("Guide", panel);
         pages.AddComponent<GuideNextChange>();
         gpm._guide = pages.transform;

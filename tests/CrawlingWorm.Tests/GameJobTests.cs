@@ -60,9 +60,14 @@ public class GameJobTests
     /// <summary>A prop dropped two cells ahead of the head (as the generator drops one); the snake eats it.</summary>
     static void Eat(int id)
     {
+        Drop(id);
+        Run("wait 0.5");
+    }
+
+    static void Drop(int id)
+    {
         Vector3 ahead = Head.position + Step(Player.PlayerDir) * 2f;
         Object.Instantiate(PropGlobal.props[id], new Vector3((float)System.Math.Round(ahead.x), (float)System.Math.Round(ahead.y), 0), Quaternion.identity);
-        Run("wait 0.5");
     }
 
     static Vector3 Step(Dir d)
@@ -218,9 +223,10 @@ public class GameJobTests
         Play();
         Eat(0);
         int mark = StandIn.Sounds.Count;
-        Eat(1);
+        Drop(1);
         Animator lockPanel = Panel("PropCanvas/LockPanel");
-        Assert.True(lockPanel.GetBool("IsOpen"));
+        Until(() => lockPanel.GetBool("IsOpen"), 0.5f, "locked");
+        float locked = Time.time;
         Assert.Contains("LockPanel: lock_Lock", Heard(mark));
         Assert.Equal("sound_bg_game_pass2", Music());
 
@@ -233,6 +239,7 @@ public class GameJobTests
         Assert.True(int.Parse(Text("PropCanvas/LockPanel/Count")) < 20);
 
         Until(() => !lockPanel.GetBool("IsOpen"), 20f, "lock over");
+        Assert.InRange(Time.time - locked, 19.99f, 20.01f);       // its clip ticks as it opens, then each second
         Assert.Equal("0", Text("PropCanvas/LockPanel/Count"));
         List<string> heard = Heard(mark);
         Assert.Equal(20, heard.FindAll(s => s == "LockPanel: lock_tick").Count);
@@ -333,9 +340,13 @@ public class GameJobTests
         Play("EffectiveNum 2");
         Eat(0);
         Eat(0);
+        int mark = StandIn.Sounds.Count;
         DieFast();
         Animator gift = Panel("GiftCanvas/GiftPanel");
         Assert.True(gift.GetBool("IsOpen"));
+        Run("wait 1.1");                                         // its clip: the gift comes in, then waits
+        Assert.Equal(new[] { "GiftPanel: giftPackage_start", "GiftPanel: giftPackage_idle" },
+            Heard(mark).FindAll(h => h.StartsWith("GiftPanel")));
         Assert.Equal(3, Prefs.mEffectiveNum);
         int gold = Prefs.mGold;
 
@@ -347,6 +358,9 @@ public class GameJobTests
         Run("wait 1.1");
         Assert.False(freeGold.GetBool("IsOpen"));
         Until(() => Prefs.mPropUnlockData == 5, 5f, "the gift's gold unlocks the frog");
+        mark = StandIn.Sounds.Count;
+        Run("tap GiftCanvas/GiftPanel Btn_ExitGiftPanel");
+        Assert.Contains("GiftPanel: giftPackage_end", Heard(mark));
     }
 
     [Fact]

@@ -70,19 +70,21 @@ public class MenuJobTests
     public void Job02_Menu_FirstLoginGuide_Option_Avatar_Shop_Play()
     {
         Menu();
-        Run("tap MenuCanvas/LoginPanel Event_StartWind");
+        Assert.False(Ani("MenuCanvas/GuidePanel").GetBool("IsOpen"));
+        Run("wait 1");                                       // the login panel's clip: the first login's guide
         Assert.True(Ani("MenuCanvas/GuidePanel").GetBool("IsOpen"));
         Assert.Equal(1, Prefs.mLoginNum);
-        Runs("tap MenuCanvas/GuidePanel Btn_Exit", "tap MenuCanvas/LoginPanel Event_StartWind");   // only the first
-        Assert.False(Ani("MenuCanvas/GuidePanel").GetBool("IsOpen"));
-        Assert.Equal(1, Prefs.mLoginNum);
+        Run("tap MenuCanvas/GuidePanel Btn_Exit");
 
         Run("tap MenuCanvas/LoginPanel Btn_option MenuCanvas/OptionPanel");
         Assert.True(Ani("MenuCanvas/OptionPanel").GetBool("IsOpen"));
 
         Runs("tap MenuCanvas/LoginPanel Btn_avatar", "wait 0.1");
         Assert.Equal(3, Scene);
-        Runs("tap MenuAvatarCanvas/AvatarPanel Btn_Back", "wait 0.1", "tap MenuCanvas/LoginPanel Btn_shopCart", "wait 0.1");
+        Runs("tap MenuAvatarCanvas/AvatarPanel Btn_Back", "wait 1.2");
+        Assert.False(Ani("MenuCanvas/GuidePanel").GetBool("IsOpen"));   // only the first login
+        Assert.Equal(1, Prefs.mLoginNum);
+        Runs("tap MenuCanvas/LoginPanel Btn_shopCart", "wait 0.1");
         Assert.Equal(4, Scene);
         Runs("tap PurchaseCanvas/PurchasePanel Btn_Back", "wait 0.1", "tap MenuCanvas/LoginPanel Btn_PlayGame", "wait 0.1");
         Assert.Equal(2, Scene);
@@ -107,7 +109,9 @@ public class MenuJobTests
         Assert.False(Prefs.mIsSound);
         Assert.True(Ani("MenuCanvas/GuidePanel").GetBool("IsOpen"));
 
-        Runs(opt + "Btn_Credits", "click MenuCanvas/CreditsPanel");
+        Runs("tap MenuCanvas/LoginPanel Btn_option MenuCanvas/OptionPanel", opt + "Btn_Credits", "wait 0.5");
+        Assert.False(Ani("MenuCanvas/OptionPanel").GetBool("IsOpen"));   // the credits' clip closes the options
+        Run("click MenuCanvas/CreditsPanel");
         Assert.Equal(new[] { "start", "end" }, Ani("MenuCanvas/CreditsPanel").Fired);
 
         Run(opt + "Btn_RestPurchase");                       // unpaid store: nothing to restore
@@ -140,9 +144,10 @@ public class MenuJobTests
         Animator[] page = new Animator[5];
         for (int i = 0; i < 5; i++) page[i] = Ani("MenuCanvas/GuidePanel/Guide/Page" + i);
 
-        Runs("tap MenuCanvas/LoginPanel Event_StartWind", guide + "Event_Start", guide + "Btn_Left", "wait 0.3");
-        Assert.Equal(0f, pages.localPosition.x);             // no page left of the first
+        Run("wait 1.5");                                     // the first login opens the guide; its clip starts page 0
         Assert.True(page[0].GetBool("IsStart"));
+        Runs(guide + "Btn_Left", "wait 0.3");
+        Assert.Equal(0f, pages.localPosition.x);             // no page left of the first
 
         Runs(guide + "Btn_Right", "wait 0.3");
         Assert.Equal(-890f, pages.localPosition.x);

@@ -1,6 +1,7 @@
 // Job 19: each prop family on the snake's head in a game started as a player starts it, and the effect
-// BaseDatas gives it seen (gold, score, length, HP, speed, direction, music, what it spawns), plus the
-// branches the props rest on (walls, bulb and battery order, payout ranges, the alien's split).
+// BaseDatas gives it seen (gold, score, length, HP, speed, direction, music, what it spawns) through to its end,
+// its clips' events firing by themselves; plus the branches the props rest on (walls, bulb and battery order,
+// payout ranges, the alien's split).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -167,12 +168,9 @@ public class PropTests
         Assert.Equal(100 + 400 + 800, Gold);
         Assert.Equal(5 + 1 + 1, Score.mGetScore);
         Assert.Equal(4 + 3, Length);
+        Wait(0.6f);                                          // their clips: the sparkle, then gone
         foreach (string cup in new[] { "prop02(Clone)", "prop12(Clone)", "prop14(Clone)" })
-        {
-            Run("tap " + cup + " Event_PlayEffect");             // the sparkle, then gone
-            Run("tap " + cup + " Event_Destroy 0");
             Assert.Null(GameObject.Find(cup));
-        }
         List<GameObject> sparkles = Roots("z_prop12_effect(Clone)");
         Assert.Equal(3, sparkles.Count);
         Assert.All(sparkles, e => Assert.Contains("Do", e.GetComponent<Animator>().Fired));
@@ -197,6 +195,7 @@ public class PropTests
         Assert.Equal(0.4f + 0.2f, HP, 3);
         Until(() => Head.x > x + 8, 1f, "past the hamburger");
         Assert.Equal(0.6f + 1f / 3f, HP, 3);
+        Assert.True(cheese == null, "its die clip: the cheese is gone");
     }
 
     [Fact]
@@ -204,22 +203,27 @@ public class PropTests
     {
         Play();
         float x = Ahead(2);
-        Put(4, x);
-        Put(4, -4f, 8f);                                     // jumps up into the top wall (inner face y = 12)
-        Put(6, x + 3);
+        GameObject eaten = Put(4, x).transform.GetChild(0).gameObject;
+        GameObject lost = Put(4, -4f, 8f).transform.GetChild(0).gameObject;   // jumps up into the top wall (inner face y = 12)
+        GameObject jar = Put(6, x + 3);
         Wait(0.8f);
         Assert.Equal(100, Gold);
         Assert.Equal(1, Score.mGetScore);
         Assert.Equal(5, Length);
 
         Wait(1.6f);                                          // the jar's frogs land below the board
-        List<GameObject> frogs = Board.FindAll(p => p.name == "z_prop06_frog(Clone)");
+        Assert.True(eaten == null, "its die clip: the frog is gone");
+        Assert.True(jar == null, "the jar is gone");
+        List<GameObject> frogs = Board.FindAll(p => p.name == "z_prop06_frog(Clone)").ConvertAll(f => f.transform.GetChild(0).gameObject);
         Assert.Equal(10, frogs.Count);
-        Assert.All(frogs, f => Assert.Equal(-11f, f.transform.GetChild(0).position.y));
-        Until(() => Gold == 125, 8f, "the frog at the wall");
+        Assert.All(frogs, f => Assert.Equal(-11f, f.transform.position.y));
+        Until(() => lost == null, 8f, "the frog at the wall");
+        Assert.Equal(125, Gold);
         Assert.Equal(2, Score.mGetScore);
         Assert.Equal(5, Length);
-        Until(() => frogs.TrueForAll(f => f.transform.GetChild(0).position.y >= -9f), 3f, "the jar's frogs jumped up");
+        Until(() => frogs.TrueForAll(f => f == null), 30f, "the jar's frogs jumped up to the wall");
+        Assert.Equal(125 + 10 * 10, Gold);
+        Assert.Empty(Board);
     }
 
     [Fact]
@@ -232,6 +236,7 @@ public class PropTests
         GameObject far = Put(0, x + 3, 2f);                  // out of reach
         Wait(1f);
         Transform balloon = GameObject.Find("Snake/Head/z_prop05_balloon(Clone)").transform;
+        Animator ani = balloon.GetComponent<Animator>();
         Assert.Equal(5, Gold);
         Assert.Equal(5, Length);
         Assert.Contains(far, Board);
@@ -245,12 +250,9 @@ public class PropTests
         foreach (Transform t in GameObject.Find("Snake/Head").transform) if (t.name == "z_prop05_balloon(Clone)") balloons++;
         Assert.Equal(2, balloons);
 
-        Wait(20f);                                           // the first balloon's 20 s
-        Assert.Contains("die", balloon.GetComponent<Animator>().Fired);
+        Until(() => ani.Fired.Contains("die"), 20f, "the first balloon's 20 s");
         Assert.True(GameObject.Find("Snake/Head/HeadTrigger").GetComponent<CircleCollider2D>().enabled);
-        Run("tap Snake/Head/z_prop05_balloon(Clone) Event_Destroy");
-        Wait(0.1f);
-        Assert.True(balloon == null, "the balloon is gone");
+        Until(() => balloon == null, 1f, "its die clip: the balloon is gone");
     }
 
     [Fact]
@@ -289,14 +291,13 @@ public class PropTests
     {
         Play();
         Put(8, Ahead(2));                                    // crawls down, turns a corner (-10), meets the head
-        Put(10, 5f);                                         // x = 5: one of the fluffy ball's columns
+        float x = Ahead(4);
+        Put(10, x);
         Until(() => Gold == 200 - 10, 1f, "the chuzzle eaten");
         Assert.Equal(1, Score.mGetScore);
-        TurnAt(5f, 0f, "up");                                // up to meet the chuzzle thrown to (5, 11)
-        Run("tap prop10(Clone) PlayOther");
+        TurnAt(x + 1, 0f, "down", "left");                   // back along y = -1 to meet the chuzzle thrown to (-11, -1)
+        Until(() => Board.FindAll(p => p.name == "z_prop10_chuzzle(Clone)").Count == 16, 2f, "the fluffy ball's chuzzles");
         Assert.Null(GameObject.Find("prop10(Clone)"));
-        Wait(1.6f);
-        Assert.Equal(16, Board.FindAll(p => p.name == "z_prop10_chuzzle(Clone)").Count);
         Until(() => Board.Count == 0, 6f, "the chuzzles eaten or at the walls");
         Assert.Equal(190 + 25 + 15 * (25 / 4), Gold);
         Assert.Equal(1 + 16, Score.mGetScore);
@@ -307,8 +308,7 @@ public class PropTests
     {
         Play();
         Put(11, Ahead(2));
-        Wait(0.6f);
-        Run("tap prop11(Clone) PlayOther");
+        Wait(1f);
         Assert.Null(GameObject.Find("prop11(Clone)"));
         Assert.NotNull(GameObject.Find("z_prop11_sponge(Clone)"));
         Until(() => Player.Speed < 6f, 2f, "at the sponge on the right (x = 9)");
@@ -328,9 +328,8 @@ public class PropTests
     {
         Play();
         Put(id, Ahead(2));
-        Wait(0.6f);
+        Wait(1f);
         string prop = "prop" + id + "(Clone)";
-        Run("tap " + prop + " Event_Delete");
         Assert.Null(GameObject.Find(prop));
         Assert.Equal("sound_bg_game_pass3", Music().clip.name);
         GameObject floor = GameObject.Find("z_prop" + id + "_gridFloor(Clone)");
@@ -354,15 +353,15 @@ public class PropTests
     {
         Play();
         float x = Ahead(2);
-        Put(16, x + 4f, 0f, angle);                          // bulbs at x, x+2 .. x+8
+        GameObject bulbs = Put(16, x + 4f, 0f, angle);       // bulbs at x, x+2 .. x+8
+        Animator ani = bulbs.GetComponent<Animator>();
         Until(() => Head.x > x + 8.5f, 2f, "past the bulbs");
         Assert.Equal(gold, Gold);
         Assert.Equal(lit, Score.mGetScore);
         Assert.Equal(4 + lit, Length);
         Assert.Empty(Board);
-        Assert.Contains("Die", Ani("prop16(Clone)").Fired);
-        Run("tap prop16(Clone) Event_Destroy 0");
-        Assert.Null(GameObject.Find("prop16(Clone)"));
+        Assert.Contains("Die", ani.Fired);
+        Until(() => bulbs == null, 1f, "its die clip: the bulbs are gone");
     }
 
     [Theory]
@@ -372,7 +371,8 @@ public class PropTests
     {
         Play();
         float x = Ahead(2);
-        Put(18, x + 3f, -3f, angle);                         // cells round a square of side 6, cell 1 at (x, 0)
+        GameObject battery = Put(18, x + 3f, -3f, angle);    // cells round a square of side 6, cell 1 at (x, 0)
+        Animator ani = battery.GetComponent<Animator>();
         TurnAt(x + 6f, 0f, "down");
         TurnAt(x + 6f, -6f, "left");
         TurnAt(x, -6f, "up");
@@ -381,7 +381,8 @@ public class PropTests
         Assert.Equal(lit, Score.mGetScore);
         Assert.Equal(4 + lit, Length);
         Assert.Empty(Board);
-        Assert.Contains("die", Ani("prop18(Clone)").Fired);
+        Assert.Contains("die", ani.Fired);
+        Until(() => battery == null, 1f, "its die clip: the battery is gone");
     }
 
     [Fact]
@@ -391,17 +392,15 @@ public class PropTests
         float x = Ahead(2);
         Put(17, x);
         Put(0, x + 1);
-        Until(() => GameObject.Find("z_prop17_eye(Clone)") != null, 1f, "the eye");
+        Until(() => GameObject.Find("z_prop17_pop(Clone)") != null, 1f, "a pop where the wave meets the coin");
         Assert.True(LockPanel.GetBool("IsOpen"));
-        Run("tap z_prop17_lightwave(Clone) SetPosition");    // the wave's clip puts it on the eye
         GameObject pop = GameObject.Find("z_prop17_pop(Clone)");
-        Assert.NotNull(pop);
         Assert.Equal(x + 1, pop.transform.position.x);
-        Wait(0.5f);
+        Wait(0.6f);
         Assert.Equal(5 + 30, Gold);                          // the coin and its pop
         Assert.Equal(2, Score.mGetScore);
         Assert.Equal(6, Length);
-        Run("tap prop17(Clone) PlayOther");
+        Until(() => pop == null, 1f, "its clip: the pop is gone");
         Assert.Null(GameObject.Find("prop17(Clone)"));
         Wait(1f);
         Assert.True(Vector2.Distance(GameObject.Find("z_prop17_eye(Clone)").transform.position, Head) < 3f, "the eye follows the head");
@@ -427,8 +426,7 @@ public class PropTests
     {
         Play();
         Put(23, Ahead(2));
-        Wait(0.5f);
-        Run("tap prop23(Clone) PlayOther");
+        Wait(1f);
         Assert.Null(GameObject.Find("prop23(Clone)"));
         Until(() => Player.PlayerDir == Dir.Down, 2f, "turned down at the right edge");
         Assert.Equal(new Vector2(9f, -1f), Next);
@@ -476,9 +474,7 @@ public class PropTests
         Chase(() => egg.transform.position, () => Ani("prop24(Clone)").Fired.Contains("die"), 20f, "the egg eaten");
         Assert.DoesNotContain(egg, Board);
         Vector3 at = egg.transform.position;
-        Run("tap prop24(Clone) Event_Die");
-        Wait(0.01f);
-        Assert.True(egg == null, "the egg is gone");
+        Until(() => egg == null, 1f, "its die clip: the egg is gone");
         List<GameObject> coins = Roots("prop00(Clone)");
         Assert.Equal(8, coins.Count);
         Assert.All(coins, c => Assert.Equal(300, c.GetComponent<Prop00>()._increaseGoldNumber));
@@ -487,42 +483,47 @@ public class PropTests
         Assert.Equal(300, Gold);
     }
 
+    /// <summary>Where the smallest alien on the board is (the nearest of those): what the snake chases.</summary>
+    static Vector2 SmallestAlien()
+    {
+        GameObject best = null;
+        foreach (GameObject a in Board)
+        {
+            float d = best == null ? -1f : a.transform.localScale.x - best.transform.localScale.x;
+            if (best == null || d < -0.001f || d < 0.001f && Vector2.Distance(a.transform.position, Head) < Vector2.Distance(best.transform.position, Head))
+                best = a;
+        }
+        return best == null ? Head : (Vector2)best.transform.position;
+    }
+
     [Fact]
-    public void Mummy_ThreeHitsThrowFiveAliens()
+    public void Mummy_ThreeHitsThrowFiveAliensThatPay()
     {
         Play();
         float x = Ahead(2);
-        Put(26, x);
+        GameObject mummy = Put(26, x);
+        Animator ani = mummy.GetComponent<Animator>();
         LoopAt(x);
         LoopAt(x);
-        Assert.Equal(new List<string> { "hit1", "hit2" }, Ani("prop26(Clone)").Fired);
-        Until(() => Ani("prop26(Clone)").Fired.Contains("die"), 1f, "the third hit");
-        Run("tap prop26(Clone) Event_Die");
-        Assert.Null(GameObject.Find("prop26(Clone)"));
-        Wait(1.6f);
-        List<GameObject> aliens = Board.FindAll(p => p.name == "z_prop26_alien(Clone)");
-        Assert.Equal(5, aliens.Count);
-        Assert.All(aliens, a => Assert.NotNull(a.GetComponent<Prop28>()));
+        Assert.Equal(new List<string> { "hit1", "hit2" }, ani.Fired);
+        Until(() => ani.Fired.Contains("die"), 1f, "the third hit");
+        Until(() => mummy == null, 1f, "its die clip: the mummy is gone");
+        Until(() => Board.Count == 5, 2f, "five aliens thrown");
+        Assert.All(Board, a => Assert.Equal(0.8f, a.GetComponent<Prop28>().transform.localScale.x, 3));
+        Chase(SmallestAlien, () => Gold > 0, 60f, "an alien of the mummy paid");
+        Assert.Equal(300, Gold);
     }
 
     [Fact]
     public void Alien_SplitsInTwoWhileHalfSizeOrMore_ThenPays300()
     {
         Play();
-        float x = Ahead(2);
-        TurnAt(x, 0f, "up", "left");                         // heading left along y = 1: the left half is ahead
-        string alien = "prop28(Clone)";
-        Put(28, x - 3, 1f);
-        for (int i = 0; i < 5; i++, alien += "(Clone)")
-        {
-            Animator ani = Ani(alien);
-            Until(() => ani.Fired.Contains("end"), 1f, "hit " + alien);
-            Run("tap " + alien + " Event_Deleted");
-        }
+        Put(28, Ahead(3), 1f);
+        Chase(SmallestAlien, () => Gold > 0, 60f, "split down to one that pays");
         Assert.Equal(300, Gold);
         Assert.Equal(1, Score.mGetScore);
         Assert.Equal(5, Length);
-        List<double> left = Board.ConvertAll(a => Math.Round(a.transform.localScale.x, 4));   // the right halves, behind
+        List<double> left = Board.ConvertAll(a => Math.Round(a.transform.localScale.x, 4));   // the other halves
         left.Sort();
         Assert.Equal(new[] { 0.4096, 0.512, 0.64, 0.8 }, left.ToArray());
     }
@@ -535,9 +536,7 @@ public class PropTests
         Transform skin = GameObject.Find("Snake/Head/Skin").transform;
         Until(() => skin.localScale.x == 6f, 1f, "the head grown");
         Assert.True(LockPanel.GetBool("IsOpen"));
-        Run("tap prop29(Clone)/bottle Event_Destroy 0");    // the bottle's end clip; its parent goes with it
-        Wait(0.01f);
-        Assert.Null(GameObject.Find("prop29(Clone)"));
+        Until(() => GameObject.Find("prop29(Clone)") == null, 1f, "the bottle's end clip, its parent with it");
         GameObject near = Put(0, Ahead(2), 2.5f);            // two and a half cells beside the path
         GameObject far = Put(0, Ahead(2), 3f);
         Wait(1f);
@@ -554,17 +553,9 @@ public class PropTests
         GameObject ufo = Put(30, Ahead(2));
         Animator ani = ufo.GetComponent<Animator>();
         Until(() => ani.Fired.Contains("start"), 1f, "the UFO hit");
-        for (int i = 1; i <= 5; i++)
-        {
-            Run("tap prop30(Clone) StartMove");              // its clips: fly (as many seconds as units), drop a ring
-            Until(() => ani.Fired.FindAll(t => t == "halo").Count == i, 25f, "flight " + i);
-            Run("tap prop30(Clone) GiveOut");
-            Assert.Equal(i, Roots("z_prop30_halo(Clone)").Count);
-        }
-        Run("tap prop30(Clone) StartMove");                  // a sixth: it leaves
+        Until(() => ufo == null, 125f, "its clips: five flights (as many seconds as units), a ring after each, then it leaves");
+        Assert.Equal(5, ani.Fired.FindAll(t => t == "halo").Count);
         Assert.Equal("end", ani.Fired[ani.Fired.Count - 1]);
-        Run("tap prop30(Clone) End");
-        Assert.True(ufo == null, "the UFO is gone");
         Assert.Empty(Board);
 
         List<Prop00> coins = new List<Prop00>();
@@ -583,17 +574,15 @@ public class PropTests
         Put(31, x + 5);
         Until(() => GameObject.Find("z_prop31_laserGun(Clone)") != null, 2f, "the laser gun");
         Assert.Equal(4 + 5, Length);
-        Run("tap z_prop31_laserGun(Clone) ShowLaser");        // its clip: aim, then fire
-        GameObject laser = GameObject.Find("z_prop31_laserGun(Clone)/head/line");
-        Assert.NotNull(laser);
+        GameObject laser = Host.Find("z_prop31_laserGun(Clone)/head/line");
+        Until(() => laser.activeSelf, 1f, "its clip aims the laser");
         Transform tail = Player.mSnakeList[Length - 4];
-        Run("tap z_prop31_laserGun(Clone) StartLaser");
-        Wait(0.15f);
-        Assert.DoesNotContain(Player.mSnakeList, t => ReferenceEquals(t, tail));   // (Transform is IEnumerable)
+        Until(() => !Player.mSnakeList.Exists(t => ReferenceEquals(t, tail)), 1f, "it fires at the tail");
         Until(() => Length == 4, 1f, "burnt to four parts");
         Wait(0.7f);
         Assert.False(laser.activeSelf);
         Assert.Contains("end", Ani("z_prop31_laserGun(Clone)").Fired);
         Assert.Equal(4, Length);
+        Assert.Null(GameObject.Find("prop31(Clone)"));
     }
 }
