@@ -51,9 +51,10 @@ public static partial class Props
     }
 
     /// <summary>A frog: root (what the lists hold) with the jumping, eatable frog as its child
-    /// (Prop06_frogJump moves its local y; Prop06_frogTrigger removes transform.parent). The jar's
-    /// frogs pay 40; prop04 (Frog, "Gold +100, Scores +1") has no script of its own: it is the same
-    /// frog (Prop06_frogJump + Prop06_frogTrigger, the scripts whose effect is a frog's) paying 100.</summary>
+    /// (Prop06_frogJump moves its local y; Prop06_frogTrigger takes transform.parent off the
+    /// generator's list, it does not destroy it). The jar's frogs pay 40; prop04 (Frog, "Gold +100,
+    /// Scores +1") has no script of its own: it is the same frog (Prop06_frogJump +
+    /// Prop06_frogTrigger, the scripts whose effect is a frog's) paying 100.</summary>
     static GameObject Frog(string name, int gold)
     {
         GameObject root = Go(name);
@@ -215,6 +216,7 @@ public static partial class Props
         g._glow = Sprite("glow", head, 1f, 0f).transform;
         Clip(root, null, 0.5f, "ShowLaser");                         // it aims, then fires
         Clip(root, null, 1f, "StartLaser");
+        Clip(root, "end", 0.5f, "OnDestroy");                        // then it goes
         return root;
     }
     #endregion

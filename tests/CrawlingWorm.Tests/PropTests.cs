@@ -582,6 +582,7 @@ public class PropTests
         Wait(0.7f);
         Assert.False(laser.activeSelf);
         Assert.Contains("end", Ani("z_prop31_laserGun(Clone)").Fired);
+        Until(() => GameObject.Find("z_prop31_laserGun(Clone)") == null, 1f, "the gun goes after its end clip");
         Assert.Equal(4, Length);
         Assert.Null(GameObject.Find("prop31(Clone)"));
     }
