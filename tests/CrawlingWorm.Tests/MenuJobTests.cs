@@ -206,6 +206,10 @@ public class MenuJobTests
         Run("up " + panel + "/PropScroll/PropGridLayout/Prop05");
         Assert.False(Host.Find(panel + "/PropDialog").activeSelf);
 
+        Runs("scroll " + panel + "/PanelScroll -0.05", "wait 1");          // pulled past the first hero
+        Assert.DoesNotContain(StandIn.Log, line => line.Contains("Exception"));
+        Assert.Equal("Matthew", Text(panel + "/HeadBG/AvatarName"));
+        Assert.Equal(0, PlayerGlobal.mRoleID);
         Runs("scroll " + panel + "/PanelScroll 0.05", "wait 1");
         Assert.Equal("Aiden", Text(panel + "/HeadBG/AvatarName"));
         Runs("tap " + panel + " Btn_Play", "wait 3.2");

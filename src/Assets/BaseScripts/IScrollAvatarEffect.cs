@@ -27,6 +27,7 @@ public class IScrollAvatarEffect : ManageTemplate<IScrollAvatarEffect>
         _isi = ManageTemplate<IScrollInit>.Instance;
         _isa = ControllerSingleton<IScrollAvatarManage>.Instance;
         _io = ManageTemplate<IPrefsManage>.Instance;
+        _currentID = _io.mCurrentHero;
         InitScaleAvatar();
     }
 
@@ -72,7 +73,7 @@ public class IScrollAvatarEffect : ManageTemplate<IScrollAvatarEffect>
 
     public bool GetCurrentID_Frame()
     {
-        _tempCurrentID = (int)_isa.mGetCurrentGridID(_isa.mSr.horizontalNormalizedPosition);
+        _tempCurrentID = (int)_isa.mGetCurrentGridID(Mathf.Clamp01(_isa.mSr.horizontalNormalizedPosition));
         if (_currentID == _tempCurrentID) return false;
 
         _lastID = _currentID;

@@ -179,7 +179,7 @@ public class IScrollAvatarManage : ControllerSingleton<IScrollAvatarManage>,IPoi
 
     private float GetNextPosition(float currentPos, float augmenter)
     {
-        PlayerGlobal.mRoleID = (int)(mGetCurrentGridID(Mathf.Abs(currentPos)) + augmenter);
+        PlayerGlobal.mRoleID = (int)(mGetCurrentGridID(Mathf.Clamp01(currentPos)) + augmenter);
         if (PlayerGlobal.mRoleID > 31)
         {
             PlayerGlobal.mRoleID = 31;
