@@ -165,6 +165,8 @@ public class RuleTests
         Assert.Equal("20", UIText("Money").text);
 
         Prefs.mIsPermanent2X = true;
+        score.mAwake();                                          // a game that starts with it: double from the start
+        Assert.Equal(2, score.mIsDouble);
         score.mSetDouble(false);
         Assert.Equal(2, score.mIsDouble);
     }

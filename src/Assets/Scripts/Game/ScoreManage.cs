@@ -68,7 +68,7 @@ public class ScoreManage : ManageTemplate<ScoreManage>
         }
         else
         {
-            _isDouble = 1;
+            mSetDouble(false);
             _txtGold.text = IMathf.ThousandSeparator(_gold);
         }
         
