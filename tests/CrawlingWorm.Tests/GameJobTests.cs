@@ -159,6 +159,7 @@ public class GameJobTests
         Assert.Contains("TouchPanel: turn", Heard(mark));
         Run("wait 0.5");
         Assert.Equal(Dir.Left, Player.PlayerDir);                // up at the next cell, left at the one after
+        Assert.Equal(Dir.Left, ManageTemplate<mGetQuaternion>.Instance.mAngleToDir(Head.rotation));
         Assert.Equal(1f, Head.position.y);
         Assert.True(Head.position.x < (float)System.Math.Floor(x + 1e-3), "head " + Head.position);
 

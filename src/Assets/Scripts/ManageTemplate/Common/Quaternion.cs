@@ -7,8 +7,8 @@ namespace CALNELIA.Common
 		#region Private Field
 		Quaternion _up = Quaternion.identity;
 		Quaternion _down = new Quaternion (0, 0, 1, 0);
-		Quaternion _left = new Quaternion (0, 0, 0.7f, 0.7f);
-		Quaternion _right = new Quaternion (0, 0, 0.7f, -0.7f);
+		Quaternion _left = new Quaternion (0, 0, 0.7071068f, 0.7071068f);
+		Quaternion _right = new Quaternion (0, 0, 0.7071068f, -0.7071068f);
 		#endregion
 
 
