@@ -290,7 +290,12 @@ public class PropTests
     public void ChuzzleAndFluffyBall_ChuzzlesPayWhenEaten_AQuarterAtTheWall()
     {
         Play();
-        Put(8, Ahead(2));                                    // crawls down, turns a corner (-10), meets the head
+        Wait(1f);
+        Run("tap GameCanvas/SceneUI Btn_Pause");
+        Vector3 at = Put(8, Ahead(2)).transform.GetChild(0).position;
+        Wait(1f);
+        Assert.Equal(at, GameObject.Find("prop08(Clone)").transform.GetChild(0).position);   // still while paused
+        Run("tap MenuGameCanvas/OptionPanel Btn_Back");     // then it crawls down, turns a corner (-10), meets the head
         float x = Ahead(4);
         Put(10, x);
         Until(() => Gold == 200 - 10, 1f, "the chuzzle eaten");

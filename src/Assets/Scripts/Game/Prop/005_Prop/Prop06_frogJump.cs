@@ -31,6 +31,9 @@ public class Prop06_frogJump : MonoBehaviour {
     }
 
     void Update() {
+        if (ControllerSingleton<GameMain>.Instance.mPause) {
+            return;
+        }
         this.Timer();
 
         if (this._isJump) {

@@ -25,7 +25,7 @@ public class Prop08 : PropBase<Prop08> {
     }
 
     void Update() {
-        if (this._isTrigger) {
+        if (this._isTrigger || ControllerSingleton<GameMain>.Instance.mPause) {
             return;
         }
 
