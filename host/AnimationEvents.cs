@@ -41,7 +41,9 @@ public class AnimationEvents : MonoBehaviour
             bool on = _ani.GetBool(name);
             _bools.TryGetValue(name, out bool was);
             _bools[name] = on;
-            if (on != was) Begin(on ? name : "!" + name, true);
+            if (on == was) continue;
+            _due.RemoveAll(d => d.held && d.clip.state.TrimStart('!') == name);
+            Begin(on ? name : "!" + name, true);
         }
 
         for (int i = 0; i < _due.Count; i++)
