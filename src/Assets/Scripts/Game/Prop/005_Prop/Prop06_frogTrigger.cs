@@ -28,6 +28,8 @@ public class Prop06_frogTrigger : PropBase<Prop06_frogTrigger> {
             this.DeleteInList(transform.parent.gameObject);
             this.DestoryCollider<CircleCollider2D>(gameObject.GetComponent<CircleCollider2D>());
             transform.GetComponentInParent<Animator>().SetTrigger("die");
+        } else {
+            return;
         }
 
         this._audio.Play();

@@ -47,6 +47,8 @@ public class Prop10_trigger : PropBase<Prop10_trigger> {
             this.PopupScore(transform.position, this._score / 4);
             this.SetScroe(1, this._score / 4);
             this.Event_Destroy(transform.parent.gameObject, 1f);
+        } else {
+            return;
         }
 
         this._audioMng.Play(AudioChuzzleManager.ID.Die, true);
