@@ -190,6 +190,8 @@ namespace UnityEngine
             return co;
         }
 
+        public void StopCoroutine(Coroutine routine) { routine.done = true; }
+
         public void StopAllCoroutines()
         {
             foreach (Coroutine co in World.coroutines) if (co.owner == this) co.done = true;

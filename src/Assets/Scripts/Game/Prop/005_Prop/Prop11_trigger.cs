@@ -14,6 +14,7 @@ public class Prop11_trigger : PropBase<Prop11_trigger> {
     private float _audioCurrent;
     private bool _isAudioLerp;
     private bool _isPlus;
+    private Coroutine _exitRound;
 
     private CALNELIA.Audio.AudioDatas _audioData;
     private CALNELIA.Audio.mAudio _audio_collde;
@@ -46,7 +47,8 @@ public class Prop11_trigger : PropBase<Prop11_trigger> {
     void OnTriggerEnter2D(Collider2D other) {
         if (other.tag == "PlayerHeadTrigger") {
             this.Round(true);
-            StartCoroutine(this.ExitRound());
+            if (this._exitRound != null) StopCoroutine(this._exitRound);
+            this._exitRound = StartCoroutine(this.ExitRound());
             this._ani.SetTrigger("hit");
             this._audio_collde.Play();
         }
