@@ -17,8 +17,6 @@ public class PropAudio : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        if (_audio.IsPlay()) return;
-
         if (Input.GetMouseButtonDown(0))
             _isBtnDown = true;
 
@@ -27,6 +25,8 @@ public class PropAudio : MonoBehaviour {
             _isBtnDown = false;
             _isTrigger = false;
         }
+
+        if (_audio.IsPlay()) return;
 
         PlayAudio();
     }
