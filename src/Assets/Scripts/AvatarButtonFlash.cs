@@ -44,8 +44,8 @@ public class AvatarButtonFlash : ControllerSingleton<AvatarButtonFlash>
                 _t = 0;
                 _isStart = false;
             }
-
-            _size = _curve.Evaluate(_t);
+            else
+                _size = _curve.Evaluate(_t);
             transform.localScale = new Vector3(_size, _size, _size);
         }
     }

@@ -210,7 +210,7 @@ public class PlayerManage___old : ManageTemplate<PlayerManage___old>
     {
         for (int i = 1; i < _snakeList.Count; i++)
         {
-            if (_snakeList[i].rotation.z != _rotationList[i].eulerAngles.z)
+            if (_snakeList[i].rotation.eulerAngles.z != _rotationList[i].eulerAngles.z)
             {
                 if (Quaternion.Angle(_snakeList[i].rotation, _rotationList[i]) < 0.01f)
                 {

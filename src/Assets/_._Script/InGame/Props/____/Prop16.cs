@@ -27,7 +27,7 @@ public class Prop16 : PropBase<Prop16>
         {
             if (id == 5)
             {
-                _Line.localScale = Vector3.up;
+                _Line.localScale = Vector3.one;
                 Finished();
             }
             else
