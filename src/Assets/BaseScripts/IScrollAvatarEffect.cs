@@ -73,7 +73,7 @@ public class IScrollAvatarEffect : ManageTemplate<IScrollAvatarEffect>
 
     public bool GetCurrentID_Frame()
     {
-        _tempCurrentID = (int)_isa.mGetCurrentGridID(Mathf.Clamp01(_isa.mSr.horizontalNormalizedPosition));
+        _tempCurrentID = (int)_isa.mGetCurrentGridID(_isa.mSr.horizontalNormalizedPosition);
         if (_currentID == _tempCurrentID) return false;
 
         _lastID = _currentID;

@@ -179,7 +179,7 @@ public class IScrollAvatarManage : ControllerSingleton<IScrollAvatarManage>,IPoi
 
     private float GetNextPosition(float currentPos, float augmenter)
     {
-        PlayerGlobal.mRoleID = (int)(mGetCurrentGridID(Mathf.Clamp01(currentPos)) + augmenter);
+        PlayerGlobal.mRoleID = (int)(mGetCurrentGridID(currentPos) + augmenter);
         if (PlayerGlobal.mRoleID > 31)
         {
             PlayerGlobal.mRoleID = 31;
@@ -194,7 +194,7 @@ public class IScrollAvatarManage : ControllerSingleton<IScrollAvatarManage>,IPoi
 
     public float mGetCurrentGridID(float currentPos)
     {
-        return (int)(currentPos / _space + 0.1);
+        return (int)(Mathf.Clamp01(currentPos) / _space + 0.1);
     }
 
 }
