@@ -1,8 +1,8 @@
 using UnityEngine;
 using CALNELIA.Audio;
 
-public class AudioCoinManger 
-    : ControllerSingleton<AudioCoinManger>
+public class AudioCoinManager 
+    : ControllerSingleton<AudioCoinManager>
 {  
     AudioDatas _data;
     mAudio _drop;

@@ -17,7 +17,7 @@ public class Prop00 : PropBase<Prop00>
     private bool _isTrigger;
 
     //audio
-    private AudioCoinManger _audioMng;
+    private AudioCoinManager _audioMng;
     #endregion
 
 
@@ -26,7 +26,7 @@ public class Prop00 : PropBase<Prop00>
     {
         _isTrigger = false;
 
-        _audioMng = ControllerSingleton<AudioCoinManger>.Instance;
+        _audioMng = ControllerSingleton<AudioCoinManager>.Instance;
         _audioMng.Drop();
     }
 

@@ -2,7 +2,7 @@ using CALNELIA.Common;
 using System.Collections.Generic;
 using UnityEngine;
 
-public class PlayerManage___old : ManageTemplate<PlayerManage___old>
+public class PlayerManage_old : ManageTemplate<PlayerManage_old>
 {
     bool _pause;
     float _interval;
