@@ -89,7 +89,7 @@ public class IScrollAvatarEffect : ManageTemplate<IScrollAvatarEffect>
 
         for (int i = 0; i < 7; i++,currentID++)
         {
-            if(currentID>=0&&currentID<32)
+            if(currentID>=0&&currentID<BaseDatas.mMaximumAvatar)
                 _isi.mAvatarElement[currentID].parent.localScale =
                     new Vector3(_initScaleValue[i], _initScaleValue[i], _initScaleValue[i]);
         }

@@ -41,7 +41,7 @@ public class IScrollAvatarManage : ControllerSingleton<IScrollAvatarManage>,IPoi
     private void Awake()
     {
         _sr = GetComponent<ScrollRect>();
-        _gridCount = 32;
+        _gridCount = BaseDatas.mMaximumAvatar;
         _space = 1.0f / (_gridCount - 1);
         _sr.horizontalNormalizedPosition = 0;
         _isFreeScroll = true;

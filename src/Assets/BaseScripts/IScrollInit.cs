@@ -53,8 +53,8 @@ public class IScrollInit : ManageTemplate<IScrollInit>
         mAvatarName = GameObject.Find("MenuAvatarCanvas/AvatarPanel/HeadBG/AvatarName").GetComponent<Text>();
         _avatarLockColor = new Color(0.933f, 0.757f, 0.376f);
         _propLockColor = new Color[4] { new Color(1.0f, 0.459f, 0.310f, 0.588f), new Color(1.0f, 0.280f, 0.349f, 0.588f), new Color(0.808f, 0.196f, 0.588f, 0.588f), new Color(0.553f, 0.247f, 0.824f, 0.588f) };
-        _avatarElement = new Transform[32];
-        _propElement = new Transform[32];
+        _avatarElement = new Transform[BaseDatas.mMaximumAvatar];
+        _propElement = new Transform[BaseDatas.mMaximumProp];
 
         _avatarNameArray = _bd.mAvatarNameArray;
         _propNameArray = _bd.mPropNameArray;
@@ -67,7 +67,7 @@ public class IScrollInit : ManageTemplate<IScrollInit>
 
     void InitAvatar()
      {
-        for (int i = 0; i < 32; i++)
+        for (int i = 0; i < BaseDatas.mMaximumAvatar; i++)
         {
             _avatarElement[i] = _srAvatar.GetChild(i).GetChild(0);
             _avatarElement[i].GetComponent<Image>().sprite = PlayerGlobal.spriteHeads[i];
@@ -93,7 +93,7 @@ public class IScrollInit : ManageTemplate<IScrollInit>
     {
         int propID = _prefs.mPropUnlockData;
 
-        for (int i = 0; i < 32; i++)
+        for (int i = 0; i < BaseDatas.mMaximumProp; i++)
         {
             _propElement[i] = _srProp.GetChild(i);
             _propElement[i].GetChild(1).GetChild(0).GetComponent<Text>().text = IMathf.ThousandSeparator(_propPriceArray[i]);

@@ -30,19 +30,19 @@ public class BuyPrizeBase : ManageTemplate<BuyPrizeBase>
     {
         _currentPropID = _prefs.mPropUnlockData;
 
-        if (_currentPropID >= 32)
+        if (_currentPropID >= BaseDatas.mMaximumProp)
             return;
 
         _currentGold = _prefs.mGold+ _prefs.mPropUnlockGold + count;
 
-        for (int i = _currentPropID; i < 32; i++)
+        for (int i = _currentPropID; i < BaseDatas.mMaximumProp; i++)
         {
             if (_currentGold >= _data.mPropPriceArray[i])
             {
                 _currentGold -= _data.mPropPriceArray[i];
                 _prefs.mPropUnlockData++;
                 
-                if(_prefs.mPropUnlockData >= 32)
+                if(_prefs.mPropUnlockData >= BaseDatas.mMaximumProp)
                 {
                     _prefs.mIsAllPropsUnlocked = true;
                     _prefs.mPropUnlockGold =-1;
@@ -150,7 +150,7 @@ public class BuyPrizeBase : ManageTemplate<BuyPrizeBase>
     public void purchase_PropsUnlockAll()
     {
         _prefs.mIsAllPropsUnlocked = true;
-        _prefs.mPropUnlockData = 32;
+        _prefs.mPropUnlockData = BaseDatas.mMaximumProp;
         _prefs.mPropUnlockGold = -1;
         _prefs.mGold = -1; 
     }
@@ -159,7 +159,7 @@ public class BuyPrizeBase : ManageTemplate<BuyPrizeBase>
     public void YouAreMyDad()
     {
         _prefs.mGold = -1;
-        _prefs.mPropUnlockData = 32;
+        _prefs.mPropUnlockData = BaseDatas.mMaximumProp;
         _prefs.mSetHero_AllUnlock();
 
         _prefs.mIsPermanent2X = _prefs.mIsAllHerosUnlocked = _prefs.mIsAllPropsUnlocked = true;

@@ -34,7 +34,7 @@ public class FreeHeroPanelManage : ControllerSingleton<FreeHeroPanelManage>
         _allPur = _prefs.mGetHeroAllPurchaseData();
 
         //Collect the locked characters and store them in this list
-        for (int i = 0; i < 32; i++)
+        for (int i = 0; i < BaseDatas.mMaximumAvatar; i++)
         {
             if (!_allPur[i])
             {

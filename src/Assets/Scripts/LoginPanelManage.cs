@@ -1,4 +1,5 @@
 using UnityEngine;
+using CALNELIA.Common;
 
 public class LoginPanelManage : PanelBehaviour
 {
@@ -35,7 +36,7 @@ public class LoginPanelManage : PanelBehaviour
     {
         _menuAudio.ButtonDown();
         _menuAudio.OpenPanel(0.1f);
-        base.Btn_LoadLevelAsync(2);
+        base.Btn_LoadLevelAsync(SceneName.GameScene);
 
         ManageTemplate<IPrefsManage>.Instance.SetLoginCounter();
     }
@@ -47,7 +48,7 @@ public class LoginPanelManage : PanelBehaviour
     {
         _menuAudio.ButtonDown();
         _menuAudio.OpenPanel(0.1f);
-        base.Btn_LoadLevelAsync(4);
+        base.Btn_LoadLevelAsync(SceneName.PurchaseScene);
     }
 
     /// <summary>
@@ -57,7 +58,7 @@ public class LoginPanelManage : PanelBehaviour
     {
         _menuAudio.ButtonDown();
         _menuAudio.OpenPanel(0.1f);
-        base.Btn_LoadLevelAsync(3);
+        base.Btn_LoadLevelAsync(SceneName.AvatarScene);
     }
 
     public void Btn_option(Animator ani)

@@ -1,4 +1,5 @@
 using UnityEngine;
+using CALNELIA.Common;
 
 using UnityEngine.UI;
 using MK.Purchase;
@@ -70,7 +71,7 @@ public class OptionPanelManage : PanelBehaviour
         {
             _loadingPanel.SetBool("IsOpen", false);
             _purchase.State = PurchaseAndroidManager.PurchaseState.Null;
-            Btn_LoadLevelAsync(3);
+            Btn_LoadLevelAsync(SceneName.AvatarScene);
         }else if(_purchase.State == PurchaseAndroidManager.PurchaseState.Failded)
         {
             _Failedpanel.SetTrigger("start");

@@ -1,4 +1,5 @@
 using UnityEngine;
+using CALNELIA.Common;
 
 using UnityEngine.UI;
 using MK.Purchase;
@@ -38,7 +39,7 @@ public class PurchasePanelManage : PanelBehaviour
         {
             _loadingPanel.SetBool("IsOpen", false);
             _purchase.State = PurchaseAndroidManager.PurchaseState.Null;
-            Btn_LoadLevelAsync(3);
+            Btn_LoadLevelAsync(SceneName.AvatarScene);
         }
         else if (_purchase.State == PurchaseAndroidManager.PurchaseState.Failded)
         {
@@ -59,7 +60,7 @@ public class PurchasePanelManage : PanelBehaviour
 
     public void Btn_Back()
     {
-        base.Btn_LoadLevelAsync(1);
+        base.Btn_LoadLevelAsync(SceneName.LoginScene);
         _menuAudio.ButtonDown();
         _menuAudio.OpenPanel(0.1f);
     }

@@ -3,6 +3,7 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using CALNELIA.Common;
 
 public class ScoreboardPanelManage : ControllerSingleton<ScoreboardPanelManage>
 {
@@ -36,14 +37,14 @@ public class ScoreboardPanelManage : ControllerSingleton<ScoreboardPanelManage>
         _leaderboards = ControllerSingleton<LeaderboardsManager>.Instance;
         _menuAudio = ManageTemplate<PanelOpenAudioManager>.Instance;
         
-        if (_prefs.mPropUnlockData >= 32)
+        if (_prefs.mPropUnlockData >= BaseDatas.mMaximumProp)
         {
-            _prefs.mPropUnlockData = 32;
+            _prefs.mPropUnlockData = BaseDatas.mMaximumProp;
             _prefs.mIsAllPropsUnlocked = true;
         }
         if (_prefs.mIsAllPropsUnlocked == true)
         {
-            _unlockPropID = 32;
+            _unlockPropID = BaseDatas.mMaximumProp;
             _propPrice = _baseData.mPropPriceArray[31];
             _propSprite = PropGlobal.sprites[31];
         }
@@ -105,7 +106,7 @@ public class ScoreboardPanelManage : ControllerSingleton<ScoreboardPanelManage>
         {
             StopUpdate();
         }
-        SceneManager.LoadSceneAsync(3);
+        SceneManager.LoadSceneAsync(SceneName.AvatarScene);
         _menuAudio.ButtonDown();
     }
     public void Btn_Leaderboard()
@@ -235,7 +236,7 @@ public class ScoreboardPanelManage : ControllerSingleton<ScoreboardPanelManage>
         UIGlobal.mUnlockPropIcon.SetBool("Unlock", false);
         UIGlobal.mUnlockPropPanel.SetBool("IsOpen", false);
 
-        if (_prefs.mPropUnlockData >= 32)
+        if (_prefs.mPropUnlockData >= BaseDatas.mMaximumProp)
         {
             _prefs.mIsAllPropsUnlocked = true;
             _txtGold.text = ">> PLUTE <<";
@@ -290,7 +291,7 @@ public class ScoreboardPanelManage : ControllerSingleton<ScoreboardPanelManage>
             {
                 if (_prefs.mPropUnlockData >= 31)
                 {
-                    _prefs.mPropUnlockData = 32;
+                    _prefs.mPropUnlockData = BaseDatas.mMaximumProp;
                     _prefs.mIsAllPropsUnlocked = true;
                     _txtGold.text = ">> PLUTE <<";
                     _txtGold.fontSize = 35;

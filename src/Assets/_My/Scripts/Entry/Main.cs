@@ -1,4 +1,5 @@
 using UnityEngine;
+using CALNELIA.Common;
 using System.Collections;
 using UnityEngine.UI;
 
@@ -43,7 +44,7 @@ public class Main : ControllerSingleton<Main>
 
     IEnumerator LoadSceneAsync()
     {
-        ao = UnityEngine.SceneManagement.SceneManager.LoadSceneAsync(1);
+        ao = UnityEngine.SceneManagement.SceneManager.LoadSceneAsync(SceneName.LoginScene);
         yield return ao;
     }
 }

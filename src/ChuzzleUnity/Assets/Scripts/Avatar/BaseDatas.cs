@@ -31,7 +31,7 @@ public class BaseDatas : ManageTemplate<BaseDatas>
         };
         mFreeCoinArray = new int[7] { 1000,2000,5000,10000,20000,25000,30000 };
         //购物界面和结束界面的道具说明词条来源
-        mPropLogArrayT = new string[32]{
+        mPropLogArrayT = new string[mMaximumProp]{
             "[Gold:+5]\n"+"[Scores:+1]",
             "[Injury Free:Lasts for 20s]",
             "[Gold:+100]\n"+"[Scores:+5]",
@@ -66,7 +66,7 @@ public class BaseDatas : ManageTemplate<BaseDatas>
             "[Body:-all]\n"+"[Speed:+1]\n"+"[Unlock :"+IntToStr(mPropPriceArray[31])+"]"
         };
 
-        mPropLogArrayB = new string[32]{
+        mPropLogArrayB = new string[mMaximumProp]{
             "Let's start from collecting the first gold coin!",
             "Pay attention to the countdown. You only have 20 seconds for free activity.",
             "Seems like paying by card is more convenient...",
