@@ -202,7 +202,7 @@ public static partial class Scenes
         flash._speed = 2f;
         Build.Image("LeaderboardButton", panel);                     // 5
 
-        // the start buttons' jingle (ScoreboardPanelManage.GetSoundStartButtonComplate)
+        // the start buttons' jingle (ScoreboardPanelManage.GetSoundStartButtonComponent)
         Jingle(panel);
         return sb;
     }

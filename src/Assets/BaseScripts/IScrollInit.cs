@@ -16,7 +16,7 @@ public class IScrollInit : ManageTemplate<IScrollInit>
     private string[] _propNameArray;
     private IPrefsManage _prefs;
     private BaseDatas _bd;
-    private bool[] _rolePruchase; 
+    private bool[] _rolePurchase; 
     private int _colorNum;
 
     public Transform[] mAvatarElement
@@ -60,7 +60,7 @@ public class IScrollInit : ManageTemplate<IScrollInit>
         _propNameArray = _bd.mPropNameArray;
         _propPriceArray = _bd.mPropPriceArray;
 
-        _rolePruchase = _prefs.mGetHeroAllPurchaseData();
+        _rolePurchase = _prefs.mGetHeroAllPurchaseData();
         InitAvatar();
         InitProps();
     }
@@ -74,7 +74,7 @@ public class IScrollInit : ManageTemplate<IScrollInit>
             mAvatarName.text = _avatarNameArray[_prefs.mCurrentHero];
 
 
-            if (_rolePruchase[i])//not lock
+            if (_rolePurchase[i])//not lock
             {
                 _avatarElement[i].GetComponent<Image>().material = null;//默认Material
                 _avatarElement[i].GetComponent<Image>().color = Color.white;

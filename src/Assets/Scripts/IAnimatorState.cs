@@ -5,7 +5,7 @@ public class IAnimStateInfo
 {
     #region 变量
     AnimatorStateInfo _info;
-    bool _isInTraned = true;
+    bool _isTransitioned = true;
     #endregion
 
     /*动画是否播放结束*/
@@ -28,11 +28,11 @@ public class IAnimStateInfo
     public bool mIsAnimPlayEnd(Animator ani)
     {
         if (ani.IsInTransition(0))
-            _isInTraned = true;
+            _isTransitioned = true;
         else
         {
             _info = ani.GetCurrentAnimatorStateInfo(0);
-            if (_info.length > 1 && _info.normalizedTime > 1 && _isInTraned)
+            if (_info.length > 1 && _info.normalizedTime > 1 && _isTransitioned)
                 return true;
         }
         return false;

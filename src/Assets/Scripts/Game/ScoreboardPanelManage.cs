@@ -441,7 +441,7 @@ public class ScoreboardPanelManage : ControllerSingleton<ScoreboardPanelManage>
 
     #endregion
 
-    public SoundStartButton GetSoundStartButtonComplate()
+    public SoundStartButton GetSoundStartButtonComponent()
     {
         return gameObject.GetComponent<SoundStartButton>();
     }

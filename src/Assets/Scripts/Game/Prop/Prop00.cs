@@ -39,11 +39,11 @@ public class Prop00 : PropBase<Prop00>
         {
             _isTrigger = true;
             PopupScore(transform.position, _increaseGoldNumber);//加分跳字效果
-            SetScroe(_increaseScore, _increaseGoldNumber);
+            SetScore(_increaseScore, _increaseGoldNumber);
             AddSnakeBody(_increaseBody);
 
             DeleteInList(gameObject);//删除物体
-            DestoryCollider(gameObject.GetComponent<Collider2D>());
+            DestroyCollider(gameObject.GetComponent<Collider2D>());
             gameObject.GetComponent<Animator>().SetTrigger("die");
             Event_Destroy(_destroyTime);
 

@@ -33,7 +33,7 @@ public class Prop05 : PropBase<Prop05>
         if (other.tag == "PlayerHeadTrigger")
         {
             DeleteInList(gameObject);
-            DestoryCollider(gameObject.GetComponent<Collider2D>());//本道具无碰撞
+            DestroyCollider(gameObject.GetComponent<Collider2D>());//本道具无碰撞
             _ani.SetTrigger("die");
             Event_Destroy(_destroyTime);
 

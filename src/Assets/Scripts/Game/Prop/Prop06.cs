@@ -42,7 +42,7 @@ public class Prop06 : PropBase<Prop06> {
         if (other.tag == "PlayerHeadTrigger") {
             print(other.name);
             this.CameraShake();
-            this.DestoryCollider<PolygonCollider2D>(this.gameObject.GetComponent<PolygonCollider2D>());
+            this.DestroyCollider<PolygonCollider2D>(this.gameObject.GetComponent<PolygonCollider2D>());
             this.DeleteInList(this.gameObject);
             this.gameObject.GetComponent<Animator>().SetTrigger("state");
             for (int i = 0, max = this._points.Length; i < max; i++) {

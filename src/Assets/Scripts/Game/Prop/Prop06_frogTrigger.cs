@@ -17,16 +17,16 @@ public class Prop06_frogTrigger : PropBase<Prop06_frogTrigger> {
     void OnTriggerEnter2D(Collider2D other) {
         if (other.tag == "PlayerHeadTrigger" || other.tag == "PlayerBody") {
             this.PopupScore(transform.position, this._increaseGoldNumber);
-            this.SetScroe(this._increaseScore, this._increaseGoldNumber);
+            this.SetScore(this._increaseScore, this._increaseGoldNumber);
             this.AddSnakeBody(this._increaseBody);
             this.DeleteInList(transform.parent.gameObject);
-            this.DestoryCollider<CircleCollider2D>(gameObject.GetComponent<CircleCollider2D>());
+            this.DestroyCollider<CircleCollider2D>(gameObject.GetComponent<CircleCollider2D>());
             transform.GetComponentInParent<Animator>().SetTrigger("die");
         } else if (other.tag == "WallCollider") {
             this.PopupScore(transform.position, this._increaseGoldNumber / 4);
-            this.SetScroe(this._increaseScore, this._increaseGoldNumber / 4);
+            this.SetScore(this._increaseScore, this._increaseGoldNumber / 4);
             this.DeleteInList(transform.parent.gameObject);
-            this.DestoryCollider<CircleCollider2D>(gameObject.GetComponent<CircleCollider2D>());
+            this.DestroyCollider<CircleCollider2D>(gameObject.GetComponent<CircleCollider2D>());
             transform.GetComponentInParent<Animator>().SetTrigger("die");
         } else {
             return;

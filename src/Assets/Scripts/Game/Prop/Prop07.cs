@@ -46,7 +46,7 @@ public class Prop07 : PropBase<Prop07> {
             this.CameraShake();
             this._effectBase.PlayAnimation();
             this._ani.SetTrigger("null");
-            this.DestoryCollider<CircleCollider2D>(gameObject.GetComponent<CircleCollider2D>());
+            this.DestroyCollider<CircleCollider2D>(gameObject.GetComponent<CircleCollider2D>());
             StartCoroutine(TimeCounterDestroy());
             this._audio_lead.Stop();
             this._audio_bomb.Play();

@@ -83,9 +83,9 @@ public class Prop08 : PropBase<Prop08> {
             this.CameraShake();
             this.DeleteInList(transform.parent.gameObject);
             gameObject.GetComponent<Animator>().SetTrigger("die");
-            this.DestoryCollider<CircleCollider2D>(gameObject.GetComponent<CircleCollider2D>());
+            this.DestroyCollider<CircleCollider2D>(gameObject.GetComponent<CircleCollider2D>());
             this.PopupScore(transform.position, this._score);
-            this.SetScroe(1, this._score);
+            this.SetScore(1, this._score);
             this.Event_Destroy(transform.parent.gameObject, 1f);
             this._audioMng.Play(AudioChuzzleManager.ID.Die, true);
             this._audioMng.Play(AudioChuzzleManager.ID.Move, false);

@@ -41,7 +41,7 @@ public class Prop10 : PropBase<Prop10> {
         if (other.tag == "PlayerHeadTrigger") {
             this.CameraShake();
             this.DeleteInList(gameObject);
-            this.DestoryCollider<CircleCollider2D>(gameObject.GetComponent<CircleCollider2D>());
+            this.DestroyCollider<CircleCollider2D>(gameObject.GetComponent<CircleCollider2D>());
             gameObject.GetComponent<Animator>().SetTrigger("zoomout");
 
             this._audioMng.Play(AudioChuzzleManager.ID.Die, true);

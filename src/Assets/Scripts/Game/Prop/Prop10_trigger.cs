@@ -34,18 +34,18 @@ public class Prop10_trigger : PropBase<Prop10_trigger> {
             this.CameraShake();
             this.DeleteInList(transform.parent.gameObject);
             gameObject.GetComponent<Animator>().SetTrigger("die");
-            this.DestoryCollider<CircleCollider2D>(gameObject.GetComponent<CircleCollider2D>());
+            this.DestroyCollider<CircleCollider2D>(gameObject.GetComponent<CircleCollider2D>());
             this.PopupScore(transform.position, this._score);
-            this.SetScroe(1, this._score);
+            this.SetScore(1, this._score);
             this.Event_Destroy(transform.parent.gameObject, 1f);
         } else if (other.tag == "WallCollider") {
             this._isTrigger = true;
             this.CameraShake();
             this.DeleteInList(transform.parent.gameObject);
             gameObject.GetComponent<Animator>().SetTrigger("die");
-            this.DestoryCollider<CircleCollider2D>(gameObject.GetComponent<CircleCollider2D>());
+            this.DestroyCollider<CircleCollider2D>(gameObject.GetComponent<CircleCollider2D>());
             this.PopupScore(transform.position, this._score / 4);
-            this.SetScroe(1, this._score / 4);
+            this.SetScore(1, this._score / 4);
             this.Event_Destroy(transform.parent.gameObject, 1f);
         } else {
             return;

@@ -20,7 +20,7 @@ public class Prop11 : PropBase<Prop11> {
     void OnTriggerEnter2D(Collider2D other) {
         if (other.tag == "PlayerHeadTrigger") {
             this.DeleteInList(gameObject);
-            this.DestoryCollider<CircleCollider2D>(gameObject.GetComponent<CircleCollider2D>());
+            this.DestroyCollider<CircleCollider2D>(gameObject.GetComponent<CircleCollider2D>());
             Instantiate<GameObject>(this._arrow);
             this._ani.SetTrigger("zoomin");
 

@@ -17,7 +17,7 @@ public class Prop11_trigger : PropBase<Prop11_trigger> {
     private Coroutine _exitRound;
 
     private CALNELIA.Audio.AudioDatas _audioData;
-    private CALNELIA.Audio.mAudio _audio_collde;
+    private CALNELIA.Audio.mAudio _audio_collide;
 
     void Awake() {
         this._ani = gameObject.GetComponent<Animator>();
@@ -29,7 +29,7 @@ public class Prop11_trigger : PropBase<Prop11_trigger> {
         this._music = ManageTemplate<MusicManager>.Instance;
 
         this._audioData = ManageTemplate<CALNELIA.Audio.AudioDatas>.Instance;
-        this._audio_collde = new CALNELIA.Audio.mAudio(this.gameObject, false, this._audioData.Sponge, false);
+        this._audio_collide = new CALNELIA.Audio.mAudio(this.gameObject, false, this._audioData.Sponge, false);
     }
 
     IEnumerator Start() {
@@ -50,7 +50,7 @@ public class Prop11_trigger : PropBase<Prop11_trigger> {
             if (this._exitRound != null) StopCoroutine(this._exitRound);
             this._exitRound = StartCoroutine(this.ExitRound());
             this._ani.SetTrigger("hit");
-            this._audio_collde.Play();
+            this._audio_collide.Play();
         }
     }
 

@@ -29,10 +29,10 @@ public class Prop12 : PropBase<Prop12> {
 		if (other.tag == "PlayerHeadTrigger") {
 			this.CameraShake();
 			this.PopupScore(transform.position, this._increaseGoldNumber);
-			this.SetScroe(this._increaseScore, this._increaseGoldNumber);
+			this.SetScore(this._increaseScore, this._increaseGoldNumber);
 			this.AddSnakeBody(this._increaseBody);
             this.DeleteInList(gameObject);
-            this.DestoryCollider<PolygonCollider2D>(gameObject.GetComponent<PolygonCollider2D>());
+            this.DestroyCollider<PolygonCollider2D>(gameObject.GetComponent<PolygonCollider2D>());
             gameObject.GetComponent<Animator>().SetTrigger("Die");
 
             this._audio_end.Play();

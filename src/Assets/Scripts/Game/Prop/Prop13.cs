@@ -22,7 +22,7 @@ public class Prop13 : PropBase<Prop13> {
             Instantiate(this._gridFloors, Vector3.zero, Quaternion.identity);
             this.CameraShake();
             this.DeleteInList(this._ob);
-            this.DestoryCollider<CircleCollider2D>(gameObject.GetComponent<CircleCollider2D>());
+            this.DestroyCollider<CircleCollider2D>(gameObject.GetComponent<CircleCollider2D>());
             gameObject.GetComponent<Animator>().SetTrigger("state");
 
             this._music.SetMusic(3, true);

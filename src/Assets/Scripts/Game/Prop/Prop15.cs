@@ -59,7 +59,7 @@ public class Prop15 : PropBase<Prop15>
                     CameraShake();
                     _ani.SetTrigger("die");
                     DeleteInList(this.gameObject);
-                    DestoryCollider(this.gameObject.GetComponent<PolygonCollider2D>());
+                    DestroyCollider(this.gameObject.GetComponent<PolygonCollider2D>());
                     _audioMng.Play(AudioEatManager.ID.Eat);
                     yield break;
                 } else {

@@ -6,7 +6,7 @@ public class Prop16 : PropBase<Prop16>
     [HideInInspector]
     public bool mIsTrigger;
 
-    private int _howMay;
+    private int _howMany;
     private Animator _ani;
 
     //audio
@@ -15,7 +15,7 @@ public class Prop16 : PropBase<Prop16>
     void Awake()
     {
         mIsTrigger = false;
-        _howMay = 0;
+        _howMany = 0;
         _ani = this.gameObject.GetComponent<Animator>();
         _audioMng = ControllerSingleton<AudioBulbManager>.Instance;
         _audioMng.Reset();
@@ -23,7 +23,7 @@ public class Prop16 : PropBase<Prop16>
 
     public void Event_chackLight(int id)
     {
-        if (_howMay + 1 == id)
+        if (_howMany + 1 == id)
         {
             if (id == 5)
             {
@@ -33,28 +33,28 @@ public class Prop16 : PropBase<Prop16>
             else
             {
                 _Line.localScale = new Vector3(_Line.localScale.x + 0.25f, 1f, 1f);
-                _howMay = id;
+                _howMany = id;
             }
             _audioMng.Play(AudioBulbManager.ID.Coin);
         }
         else
         {
             _Line.localScale = Vector3.zero;
-            Failded();
+            Failed();
         }
     }
 
     void Finished()
     {
         mIsTrigger = true;
-        SetScroe(0, 500);
+        SetScore(0, 500);
         PopupScore(transform.position, 500);
         DeleteInList(this.gameObject);
         _audioMng.Play(AudioBulbManager.ID.Coin);
         _ani.SetTrigger("Die");
     }
 
-    void Failded()
+    void Failed()
     {
         mIsTrigger = true;
         DeleteInList(this.gameObject);

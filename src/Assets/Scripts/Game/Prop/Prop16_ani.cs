@@ -27,11 +27,11 @@ public class Prop16_ani : PropBase<Prop16_ani>
         if (other.tag == "PlayerHeadTrigger")
         {
             CameraShake();
-            SetScroe(1, 60);
+            SetScore(1, 60);
             AddSnakeBody(1);
             PopupScore(transform.position, 60);
             _ani.SetTrigger("hit");
-            DestoryCollider(_collider);
+            DestroyCollider(_collider);
             _parent.Event_chackLight(_num);
             _audioMng.Play(AudioBulbManager.ID.Hit);
         }

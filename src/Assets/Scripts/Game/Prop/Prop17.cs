@@ -26,7 +26,7 @@ public class Prop17 : PropBase<Prop17>
         {
             CameraShake();
             DeleteInList(this.gameObject);
-            DestoryCollider(this.gameObject.GetComponent<PolygonCollider2D>());
+            DestroyCollider(this.gameObject.GetComponent<PolygonCollider2D>());
             this.gameObject.GetComponent<Animator>().SetTrigger("zoomout");
             ControllerSingleton<CountdownPanel>.Instance.mHPLockStart(other.transform.position);
 

@@ -32,11 +32,11 @@ public class Prop17_pop : PropBase<Prop17_pop>
         if (other.tag == "PlayerHeadTrigger")
         {
             PopupScore(_newPos, _increaseGoldNumber);//加分跳字效果
-            SetScroe(_increaseScore, _increaseGoldNumber);
+            SetScore(_increaseScore, _increaseGoldNumber);
             AddSnakeBody(_increaseBody);
 
             DeleteInList(this.gameObject);//删除物体
-            DestoryCollider(this.gameObject.GetComponent<CircleCollider2D>());
+            DestroyCollider(this.gameObject.GetComponent<CircleCollider2D>());
             this.gameObject.GetComponent<Animator>().SetTrigger("state");
             Destroy(Instantiate(_dEffect, this.transform.position, Quaternion.identity), 2f);//产生击破特效
 

@@ -8,7 +8,7 @@ public class Prop18 : PropBase<Prop18>
     [HideInInspector]
     public bool mIsTrigger;
 
-    private int _howMay;
+    private int _howMany;
     private Animator _ani;
     private SpriteRenderer _batteryInSR;
 
@@ -22,7 +22,7 @@ public class Prop18 : PropBase<Prop18>
         _ani = this.gameObject.GetComponent<Animator>();
         _batteryInSR = _batteryIn.GetComponent<SpriteRenderer>();
 
-        _howMay = 0;
+        _howMany = 0;
         _colors = new Color[8] { new Color(1, 0.25f, 1), new Color(1, 0.5f, 1), new Color(1, 0.75f, 1), new Color(1, 1, 1), new Color(0.75f, 1, 1), new Color(0.5f, 1, 1), new Color(0.25f, 1, 1), Color.cyan };
         
         for (int i = 0; i < _lines.Length; i++)
@@ -38,14 +38,14 @@ public class Prop18 : PropBase<Prop18>
         if (other.tag == "PlayerHeadTrigger")
         {
             CameraShake();
-            DestoryCollider(this.gameObject.GetComponent<BoxCollider2D>());
+            DestroyCollider(this.gameObject.GetComponent<BoxCollider2D>());
             _ani.SetTrigger("hit");
         }
     }
 
     public void Event_chackLight(int id)
     {
-        if (_howMay + 1 == id)
+        if (_howMany + 1 == id)
         {
             if (id == 8)
             {
@@ -57,7 +57,7 @@ public class Prop18 : PropBase<Prop18>
             }
             else
             {
-                _howMay = id;
+                _howMany = id;
 
                 _batteryIn.localScale = new Vector3(1, id * 0.125f, 1);
                 _batteryInSR.color = _colors[id - 1];
@@ -66,20 +66,20 @@ public class Prop18 : PropBase<Prop18>
             _audioMng.Play(AudioBulbManager.ID.Coin);
         }
         else
-            Failded();
+            Failed();
     }
 
     void Finished()
     {
         mIsTrigger = true;
-        SetScroe(0, 800);
+        SetScore(0, 800);
         PopupScore(transform.position, 800);
         DeleteInList(this.gameObject);
         _audioMng.Play(AudioBulbManager.ID.Coin);
         _ani.SetTrigger("die");
     }
 
-    void Failded()
+    void Failed()
     {
         mIsTrigger = true;
         DeleteInList(this.gameObject);

@@ -28,11 +28,11 @@ public class Prop18_ani : PropBase<Prop18_ani>
         if (other.tag == "PlayerHeadTrigger")
         {
             CameraShake();
-            SetScroe(1, 100);
+            SetScore(1, 100);
             AddSnakeBody(1);
             PopupScore(transform.position, 100);
             _ani.SetTrigger("hit");
-            DestoryCollider(_collider);
+            DestroyCollider(_collider);
             _parent.Event_chackLight(_num);
             _audioMng.Play(AudioBulbManager.ID.Hit);
         }

@@ -36,7 +36,7 @@ public class Prop19 : PropBase<Prop19>
         if (other.tag == "PlayerHeadTrigger")
         {
             CameraShake();
-            DestoryCollider(this.gameObject.GetComponent<CircleCollider2D>());
+            DestroyCollider(this.gameObject.GetComponent<CircleCollider2D>());
             _ani.SetTrigger("null");
 
             StartCoroutine(DestroyHeroBodys());

@@ -82,7 +82,7 @@ public class Prop20 : PropBase<Prop20>
                 {
                     _ani.SetTrigger("mouth");
                     PopupScore(_mouth.position, _number._godNum);//加分跳字效果
-                    SetScroe(1, _number._godNum);
+                    SetScore(1, _number._godNum);
                     _audio_coin.Play();
                     yield return new WaitForSeconds(0.3f);
                 }

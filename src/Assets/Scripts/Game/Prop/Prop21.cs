@@ -11,7 +11,7 @@ public class Prop21 : PropBase<Prop21>
     void Start()
     {
         _audioData = ManageTemplate<AudioDatas>.Instance;
-        new mAudio(this.gameObject, true, _audioData.Propller).Play();
+        new mAudio(this.gameObject, true, _audioData.Propeller).Play();
         new mAudio(this.gameObject, false, _audioData.PropDrop).Play();
     }
 
@@ -21,7 +21,7 @@ public class Prop21 : PropBase<Prop21>
         {
             CameraShake();
             DeleteInList(this.gameObject);
-            DestoryCollider(this.gameObject.GetComponent<CircleCollider2D>());
+            DestroyCollider(this.gameObject.GetComponent<CircleCollider2D>());
             this.gameObject.GetComponent<Animator>().SetTrigger("die");
 
             Event_Destroy(0f);

@@ -27,7 +27,7 @@ public class Prop21_head :PropBase<Prop21_head>
         _audio_gun = new CALNELIA.Audio.mAudio(gameObject, false, _audioData.LaserGun);
         _audio_bubble = new CALNELIA.Audio.mAudio(gameObject, false, _audioData.Bubble);
         _audio_die = new CALNELIA.Audio.mAudio(_audioMng.gameObject, false, _audioData.PropDie);
-        new CALNELIA.Audio.mAudio(gameObject, true, _audioData.Propller).Play();
+        new CALNELIA.Audio.mAudio(gameObject, true, _audioData.Propeller).Play();
     }
 
     private IEnumerator Start()

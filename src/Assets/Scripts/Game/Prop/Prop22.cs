@@ -53,7 +53,7 @@ public class Prop22 :Prop20
                 _ani.SetTrigger("mouth");
                 PopupScore(_mouth.position, _number._godNum);
                 _number.CalNumber();
-                SetScroe(1, _number._godNum);
+                SetScore(1, _number._godNum);
                 _number.OnStart();
                 _audio_coin.Play();
                 yield return new WaitForSeconds(0.3f);

@@ -23,7 +23,7 @@ public class Prop23:PropBase<Prop23>
         if (other.tag == "PlayerHeadTrigger")
         {
             DeleteInList(gameObject);
-            DestoryCollider<CircleCollider2D>(GetComponent<CircleCollider2D>());
+            DestroyCollider<CircleCollider2D>(GetComponent<CircleCollider2D>());
             Instantiate(_arrow);
             _ani.SetTrigger("zoomin");
             _audio_start.Play();

@@ -11,14 +11,14 @@ public class Prop23_trigger :PropBase<Prop23_trigger>
     private Transform _parent;
 
     private CALNELIA.Audio.AudioDatas _audioData;
-    private CALNELIA.Audio.mAudio _audio_collde, _audio_turn;
+    private CALNELIA.Audio.mAudio _audio_collide, _audio_turn;
 
     void Awake()
     {
         _ani = gameObject.GetComponent<Animator>();
         _ani.SetBool("isStart", true);
         _audioData = ManageTemplate<CALNELIA.Audio.AudioDatas>.Instance;
-        _audio_collde = new CALNELIA.Audio.mAudio(gameObject, false, _audioData.Collide);
+        _audio_collide = new CALNELIA.Audio.mAudio(gameObject, false, _audioData.Collide);
         _audio_turn = new CALNELIA.Audio.mAudio(gameObject, false, _audioData.Turn);
     }
 
@@ -43,7 +43,7 @@ public class Prop23_trigger :PropBase<Prop23_trigger>
             Round();
             _ani.SetTrigger("hit");
 
-            _audio_collde.Play();
+            _audio_collide.Play();
             _audio_turn.Play();
         }
     }

@@ -48,7 +48,7 @@ public class Prop24 :PropBase<Prop24>
             _ani.SetTrigger("die");
             CameraShake();
             DeleteInList(_ob.gameObject);//从地板生成器栈里移除
-            DestoryCollider<CircleCollider2D>(gameObject.GetComponent<CircleCollider2D>());
+            DestroyCollider<CircleCollider2D>(gameObject.GetComponent<CircleCollider2D>());
             _audioMng.Play(Prop26_AudioManager.ID.Die);
         }
     }

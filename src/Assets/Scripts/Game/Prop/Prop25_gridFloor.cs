@@ -12,7 +12,7 @@ public class Prop25_gridFloor :PropBase<Prop25_gridFloor>
 
     private CALNELIA.Audio.AudioDatas _audioData;
     private CALNELIA.Audio.mAudio[] _audio_tile;
-    private CALNELIA.Audio.mAudio _audio_dissitape;
+    private CALNELIA.Audio.mAudio _audio_dissipate;
 
     void Awake()
     {
@@ -23,7 +23,7 @@ public class Prop25_gridFloor :PropBase<Prop25_gridFloor>
         _music = ManageTemplate<MusicManager>.Instance;
 
         _audioData = ManageTemplate<CALNELIA.Audio.AudioDatas>.Instance;
-        _audio_dissitape = new CALNELIA.Audio.mAudio(gameObject, false, _audioData.Dissipate);
+        _audio_dissipate = new CALNELIA.Audio.mAudio(gameObject, false, _audioData.Dissipate);
         _audio_tile = new CALNELIA.Audio.mAudio[7];
         for (int i = 0; i < 7; i++)
         {
@@ -47,12 +47,12 @@ public class Prop25_gridFloor :PropBase<Prop25_gridFloor>
                 _pos = _generator.mCurrentPropList[_generator.mCurrentPropList.Count - 1].transform.position;
                 AddSnakeBody(1);
                 PopupScore(_pos, 50);//分数数字
-                SetScroe(1, 50);
+                SetScore(1, 50);
                 Instantiate(_rs, _pos, Quaternion.identity);
                 Destroy(_generator.mCurrentPropList[_generator.mCurrentPropList.Count - 1]);
                 _generator.mCurrentPropList.RemoveAt(_generator.mCurrentPropList.Count - 1);
 
-                _audio_dissitape.Play();
+                _audio_dissipate.Play();
             }
         }
     }

@@ -25,7 +25,7 @@ public class Prop28 :PropBase<Prop28>
     {
         if (_isMovement)
         {
-            Momement();
+            Movement();
         }
     }
     void OnTriggerEnter2D(Collider2D other)
@@ -36,7 +36,7 @@ public class Prop28 :PropBase<Prop28>
             _ani.SetTrigger("end");
         }
     }
-    private void Momement()
+    private void Movement()
     {
         _t += Time.deltaTime * (1 / _mult) * _speed;
         if (_t >= 1)
@@ -58,14 +58,14 @@ public class Prop28 :PropBase<Prop28>
     {
         if (transform.localScale.x >= 0.5f)
         {
-            SplitEnity(Vector2.left);
-            SplitEnity(Vector2.right);
+            SplitEntity(Vector2.left);
+            SplitEntity(Vector2.right);
             _audioMng.Play(Prop28_AudioManager.ID.Hit);
         }
         else
         {
             AddSnakeBody(1);
-            SetScroe(1, 300);//数字显示部分
+            SetScore(1, 300);//数字显示部分
             PopupScore(transform.position, 300);
             _audioMng.Play(Prop28_AudioManager.ID.Die);
         }
@@ -73,7 +73,7 @@ public class Prop28 :PropBase<Prop28>
         _pg.RemovePropList(gameObject);
         Destroy(gameObject);
     }
-    private void SplitEnity(Vector2 v)
+    private void SplitEntity(Vector2 v)
     {
         Vector2 originPos = (Vector2)transform.position + v * 2;
         GameObject temp = Instantiate(gameObject, originPos, Quaternion.identity) as GameObject;

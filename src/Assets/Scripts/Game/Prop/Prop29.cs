@@ -25,7 +25,7 @@ public class Prop29 :PropBase<Prop29>
         if (other.tag == "PlayerHeadTrigger") 
         {
             DeleteInList(transform.parent.gameObject);//地板父物体死亡
-            DestoryCollider<CircleCollider2D>(gameObject.GetComponent<CircleCollider2D>());//本道具无碰撞
+            DestroyCollider<CircleCollider2D>(gameObject.GetComponent<CircleCollider2D>());//本道具无碰撞
             _ani.SetTrigger("end");
             _trigger = Instantiate(_propTrigger) as Transform;
             _trigger.SetParent(_hero, false);

@@ -45,7 +45,7 @@ public class Prop30 : PropBase<Prop30>
         {
             _ani.SetTrigger("start");
             CameraShake();
-            DestoryCollider<CircleCollider2D>(gameObject.GetComponent<CircleCollider2D>());
+            DestroyCollider<CircleCollider2D>(gameObject.GetComponent<CircleCollider2D>());
 
             _audio_hit.Play();
             _audio_move.Play();

@@ -22,7 +22,7 @@ public class Prop31 : PropBase<Prop31>
             _ani.SetTrigger("end");
             CameraShake();
             DeleteInList(gameObject);
-            DestoryCollider<CircleCollider2D>(gameObject.GetComponent<CircleCollider2D>());
+            DestroyCollider<CircleCollider2D>(gameObject.GetComponent<CircleCollider2D>());
         }
     }
 }

@@ -17,7 +17,7 @@ public class PropBase<T> : ControllerSingleton<T> where T : PropBase<T>
     /// <summary>
     /// 移除碰撞体
     /// </summary>
-    protected void DestoryCollider<C>(C collider) where C : Collider2D
+    protected void DestroyCollider<C>(C collider) where C : Collider2D
     {
         if (collider != null)
             Destroy(collider);
@@ -42,7 +42,7 @@ public class PropBase<T> : ControllerSingleton<T> where T : PropBase<T>
     /// <summary>
     /// 设置分数、金币、最佳成绩; one prey more for the free gift
     /// </summary>
-    protected void SetScroe(int score, int gold)
+    protected void SetScore(int score, int gold)
     {
         ManageTemplate<ScoreManage>.Instance.mSetScoreUI(score);
         ManageTemplate<ScoreManage>.Instance.mSetGoldUI(gold);

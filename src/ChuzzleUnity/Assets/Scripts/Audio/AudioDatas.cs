@@ -38,7 +38,7 @@ namespace CALNELIA.Audio
         public AudioClip Tile;
         public AudioClip Bomb;
         public AudioClip Bomb_lead;
-        public AudioClip PaggyBank_collide;
+        public AudioClip PiggyBank_collide;
         public AudioClip Croak;
         public AudioClip Bottle;
         public AudioClip ShootArrow;
@@ -48,7 +48,7 @@ namespace CALNELIA.Audio
         public AudioClip BubbleMulti;
         
         public AudioClip LaserGun;
-        public AudioClip Propller;
+        public AudioClip Propeller;
         public AudioClip DripBomb;
         public AudioClip PowerWave;
         public AudioClip Lightning;
@@ -133,7 +133,7 @@ namespace CALNELIA.Audio
             Tile = Resources.Load<AudioClip>("Audio/Props/tile");
             Bomb = Resources.Load<AudioClip>("Audio/Props/bomb");
             Bomb_lead = Resources.Load<AudioClip>("Audio/Props/bomb_lead");
-            PaggyBank_collide = Resources.Load<AudioClip>("Audio/Props/paggyBank");
+            PiggyBank_collide = Resources.Load<AudioClip>("Audio/Props/paggyBank");
             Croak = Resources.Load<AudioClip>("Audio/Props/croak");
             Bottle = Resources.Load<AudioClip>("Audio/Props/bottle_drop");
             ShootArrow = Resources.Load<AudioClip>("Audio/Props/shootArrow");
@@ -141,7 +141,7 @@ namespace CALNELIA.Audio
             Bubble = Resources.Load<AudioClip>("Audio/Props/bubble");
             BubbleMulti = Resources.Load<AudioClip>("Audio/Props/bubble_multiple");
             LaserGun = Resources.Load<AudioClip>("Audio/Props/laserGun");
-            Propller = Resources.Load<AudioClip>("Audio/Props/propller");
+            Propeller = Resources.Load<AudioClip>("Audio/Props/propller");
             DripBomb = Resources.Load<AudioClip>("Audio/Props/drip_bomb");
             PowerWave = Resources.Load<AudioClip>("Audio/Props/powerWave");
             Lightning = Resources.Load<AudioClip>("Audio/Props/lightning");

@@ -20,7 +20,7 @@ namespace CALNELIA.Audio
             iss.source.Stop();
         }
 
-        public static void SwaichClip(this CALNELIA.Audio.IAudioSimple iss, AudioClip clip)
+        public static void SwitchClip(this CALNELIA.Audio.IAudioSimple iss, AudioClip clip)
         {
             if (!AudioGlobal.IsPlaySound)
                 return;
