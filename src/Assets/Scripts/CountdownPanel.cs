@@ -11,7 +11,7 @@ public class CountdownPanel : ControllerSingleton<CountdownPanel>
     public Animator _ani;
     public Text _txt;
     public Image _img;
-    private int _temp;
+    private int _remaining;
 
     private AudioDatas _audioData;
     private MusicManager _music;
@@ -29,7 +29,7 @@ public class CountdownPanel : ControllerSingleton<CountdownPanel>
     {
         _isEnd = _isStart = false;
         _txt.text = _count.ToString();
-        _temp = _count;
+        _remaining = _count;
 
         _audioData = ManageTemplate<AudioDatas>.Instance;
         _music = ManageTemplate<MusicManager>.Instance;
@@ -56,10 +56,10 @@ public class CountdownPanel : ControllerSingleton<CountdownPanel>
         if (GameMain.Instance.mPause)
             return;
 
-        if (_temp-- <= 0)
+        if (_remaining-- <= 0)
         {
             //when countdown finish restart the countdown
-            _temp = _count = 20;
+            _remaining = _count = 20;
 
             _isStart = false;
             _isEnd = true;
@@ -73,8 +73,8 @@ public class CountdownPanel : ControllerSingleton<CountdownPanel>
         }
         else
         {
-            _txt.text = _temp.ToString();
-            _img.fillAmount = (float)_temp / (float)_count;
+            _txt.text = _remaining.ToString();
+            _img.fillAmount = (float)_remaining / (float)_count;
 
             _audios[0].Play();
         }

@@ -412,8 +412,8 @@ public class ScoreboardPanelManage : ControllerSingleton<ScoreboardPanelManage>
 
     int NumberOfTime(int price, int propGold, int gottenGold)
     {
-        int cha = price - propGold;
-        if(cha > gottenGold)
+        int difference = price - propGold;
+        if(difference > gottenGold)
         {
             int length = gottenGold.ToString().Length;
             if (length < 3)
@@ -427,14 +427,14 @@ public class ScoreboardPanelManage : ControllerSingleton<ScoreboardPanelManage>
         }
         else
         {
-            int length = cha.ToString().Length;
+            int length = difference.ToString().Length;
             if (length < 3)
             {
                 return 1;
             }
             else
             {
-                return (int)(cha / Mathf.Pow(10, length - 1) * Mathf.Pow(10, length - 3));
+                return (int)(difference / Mathf.Pow(10, length - 1) * Mathf.Pow(10, length - 3));
             }
         }
     }

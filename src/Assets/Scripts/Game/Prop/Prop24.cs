@@ -17,7 +17,7 @@ public class Prop24 :PropBase<Prop24>
     private int _index;
 
     private Animator _ani;
-    private GameObject _tempob;
+    private GameObject _coin;
 
     private Transform[] _golds;
     private Vector3 _endPos;
@@ -116,8 +116,8 @@ public class Prop24 :PropBase<Prop24>
     {
         for (int i = 0; i < 8; i++)
         {
-            _tempob = Instantiate(_rs, transform.position + _goldPos[i] * _goldDistance, Quaternion.identity) as GameObject;
-            _tempob.GetComponent<Prop00>()._increaseGoldNumber = _gold;
+            _coin = Instantiate(_rs, transform.position + _goldPos[i] * _goldDistance, Quaternion.identity) as GameObject;
+            _coin.GetComponent<Prop00>()._increaseGoldNumber = _gold;
         }
         Event_Destroy(_ob.gameObject, 0f);
     }

@@ -76,10 +76,10 @@ public class Prop28 :PropBase<Prop28>
     private void SplitEntity(Vector2 v)
     {
         Vector2 originPos = (Vector2)transform.position + v * 2;
-        GameObject temp = Instantiate(gameObject, originPos, Quaternion.identity) as GameObject;
-        temp.transform.localScale *= 0.8f;
-        temp.GetComponent<CircleCollider2D>().enabled = true;
-        _pg.mCurrentPropList.Add(temp);
+        GameObject split = Instantiate(gameObject, originPos, Quaternion.identity) as GameObject;
+        split.transform.localScale *= 0.8f;
+        split.GetComponent<CircleCollider2D>().enabled = true;
+        _pg.mCurrentPropList.Add(split);
     }
 
     #region Audio

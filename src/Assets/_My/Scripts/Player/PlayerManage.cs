@@ -210,13 +210,13 @@ public class PlayerManage : ManageTemplate<PlayerManage>
 
     public bool mAddBody()
     {
-        int temp = _snakeList.Count - 3;
-        _snakeList.Insert(temp,Instantiate(ManageTemplate<SnakeDatas>.Instance.snakeBodys[PlayerGlobal.mRoleID], _snakeList[temp].position, _snakeList[temp].rotation) as Transform);
-        _positionList.Insert(temp, _snakeList[temp].position);
-        _rotationList.Insert(temp, _snakeList[temp].rotation);
+        int insertIndex = _snakeList.Count - 3;
+        _snakeList.Insert(insertIndex,Instantiate(ManageTemplate<SnakeDatas>.Instance.snakeBodys[PlayerGlobal.mRoleID], _snakeList[insertIndex].position, _snakeList[insertIndex].rotation) as Transform);
+        _positionList.Insert(insertIndex, _snakeList[insertIndex].position);
+        _rotationList.Insert(insertIndex, _snakeList[insertIndex].rotation);
 
-        _snakeList[temp].GetComponent<SpriteRenderer>().sortingOrder = _orderLayer--;
-        _snakeList[temp].parent = _bodyGroup;
+        _snakeList[insertIndex].GetComponent<SpriteRenderer>().sortingOrder = _orderLayer--;
+        _snakeList[insertIndex].parent = _bodyGroup;
 
         return true;
     }
