@@ -97,7 +97,7 @@ public class IScrollInit : ManageTemplate<IScrollInit>
         {
             _propElement[i] = _srProp.GetChild(i);
             _propElement[i].GetChild(1).GetChild(0).GetComponent<Text>().text = IMathf.ThousandSeparator(_propPriceArray[i]);
-            _propElement[i].GetChild(2).GetComponent<Text>().text = _propNameArray[i].ToString();
+            _propElement[i].GetChild(2).GetComponent<Text>().text = _propNameArray[i];
 
             if (i < propID)//已解锁
             {

@@ -74,7 +74,7 @@ public class CountdownPanel : ControllerSingleton<CountdownPanel>
         else
         {
             _txt.text = _remaining.ToString();
-            _img.fillAmount = (float)_remaining / (float)_count;
+            _img.fillAmount = (float)_remaining / _count;
 
             _audios[0].Play();
         }

@@ -25,7 +25,7 @@ public class PopupScoreManage : ManageTemplate<PopupScoreManage>
 
 	public void mPopupScore (Vector2 pos, int score)
 	{
-		GameObject popup = Instantiate (_popup, pos, Quaternion.identity) as GameObject;
+		GameObject popup = Instantiate (_popup, pos, Quaternion.identity);
 		popup.transform.GetChild (0).GetComponent<Text> ().text = "+" + score.ToString ();
 		Destroy (popup, _showTime);
 	}

@@ -78,8 +78,7 @@ public class PropGenerator : ManageTemplate<PropGenerator>
 
 	void Generate (int id)
 	{
-		GameObject prop = Instantiate (PropGlobal.props[id], ManageTemplate<IGrid>.Instance.mGetRandomPos (), Quaternion.identity) as GameObject;
-		_currentPropList.Add (prop);
+		_currentPropList.Add (Instantiate (PropGlobal.props[id], ManageTemplate<IGrid>.Instance.mGetRandomPos (), Quaternion.identity));
 	}
 	#endregion
 }

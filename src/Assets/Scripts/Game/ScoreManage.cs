@@ -58,7 +58,7 @@ public class ScoreManage : ManageTemplate<ScoreManage>
         _imgHP = GameObject.Find("GameCanvas/SceneUI/HPgroup/HP").GetComponent<Image>();
 
         this._txtScore.text = IMathf.ThousandSeparator(_score);
-        this._txtBest.text = "BEST:" + IMathf.ThousandSeparator(_best).ToString();
+        this._txtBest.text = "BEST:" + IMathf.ThousandSeparator(_best);
 
         if (_prefs.mIsAllPropsUnlocked)
         {
@@ -141,7 +141,7 @@ public class ScoreManage : ManageTemplate<ScoreManage>
         if (_score > ManageTemplate<IPrefsManage>.Instance.mBest)
         {
             ManageTemplate<IPrefsManage>.Instance.mBest = _score;
-            _txtBest.text = "BEST:" + IMathf.ThousandSeparator(_score).ToString(); ;
+            _txtBest.text = "BEST:" + IMathf.ThousandSeparator(_score);
         }
     }
 }

@@ -37,7 +37,7 @@ public class Prop05 : PropBase<Prop05>
             _ani.SetTrigger("die");
             Event_Destroy(_destroyTime);
 
-            _balloonOb = Instantiate(_balloon) as Transform;
+            _balloonOb = Instantiate(_balloon);
             _balloonOb.SetParent(ManageTemplate<PlayerManage>.Instance.mSnakeList[0], false);
             _balloonOb.localPosition = Vector3.zero;
         }

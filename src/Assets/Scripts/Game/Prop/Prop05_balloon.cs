@@ -25,8 +25,7 @@ public class Prop05_balloon : PropBase<Prop05_balloon> {
         this._audio_hit = new CALNELIA.Audio.mAudio(this._audioMng.gameObject, false, this._audioData.Balloon[1], false);
         this._audio_end = new CALNELIA.Audio.mAudio(this._audioMng.gameObject, false, this._audioData.Balloon[2], false);
 
-        CALNELIA.Audio.mAudio audio_start = new CALNELIA.Audio.mAudio(this._audioMng.gameObject, false, this._audioData.Balloon[0], false);
-        audio_start.Play();
+        new CALNELIA.Audio.mAudio(this._audioMng.gameObject, false, this._audioData.Balloon[0], false).Play();
     }
 
     void Update() {

@@ -34,8 +34,7 @@ public class Prop06 : PropBase<Prop06> {
         this._audio_bottle = new CALNELIA.Audio.mAudio(this._audioMng.gameObject, false, this._audioData.Bottle, false);
         this._audio_shootArrow = new CALNELIA.Audio.mAudio(this._audioMng.gameObject, false, this._audioData.ShootArrow, false);
 
-        CALNELIA.Audio.mAudio audio = new CALNELIA.Audio.mAudio(this.gameObject, false, this._audioData.PropDrop, false);
-        audio.Play();
+        new CALNELIA.Audio.mAudio(this.gameObject, false, this._audioData.PropDrop, false).Play();
     }
 
     protected virtual void OnTriggerEnter2D(Collider2D other) {
@@ -57,7 +56,7 @@ public class Prop06 : PropBase<Prop06> {
     }
 
     private void LaunchGold(CALNELIA.Common.IPoint point) {
-        this._propEffect = Instantiate(this._res, this._frogEmitter.position, Quaternion.identity) as GameObject;
+        this._propEffect = Instantiate(this._res, this._frogEmitter.position, Quaternion.identity);
         this._propEffect.GetComponent<PropEmitter>().mStart(
             this._frog,
             this._frogSprite,

@@ -20,7 +20,7 @@ public class Prop07 : PropBase<Prop07> {
 
     void Awake() {
         this._res = Resources.Load("Prefabs/Effects/eff_xiaoshi1") as GameObject;
-        this._eff_xiaoshi = Instantiate(this._res, this._eff_Point.position, Quaternion.identity) as GameObject;
+        this._eff_xiaoshi = Instantiate(this._res, this._eff_Point.position, Quaternion.identity);
         this._effectBase = this._eff_xiaoshi.GetComponent<EffectsBase>();
         this._effectBase.SetScale(5f);
 

@@ -68,7 +68,7 @@ public class Prop10 : PropBase<Prop10> {
     }
 
     private void LaunchGold(CALNELIA.Common.IPoint point, CALNELIA.Common.Dir dir) {
-        this._propEffect = Instantiate(this._res, transform.position, Quaternion.identity) as GameObject;
+        this._propEffect = Instantiate(this._res, transform.position, Quaternion.identity);
         this._propEffect.GetComponent<PropEmitter>().mStart(
             this._chuzzle,
             this._chuzzleSprite,

@@ -13,8 +13,7 @@ public class Prop11 : PropBase<Prop11> {
         this._audioData = ManageTemplate<CALNELIA.Audio.AudioDatas>.Instance;
         this._audio_start = new CALNELIA.Audio.mAudio(this._audioMng.gameObject, false, this._audioData.Sponge, false);
 
-        CALNELIA.Audio.mAudio audio = new CALNELIA.Audio.mAudio(this.gameObject, false, this._audioData.PropDrop, false);
-        audio.Play();
+        new CALNELIA.Audio.mAudio(this.gameObject, false, this._audioData.PropDrop, false).Play();
     }
 
     void OnTriggerEnter2D(Collider2D other) {

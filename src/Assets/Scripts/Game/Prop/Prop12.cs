@@ -13,9 +13,8 @@ public class Prop12 : PropBase<Prop12> {
     private CALNELIA.Audio.mAudio _audio_end;
 
 	void Awake () {
-        this._effect = Instantiate(this._effect, transform.position + new Vector3(0f, -0.1f, 0f), Quaternion.identity) as GameObject;
-        EffectsBase effectBase = this._effect.GetComponent<EffectsBase>();
-        effectBase.SetScale(3f);
+        this._effect = Instantiate(this._effect, transform.position + new Vector3(0f, -0.1f, 0f), Quaternion.identity);
+        this._effect.GetComponent<EffectsBase>().SetScale(3f);
 
         this._audioMng = ControllerSingleton<AudioGameManager>.Instance;
         this._audioData = ManageTemplate<CALNELIA.Audio.AudioDatas>.Instance;

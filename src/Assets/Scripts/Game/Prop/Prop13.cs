@@ -13,8 +13,7 @@ public class Prop13 : PropBase<Prop13> {
 
         this._audioData = ManageTemplate<CALNELIA.Audio.AudioDatas>.Instance;
 
-        CALNELIA.Audio.mAudio audio = new CALNELIA.Audio.mAudio(this.gameObject, false, this._audioData.PropDrop, false);
-        audio.Play();
+        new CALNELIA.Audio.mAudio(this.gameObject, false, this._audioData.PropDrop, false).Play();
     }
 
     void OnTriggerEnter2D(Collider2D other) {

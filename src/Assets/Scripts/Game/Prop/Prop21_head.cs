@@ -73,8 +73,8 @@ public class Prop21_head :PropBase<Prop21_head>
     {
         yield return new WaitForSeconds(0.1f);
         _effLine.position = _orginPoint.position;
-        _effLine.rotation = Quaternion.Euler(new Vector3(0, 0, ManageTemplate<CALNELIA.Common.mVector3ToQuaternion>.Instance.mVector3ToAngle((Vector2)_orginPoint.position, (Vector2)_targetPoint)));
-        _effLine.localScale = new Vector3(Vector3.Distance(_orginPoint.position, (Vector3)(Vector2)_targetPoint) * 0.22f, 3, 3);//长度
+        _effLine.rotation = Quaternion.Euler(new Vector3(0, 0, ManageTemplate<CALNELIA.Common.mVector3ToQuaternion>.Instance.mVector3ToAngle(_orginPoint.position, _targetPoint)));
+        _effLine.localScale = new Vector3(Vector3.Distance(_orginPoint.position, (Vector2)_targetPoint) * 0.22f, 3, 3);//长度
         _effLine.GetComponent<Animator>().SetTrigger("Do");
         StartCoroutine(LineEnd(ob, _targetPoint));
         _audio_gun.Play();

@@ -116,7 +116,7 @@ public class Prop24 :PropBase<Prop24>
     {
         for (int i = 0; i < 8; i++)
         {
-            _coin = Instantiate(_rs, transform.position + _goldPos[i] * _goldDistance, Quaternion.identity) as GameObject;
+            _coin = Instantiate(_rs, transform.position + _goldPos[i] * _goldDistance, Quaternion.identity);
             _coin.GetComponent<Prop00>()._increaseGoldNumber = _gold;
         }
         Event_Destroy(_ob.gameObject, 0f);

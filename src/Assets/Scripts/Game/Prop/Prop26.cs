@@ -48,7 +48,7 @@ public class Prop26 :PropBase<Prop26>
     }
     private void LaunchGold()
     {
-        _propEffect = Instantiate(_res, _mouth.position, Quaternion.identity) as GameObject;
+        _propEffect = Instantiate(_res, _mouth.position, Quaternion.identity);
         _propEffect.GetComponent<PropEmitter>().mStart(_alien, _alienTex, _mouth.position, ManageTemplate<IGrid>.Instance.mGetRandomPos(new IRect(-6, 6, -6, 6)), Dir.Up, 5.5f, 1.5f);
     }
     IEnumerator InitAlien()

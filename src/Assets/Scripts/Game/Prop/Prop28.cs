@@ -15,7 +15,7 @@ public class Prop28 :PropBase<Prop28>
 
     void Start()
     {
-        _originPos = (Vector2)transform.position;
+        _originPos = transform.position;
         Init();
         _ani = GetComponent<Animator>();
         _pg = ManageTemplate<PropGenerator>.Instance;
@@ -76,7 +76,7 @@ public class Prop28 :PropBase<Prop28>
     private void SplitEntity(Vector2 v)
     {
         Vector2 originPos = (Vector2)transform.position + v * 2;
-        GameObject split = Instantiate(gameObject, originPos, Quaternion.identity) as GameObject;
+        GameObject split = Instantiate(gameObject, originPos, Quaternion.identity);
         split.transform.localScale *= 0.8f;
         split.GetComponent<CircleCollider2D>().enabled = true;
         _pg.mCurrentPropList.Add(split);

@@ -27,7 +27,7 @@ public class Prop29 :PropBase<Prop29>
             DeleteInList(transform.parent.gameObject);//地板父物体死亡
             DestroyCollider<CircleCollider2D>(gameObject.GetComponent<CircleCollider2D>());//本道具无碰撞
             _ani.SetTrigger("end");
-            _trigger = Instantiate(_propTrigger) as Transform;
+            _trigger = Instantiate(_propTrigger);
             _trigger.SetParent(_hero, false);
             _trigger.localPosition = Vector3.zero;
             ControllerSingleton<CountdownPanel>.Instance.mHPLockStart(other.transform.position);

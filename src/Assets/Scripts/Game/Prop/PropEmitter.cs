@@ -66,8 +66,7 @@ public class PropEmitter : MonoBehaviour
     {
         _isFly = false;
 
-        GameObject ob = Instantiate(_prop, _to, ManageTemplate<mGetQuaternion>.Instance.mDirToAngle(_dir)) as GameObject;
-        ManageTemplate<PropGenerator>.Instance.mCurrentPropList.Add(ob);
+        ManageTemplate<PropGenerator>.Instance.mCurrentPropList.Add(Instantiate(_prop, _to, ManageTemplate<mGetQuaternion>.Instance.mDirToAngle(_dir)));
 
         Destroy(gameObject);
     }

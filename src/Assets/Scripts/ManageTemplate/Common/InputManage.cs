@@ -65,7 +65,7 @@ public class InputManage : ControllerSingleton<InputManage>,IPointerDownHandler,
 	{
 		this._dirList.Clear ();
 
-		this._lastPos	=	(Vector2)Camera.main.ScreenToWorldPoint (Input.mousePosition);
+		this._lastPos	=	Camera.main.ScreenToWorldPoint (Input.mousePosition);
 		
 		this._pointer.ShowPointerRing ();
 		
@@ -86,7 +86,7 @@ public class InputManage : ControllerSingleton<InputManage>,IPointerDownHandler,
 		if (this._dirList.Count >1)
 			return ;
 
-		_currentPos	=	(Vector2)Camera.main.ScreenToWorldPoint (Input.mousePosition);
+		_currentPos	=	Camera.main.ScreenToWorldPoint (Input.mousePosition);
 
 		_h	=	Mathf.Abs (_currentPos.x - _lastPos.x);
 		_v	=	Mathf.Abs (_currentPos.y - _lastPos.y);

@@ -188,13 +188,11 @@ public class PlayerManage : ManageTemplate<PlayerManage>
         _t += Time.deltaTime * _speed;
         if (_t >= 1)
         {
-            int i = 0;
-
             _snakeList[0].position = _positionList[0];
             _snakeList[0].rotation = _rotationList[0];
             _startPos = _positionList[0];
             _startRot = _rotationList[0];
-            for (i = 1; i < _snakeList.Count; i++)
+            for (int i = 1; i < _snakeList.Count; i++)
             {
                 _snakeList[i].position = _positionList[i];
                 _snakeList[i].rotation = _rotationList[i];
@@ -211,7 +209,7 @@ public class PlayerManage : ManageTemplate<PlayerManage>
     public bool mAddBody()
     {
         int insertIndex = _snakeList.Count - 3;
-        _snakeList.Insert(insertIndex,Instantiate(ManageTemplate<SnakeDatas>.Instance.snakeBodys[PlayerGlobal.mRoleID], _snakeList[insertIndex].position, _snakeList[insertIndex].rotation) as Transform);
+        _snakeList.Insert(insertIndex,Instantiate(ManageTemplate<SnakeDatas>.Instance.snakeBodys[PlayerGlobal.mRoleID], _snakeList[insertIndex].position, _snakeList[insertIndex].rotation));
         _positionList.Insert(insertIndex, _snakeList[insertIndex].position);
         _rotationList.Insert(insertIndex, _snakeList[insertIndex].rotation);
 

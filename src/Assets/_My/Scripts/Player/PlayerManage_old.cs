@@ -237,7 +237,7 @@ public class PlayerManage_old : ManageTemplate<PlayerManage_old>
     {
         _insertIndex = _snakeList.Count - 3;
 
-        _snakeList.Insert(_insertIndex, Instantiate(ManageTemplate<SnakeDatas>.Instance.snakeBodys[PlayerGlobal.mRoleID], _snakeList[_insertIndex].position, _snakeList[_insertIndex].rotation) as Transform);
+        _snakeList.Insert(_insertIndex, Instantiate(ManageTemplate<SnakeDatas>.Instance.snakeBodys[PlayerGlobal.mRoleID], _snakeList[_insertIndex].position, _snakeList[_insertIndex].rotation));
         _positionList.Insert(_insertIndex, _snakeList[_insertIndex].position);
         _rotationList.Insert(_insertIndex, _snakeList[_insertIndex].rotation);
 
