@@ -1,4 +1,4 @@
-// Host: boots the game on the engine stand-in and runs the typed commands of HOST.md.
+// Host: boots the game on the engine stand-in and runs the typed commands (README).
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,4 +1,4 @@
-// The game jobs of JOBS.md (8-18, 21), each played through the host's scenes and typed commands as a
+// What a player does in the game scene, each played through the host's scenes and typed commands as a
 // player would; the rules they rest on are in RuleTests.cs.
 using System.Collections.Generic;
 using CALNELIA.Common;
@@ -106,7 +106,7 @@ public class GameJobTests
     #endregion
 
     [Fact]
-    public void J08_Start_CountdownBox_ThenOneCellAtATime_GameMusic_PauseLiveAfterOneSecond()
+    public void Start_CountdownBox_ThenOneCellAtATime_GameMusic_PauseLiveAfterOneSecond()
     {
         Host.Boot();
         Run("wait 3");
@@ -145,7 +145,7 @@ public class GameJobTests
     }
 
     [Fact]
-    public void J09_Control_SwipeTurnsAtTheNextCell_NoReversal_TouchFreezesWithRing_GuideLinesFollow()
+    public void Control_SwipeTurnsAtTheNextCell_NoReversal_TouchFreezesWithRing_GuideLinesFollow()
     {
         Play();
         Run("swipe left");                                       // heading right: a reversal
@@ -181,7 +181,7 @@ public class GameJobTests
     }
 
     [Fact]
-    public void J10_Pause_OpensOptions_SnakeStill_BackResumes()
+    public void Pause_OpensOptions_SnakeStill_BackResumes()
     {
         Play();
         Run("wait 1");
@@ -199,7 +199,7 @@ public class GameJobTests
     }
 
     [Fact]
-    public void J11_SelfCollision_HPFalls_MaskFlashes_CameraShakes()
+    public void SelfCollision_HPFalls_MaskFlashes_CameraShakes()
     {
         Play();
         Eat(0);
@@ -219,7 +219,7 @@ public class GameJobTests
     }
 
     [Fact]
-    public void J12_InjuryFreeLock_NoDamage_Ticks_GoldPerLock_MusicBackAfter()
+    public void InjuryFreeLock_NoDamage_Ticks_GoldPerLock_MusicBackAfter()
     {
         Play();
         Eat(0);
@@ -251,7 +251,7 @@ public class GameJobTests
     }
 
     [Fact]
-    public void J13_Death_SnakeFallsAndGoes_BoardWithScoreBestGold_BestKeptForTheNextGame()
+    public void Death_SnakeFallsAndGoes_BoardWithScoreBestGold_BestKeptForTheNextGame()
     {
         Play();
         Animator camera = Panel("Camera");
@@ -287,7 +287,7 @@ public class GameJobTests
     }
 
     [Fact]
-    public void J14_ScoreBoard_GoldUnlocksNextProp_LeavingMidCountKeepsSums_AllPropsPlute_ShareToAvatar()
+    public void ScoreBoard_GoldUnlocksNextProp_LeavingMidCountKeepsSums_AllPropsPlute_ShareToAvatar()
     {
         // props 0-29 unlocked, 1,000 short of the UFO (300,000); gold for it and the laser gun (800,000)
         Play("PropBuyData 30", "UnlockPropGold 299000", "Gold 801000");
@@ -336,7 +336,7 @@ public class GameJobTests
     }
 
     [Fact]
-    public void J15_FreeGift_ThirdGameWithTwoPrey_OpensGift_Gives5000ThenCountResumes()
+    public void FreeGift_ThirdGameWithTwoPrey_OpensGift_Gives5000ThenCountResumes()
     {
         Play("EffectiveNum 2");
         Eat(0);
@@ -365,7 +365,7 @@ public class GameJobTests
     }
 
     [Fact]
-    public void J16_AdForGold_NoAdFailsAfter5s_FinishedAdGivesLevelGold()
+    public void AdForGold_NoAdFailsAfter5s_FinishedAdGivesLevelGold()
     {
         Play();
         DieFast();
@@ -393,7 +393,7 @@ public class GameJobTests
     }
 
     [Fact]
-    public void J17_PermanentDoubleGold_X2IconAtStart_CoinCountsTwice()
+    public void PermanentDoubleGold_X2IconAtStart_CoinCountsTwice()
     {
         Host.Boot();
         Run("wait 3");
@@ -410,7 +410,7 @@ public class GameJobTests
     }
 
     [Fact]
-    public void J18_Leaderboard_SignIn_SavedBestReportedAtTheBoard_BoardShown()
+    public void Leaderboard_SignIn_SavedBestReportedAtTheBoard_BoardShown()
     {
         Play("Best 1234");
         Assert.Contains("***HandleAuthenticated: sucess = True", StandIn.Log);
@@ -424,7 +424,7 @@ public class GameJobTests
     }
 
     [Fact]
-    public void J21_Effects_PopupScore_HPBarJumpsAndColours_PendantPulses_CreditNamesFadeByHeight()
+    public void Effects_PopupScore_HPBarJumpsAndColours_PendantPulses_CreditNamesFadeByHeight()
     {
         Play();
         Eat(0);

@@ -1,4 +1,5 @@
-// Jobs 1-7, 20 and 22 of JOBS.md, one test each, run through the host's scenes and typed commands.
+// The boot, menus, avatar scene, shop, purchases, sound and debug helpers, one test each, run through the
+// host's scenes and typed commands.
 using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.SceneManagement;
@@ -49,7 +50,7 @@ public class MenuJobTests
     static Vector3 Head() { return ManageTemplate<PlayerManage>.Instance.mSnakeList[0].position; }
 
     [Fact]
-    public void Job01_Boot_WritesFirstRunDefaults_ThenOpensTheMenuAfterTheLoadTime()
+    public void Boot_WritesFirstRunDefaults_ThenOpensTheMenuAfterTheLoadTime()
     {
         Host.Boot();
         Assert.Equal(0, Scene);
@@ -67,7 +68,7 @@ public class MenuJobTests
     }
 
     [Fact]
-    public void Job02_Menu_FirstLoginGuide_Option_Avatar_Shop_Play()
+    public void Menu_FirstLoginGuide_Option_Avatar_Shop_Play()
     {
         Menu();
         Assert.False(Ani("MenuCanvas/GuidePanel").GetBool("IsOpen"));
@@ -92,7 +93,7 @@ public class MenuJobTests
     }
 
     [Fact]
-    public void Job03_Options_MusicSoundGuideCreditsRestore_ThenExitAndBackInTheGame()
+    public void Options_MusicSoundGuideCreditsRestore_ThenExitAndBackInTheGame()
     {
         Menu();
         const string opt = "tap MenuCanvas/OptionPanel ";
@@ -135,7 +136,7 @@ public class MenuJobTests
     }
 
     [Fact]
-    public void Job04_Guide_PagesSlideAndStopAtTheEnds_ExitResets()
+    public void Guide_PagesSlideAndStopAtTheEnds_ExitResets()
     {
         Menu();
         const string guide = "tap MenuCanvas/GuidePanel ";
@@ -171,7 +172,7 @@ public class MenuJobTests
     }
 
     [Fact]
-    public void Job05_Avatar_ListScrollBuyPlayAndPropText()
+    public void Avatar_ListScrollBuyPlayAndPropText()
     {
         Menu();
         const string panel = "MenuAvatarCanvas/AvatarPanel";
@@ -219,7 +220,7 @@ public class MenuJobTests
     }
 
     [Fact]
-    public void Job06_Shop_UnpaidFails_PayingOpensTheAvatarScene_BackToMenu()
+    public void Shop_UnpaidFails_PayingOpensTheAvatarScene_BackToMenu()
     {
         Menu();
         Runs("tap MenuCanvas/LoginPanel Btn_shopCart", "wait 0.1", "tap PurchaseCanvas/PurchasePanel Btn_Buy 4");
@@ -238,7 +239,7 @@ public class MenuJobTests
     }
 
     [Fact]
-    public void Job07_Purchase_GoldFromTheShop_UnlocksPropsInPriceOrder_SeenInTheAvatarScene()
+    public void Purchase_GoldFromTheShop_UnlocksPropsInPriceOrder_SeenInTheAvatarScene()
     {
         Menu();
         BillingStore.PayForTests(true);
@@ -254,7 +255,7 @@ public class MenuJobTests
     }
 
     [Fact]
-    public void Job20_Sound_MusicByScene_ButtonsAndSwipes_SilentWithSoundOff()
+    public void Sound_MusicByScene_ButtonsAndSwipes_SilentWithSoundOff()
     {
         Host.Boot();
         Assert.Equal("AudioMain: sound_bg_generic | PlayButton: buttonStart1 | PlayButton: buttonStart2"
@@ -275,7 +276,7 @@ public class MenuJobTests
     }
 
     [Fact]
-    public void Job22_Debug_RightClickFlashesAvatarButton_MiddleClickClearsSavedData()
+    public void Debug_RightClickFlashesAvatarButton_MiddleClickClearsSavedData()
     {
         Menu();
         Transform button = Host.Find("MenuCanvas/LoginPanel/AvatarButton").transform;

@@ -1,4 +1,4 @@
-// Job 19: each prop family on the snake's head in a game started as a player starts it, and the effect
+// Each prop family on the snake's head in a game started as a player starts it, and the effect
 // BaseDatas gives it seen (gold, score, length, HP, speed, direction, music, what it spawns) through to its end,
 // its clips' events firing by themselves; plus the branches the props rest on (walls, bulb and battery order,
 // payout ranges, the alien's split).

@@ -1,4 +1,4 @@
-// The rules of issue 3 that the jobs rest on, each from a fresh world.
+// The rules that the game rests on, each from a fresh world.
 using System.Collections.Generic;
 using CALNELIA.Common;
 using MK.Purchase;
