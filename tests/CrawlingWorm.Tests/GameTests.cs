@@ -8,7 +8,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-public class GameJobTests
+public class GameTests
 {
     #region playing
     static PlayerManage Player { get { return ManageTemplate<PlayerManage>.Instance; } }

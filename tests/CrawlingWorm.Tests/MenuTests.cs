@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-public class MenuJobTests
+public class MenuTests
 {
     static IPrefsManage Prefs { get { return TestWorld.Prefs; } }
     static int Scene { get { return SceneManager.GetActiveScene().buildIndex; } }
